@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// This MonoBehaviour is currently empty.
+/// </summary>
+public class ConnectingAnim : MonoBehaviour {
+
+}

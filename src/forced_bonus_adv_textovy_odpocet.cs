@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class forced_bonus_adv_textovy_odpocet : MonoBehaviour
+{
+    private int time;
+    private int fps;
+    TextMesh tm;
+
+    public void Odpocitaj(int _time)
+    {
+        fps = 45;
+        // Seconds become steps at an assumed 45 per second; 10 s gives 450. The text shows whole
+        // seconds, rounded down.
+        time = _time * fps;
+
+        Button.setAllButtonsInMainHangarActive("button_forced_bonus_adv", true);
+
+        tm = transform.Find("txt").GetComponent<TextMesh>();
+    }
+
+    void FixedUpdate()
+    {
+        if (time > 0)
+        {
+            time--;
+            tm.text = "" + time / fps;
+
+            if (time <= 0)
+            {
+                Ukonci();
+            }
+        }
+    }
+
+
+    public void Ukonci ()
+    {
+        // -1 stops FixedUpdate from counting until Odpocitaj is called again.
+        time = -1;
+        Button.setAllButtonsInMainHangarActive("button_forced_bonus_adv", false);
+    }
+}
