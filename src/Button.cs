@@ -5,6 +5,114 @@ using System;
 
 public partial class Button : MonoBehaviour
 {
+	// Tap path of Update: the action string the switch runs, and the per-button switches read
+	// before it.
+	public string akciaPoKliknuti = "";
+	public string lastAkciaPoKliknuti;
+	public string lastAkciaPoKliknuti2;
+	// A button that the scene holds is one that acts: every case of the switch needs it on, and
+	// an off button only records the press in stlacene_doplna.
+	public bool onOffClick = true;
+	public bool stlacene_doplna;
+	public bool tlacitkoVypnute;
+	public bool require_press_and_fast_release;
+	public bool isBall;
+	public bool triggered;
+	public bool press_animation;
+	Vector3 press_animation_scale;
+
+	public Camera cam;
+	public Ray ray;
+	public RaycastHit hit;
+
+	// Gates shared by every button. ALL.Awake switches ENABLE_ALL_BUTTONS on, ALL.Update counts
+	// min_time_to_press_any_button_again down to 0 once a frame, and SLOTS counts
+	// cas_uplynuty_od_kliknutia_na_nejake_tlacitko up from the last tap.
+	public static bool ENABLE_ALL_BUTTONS;
+	public static int min_time_to_press_any_button_again;
+	public static string NEXT_BUTTON_TO_BE_PRESSED = string.Empty;
+	public static int cas_uplynuty_od_kliknutia_na_nejake_tlacitko;
+
+	// "boost N" and the "ACTION … YES" cases keep the boost number and the time the ad was asked
+	// for, read by the methods they invoke half a second later.
+	public int pom_int;
+	public float pom_time;
+
+	// Space builder (Button.3.cs, Button.4.cs, Button.5.cs); world_chosen_pokladanie and
+	// koleso_je_pouzivane are also the gates of TOTAL_OPEN_OPTIONS (nothing placed, wheel idle).
+	public static int CURRENT_VISUALIZED_SOLAR_SYSTEM_WORLD;
+	public static GameObject current_visual_world_mid;
+	public static GameObject current_visual_world_mid2;
+	public static int solar_system_posuv_count;
+	public int solar_system_max_world_index;
+	public bool solar_system_bg_blackened;
+	public GameObject last_clicked_spaceship;
+	public string last_clicked_spaceship_element_types;
+	public static int index_of_last_clicked_worldpart;
+	public static Transform crafted_elements_button_where_showed_collect;
+	public static GameObject last_selected_mission;
+	public static string last_selected_mission_realy_used_elements;
+	public string currently_buying_bazzar_item;
+	public static string world_chosen_pokladanie = "";
+	public bool koleso_je_pouzivane;
+	public System.Collections.Generic.List<int> _stity;
+	public int attacking_index;
+
+	void Start ()
+	{
+		cam = Camera.main;
+	}
+
+	public void setTriggered (bool t)
+	{
+		triggered = t;
+	}
+
+	// Short press effect: the button shrinks a little and comes back after 0.1 s.
+	public void press_animation_go ()
+	{
+		press_animation_scale = this.transform.localScale;
+		this.transform.localScale = press_animation_scale * 0.9f;
+		Invoke ("press_animation_back", 0.1f);
+	}
+
+	void press_animation_back ()
+	{
+		this.transform.localScale = press_animation_scale;
+	}
+
+	// The way into a slot machine, the mirror of the lobby branch of
+	// top_right_button_return_back: the world is kept for SLOTS.tick, the strategies and the
+	// paytable, the reels are laid out for it, the lobby goes and the machine comes with its bet,
+	// lines and money.
+	public static void prepare_world (int world)
+	{
+		PlayerPrefs.SetInt ("world", world);
+		ALL.SLOTS_LINK.current_world = world;
+		// The lobby tile of a world played once loses its "new" title.
+		PlayerPrefs.SetInt ("LOBBY_WORLDS_open_world_" + world, 1);
+
+		SPIN_STRATEGY_REELS.REELS_ENABLED_by_world (world);
+
+		setAllButtonsInMainHangarActive (GameObject.Find ("button_home_posuvnik"), false);
+		setAllButtonsInMainHangarActive (GameObject.Find ("tittle_screen"), false);
+		setAllButtonsInMainHangarActive (GameObject.Find ("game_screen"), true);
+		GameObject.Find ("POSUV_SVETOV").GetComponent<SLOT_WORLDS_MANAGER> ().enabled = false;
+		GameObject.Find ("wheel_of_fortune_HOURLY").GetComponent<WOF_HOURLY> ().enabled = false;
+		GameObject.Find ("wheel_of_fortune_HOURLY").GetComponent<DateTime_CHECKER> ().enabled = false;
+		GameObject.Find ("txt_wheel_of_fortune_timer").GetComponent<MeshRenderer> ().enabled = false;
+		GameObject.Find ("wheel_of_fortune_HOURLY_SR").GetComponent<SpriteRenderer> ().enabled = false;
+		GameObject.Find ("wheel_of_fortune_HOURLY_SR").GetComponent<FX_CONTINUITY> ().enabled = false;
+
+		// bet and lines (max bet on: the bet of the level), money, the machine's bonus and
+		// minigame buttons and the level bar
+		SLOTS.max_bet_refresh (true);
+		SLOTS.refresh_money ();
+		SLOTS.refresh_action_bonuses ();
+		ALL.SLOTS_LINK.refresh_show_minigames ();
+		Camera.main.GetComponent<SLOTS> ().refresh_experience ();
+	}
+
 	void Update ()
 	{
 		// Unless ENABLE_ALL_BUTTONS is set, only buttons whose direct parent has "TUTORIAL_" in
@@ -990,7 +1098,7 @@ public partial class Button : MonoBehaviour
 		
 										case "return to menu":
 											{
-												this.top_right_button_return_back ();
+												top_right_button_return_back ();
 												
 												
 												break;

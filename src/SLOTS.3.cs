@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// check and the tap-reward effect spawns. The static methods look up scene objects by name, so
 /// those objects must exist when they are called.
 /// </summary>
-public class SLOTS : MonoBehaviour {
+public partial class SLOTS : MonoBehaviour {
 
 
 	public static bool WIN_PROGRESS_PREVENCIA_JE_PREKROCENA_NAD_OCAKAVANYM_SCORE = false;

@@ -4,6 +4,668 @@ using UnityEngine.UI;
 
 public partial class SLOTS : MonoBehaviour {
 
+	//------------------ SPIN: STAV A NASTAVENIA ------------------
+
+	// the spin's flags, read by the buttons, popups and strategies
+	public static bool spinning_in_progress = false;
+	public static bool resolve_rewards = false;
+	public static bool rewarding_in_progress = false;
+	public static int auto_spin_TODO = 0;
+	public static bool fast_mode = false;
+	// true only until the first spin from the button: the intro roll of a new scene stops at a
+	// higher speed
+	public static bool SPECIALNY_POSUV_MENIACI_SA_PRI_PRVOM_TOCENI_INAK_JE_VZDY_NULABODKANULATRI = true;
+
+	// the outcome the strategies fill: sem[reel][row], row 0 the bottom visible row
+	public static List<List<int>> sem = new List<List<int>>();
+	public static List<List<int>> sem_luck_bended = new List<List<int>>();
+	public static List<int> last_fsem_sequence = new List<int>();
+	public static List<int> next_winnings = new List<int>();
+	public static List<int> next_winnings_money = new List<int>();
+	public static List<List<int>> next_winnings_items_list = new List<List<int>>();
+	public static List<List<int>> next_winnings_items_list_rows = new List<List<int>>();
+	public static List<List<int>> next_winnings_items_list_rows2 = new List<List<int>>();
+	public static int best_result_so_far = 0;
+	public static float vyherny_pomer = 0;
+	public static bool recently_jackpot = false;
+	public static int recently_jackpot_value = 0;
+
+	// luck: extra_luck gathers the 2X LUCK bonus of a spin, the next spin hands it to extra_luck2
+	// (cells of the dominating symbol); extra_luck3 is the number of extra candidate grids
+	public static int extra_luck = 0;
+	public static int extra_luck2 = 0;
+	public static int extra_luck3 = 0;
+	// percent chance that a winning spin is drawn again (a third of it on 3 and 4 reels, a half on
+	// 6 and 7)
+	public static int SANCA_ZE_VYHERNY_SPIN_SA_REROLLNE = 10;
+
+	// total win shown in txt_total_win ("$ N")
+	public static int post_refresh_total_win_hodnota = 0;
+	public int post_refresh_total_win_timer = 0;
+
+	// calm periods of the popups, in fixed steps; counted down in FixedUpdate
+	public static int SALE_klud_timer = 0;
+	public static int ACTION_klud_timer = 0;
+	public static int ACTION_klud_timer_DEFAULT = 3600;
+	public static int exit_countdown = 0;
+	public static int adv_loading_symbol_timer = 0;
+	public static int timer = 0;
+
+	// adverts
+	public static float adtime = 0;
+	public static float adtime_voluntary = 0;
+	public static float TIME_BETWEEN_FREE_SPIN_ADS = 300;
+	public static int spin_klik_reklama_counter = 0;
+	public static int spin_klik_reklama_counter_max_default = 30;
+	// seconds since the last advert, counted up in FixedUpdate
+	public static int time_to_speedup_spawn_reklamy = 0;
+	public string ADMOB_KOD = "";
+	public string ADCOLONY_ZONE_ID = "";
+
+	public static float necinnost_hraca_timer = 0;
+	public static bool tick_vibration = false;
+	public static bool tick_vibration2 = false;
+	public static bool tick_vibration3 = false;
+
+	public static string RATE_GAME_URL = "";
+	public string FACEBOOK_URL = "";
+	public GoogleAnalyticsV4 _GOOGLE_ANALYTICS;
+
+	// minigame prizes: the stake (MINIGAME_CURRENT_RISK_LEVEL) times the multiplier; the AVG text
+	// is the average of the game's multipliers, shown in the risk popup
+	public static int MINIGAME_CARDS_WIN_1_MULTIPLIER = 1;
+	public static int MINIGAME_CARDS_WIN_2_MULTIPLIER = 2;
+	public static int MINIGAME_CARDS_WIN_3_MULTIPLIER = 3;
+	public static int MINIGAME_CARDS_WIN_4_MULTIPLIER = 6;
+	public static string MINIGAME_CARDS_AVG_MULTIPLIER = "x3";
+	public static int MINIGAME_COINS_WIN_1_MULTIPLIER = 1;
+	public static int MINIGAME_COINS_WIN_2_MULTIPLIER = 2;
+	public static int MINIGAME_COINS_WIN_3_MULTIPLIER = 3;
+	public static int MINIGAME_COINS_WIN_4_MULTIPLIER = 6;
+	public static string MINIGAME_COINS_AVG_MULTIPLIER = "x3";
+	public static int MINIGAME_DICES_WIN_1_MULTIPLIER = 1;
+	public static int MINIGAME_DICES_WIN_2_MULTIPLIER = 2;
+	public static int MINIGAME_DICES_WIN_3_MULTIPLIER = 3;
+	public static int MINIGAME_DICES_WIN_4_MULTIPLIER = 6;
+	public static string MINIGAME_DICES_AVG_MULTIPLIER = "x3";
+	public static int MINIGAME_MANY_CHESTS_WIN_1_MULTIPLIER = 1;
+	public static int MINIGAME_MANY_CHESTS_WIN_2_MULTIPLIER = 2;
+	public static int MINIGAME_MANY_CHESTS_WIN_3_MULTIPLIER = 3;
+	public static int MINIGAME_MANY_CHESTS_WIN_4_MULTIPLIER = 4;
+	public static int MINIGAME_MANY_CHESTS_WIN_5_MULTIPLIER = 5;
+	public static string MINIGAME_MANY_CHESTS_AVG_MULTIPLIER = "x3";
+	public static int MINIGAME_ROLL_WIN_MULTIPLIER = 3;
+	public static string MINIGAME_ROLL_AVG_MULTIPLIER = "x3";
+	public static int MINIGAME_SHELLS_WIN_MULTIPLIER = 2;
+	public static string MINIGAME_SHELLS_AVG_MULTIPLIER = "x2";
+	public static int MINIGAME_TREASURE_WIN_MULTIPLIER = 3;
+	public static string MINIGAME_TREASURE_AVG_MULTIPLIER = "x3";
+
+	// spin presses while the reels run (Button.total_start_spin); they quicken the rewarding
+	public bool spin_pressed_while_spinning = false;
+	public bool spin_pressed_while_spinning2 = false;
+	public bool spin_pressed_while_spinning3 = false;
+
+	//------------------ ART, PREFABS (filled by the scene) ------------------
+
+	public Sprite start_spin_btn;
+	public Sprite stop_spin_btn;
+	public Sprite minigame_icon_enter_CARDS;
+	public Sprite minigame_icon_enter_WHEEL;
+	public Sprite minigame_icon_enter_SHELL;
+	public Sprite minigame_icon_enter_COIN;
+	public Sprite minigame_icon_enter_MANY_CHESTS;
+	public Sprite minigame_icon_enter_ROLL;
+	public Sprite minigame_icon_enter_TREASURE;
+	public Sprite minigame_icon_enter_DICE;
+	public Sprite collectable_soccer;
+	public Sprite collectable_oasis;
+	public Sprite collectable_jungle;
+	public Sprite collectable_ocean;
+	public Sprite collectable_egypt;
+	public Sprite collectable_booty_hunt;
+	public Sprite collectable_sushi;
+	public Sprite collectable_beach;
+	public Sprite collectable_hockey;
+	public Sprite collectable_award_2x_experience;
+	public Sprite collectable_award_2x_luck;
+	public Sprite collectable_award_2x_win;
+	public Sprite collectable_award_free_spin;
+	public Sprite collectable_award_hyper_spin;
+	public Sprite experience_hviezdicka_s_okrajom;
+	public Sprite tap_experience_fragment;
+	public Sprite tap_money_fragment;
+	public Sprite adv_ingame_start_sprite100;
+	public Sprite adv_ingame_start_sprite200;
+	public Sprite adv_ingame_start_sprite400;
+	public Sprite adv_ingame_start_sprite600;
+	public Sprite adv_ingame_start_sprite800;
+	public List<Sprite> cisla_do_5 = new List<Sprite>();
+	// frame styles for the winning symbols, one picked per spin
+	public List<Sprite> items_win_ramiky = new List<Sprite>();
+	public int items_win_ramiky_index = 0;
+
+	public GameObject CARD_GAME;
+	public GameObject WHEEL_OF_FORTUNE_GAME;
+	public GameObject SHELL_GAME;
+	public GameObject COIN_GAME;
+	public GameObject MANY_CHESTS_GAME;
+	public GameObject ROLL_GAME;
+	public GameObject TREASURE_GAME;
+	public GameObject DICE_GAME;
+	public GameObject HOURLY_REWARD_GAME;
+	public GameObject napoveda_start_game;
+	public GameObject napoveda_quests;
+	public GameObject napoveda_ingame_quests;
+	public GameObject napoveda_hourly;
+	public GameObject napoveda_extra;
+	public GameObject napoveda_wheel_of_fortune;
+	public GameObject napoveda_inside_paytable;
+	public GameObject napoveda_boost_inside;
+	public GameObject reward_boom_prefab;
+	public GameObject reward_boom_prefab_with_only_bigger_fx;
+	public GameObject reward_jackpot_prefab;
+	public GameObject reward_jackpot_prefab_coin_drop;
+	public GameObject reward_jackpot_prefab_dice_drop;
+	public GameObject reward_jackpot_prefab_with_no_blur_tag_bezvlny;
+	// the marker put on each winning symbol (tagged "mark", with a SpriteRenderer)
+	public GameObject mark_prefab;
+
+	//------------------ VALCE (reels) ------------------
+
+	// seven reels, the objects slot_line_1 .. slot_line_7; each runs its symbol list poradie[i]
+	public List<int>[] poradie = new List<int>[7];
+	public int[] item_pooling_indexes = new int[7];
+	public GameObject[] last_item_objects = new GameObject[7];
+	public float[] line_speeds = new float[7];
+	public bool[] line_moving = new bool[7];
+	bool[] zarovnane = new bool[7];
+	// special marks of the symbols that land, sem_special[row counted back from the end of the
+	// run][reel]: the bottom visible row is 4, the middle 3, the top 2
+	public List<List<int>> sem_special = new List<List<int>>();
+	public List<GameObject> item_pooling = new List<GameObject>();
+	public int current_world = 0;
+	public bool all_items_stable = true;
+
+	// one step of a symbol on the reel, which is also the distance of the rows
+	public float ITEMS_POSUN = 2.27f;
+	public float ITEMS_EXTRA_POSUN = -0.25f;
+	// a new symbol comes in above the last one once that one falls below this height
+	public float ITEMS_SPAWN = 3.9f;
+	// height of the bottom visible row (the rows are ITEMS_POSUN apart)
+	public float ITEMS_ROW_0 = -2.05f;
+	public float line_speed_max = -0.3f;
+	public float item_line_moving_speed = 4f;
+	public float item_line_moving_speed_zarazka = 4f;
+	public bool ZARAZKOVANIE = false;
+	const int POCET_SYMBOLOV_V_POOLE = 70;
+
+	GameObject minigame_fx_obj;
+	GameObject gigantic_item_this_spin;
+	int exp_stars_in_last_spin = 0;
+	float pom_float = 1f;
+
+	// rewarding steps, in ticks
+	public int DE_claim_destroy_reward_timer_max = 45;
+	public int DE_fx_delayed_timer_max = 3;
+	public int DE_win_index_delayed_max = 13;
+	int DE_claim_reward_timer = 0;
+	int DE_claim_reward_counter = 0;
+	int DE_destroy_reward_timer = 0;
+	int DE_destroy_reward_counter = 0;
+	int DE_end_rewarding_timer = 0;
+	int DE_fx_delayed_timer = 0;
+	int DE_fx_delayed_counter = 0;
+	int DE_win_index_delayed_timer = 0;
+	int DE_claim_reward_minigame_timer = 0;
+	int DE_claim_reward_special = 0;
+	int win_index = 0;
+	int win_fx_microdelay_index = 0;
+	bool double_win_triggered = false;
+
+
+	void Awake ()
+	{
+		for (int i = 0; i < 7; i++)
+			poradie[i] = new List<int>();
+		for (int r = 0; r < 5; r++) {
+			sem_special.Add(new List<int>());
+			for (int i = 0; i < 7; i++)
+				sem_special[r].Add(0);
+		}
+	}
+
+	void Start ()
+	{
+		// first game: bet 1 on all 20 lines
+		if (PlayerPrefs.GetInt("bet") == 0)
+			PlayerPrefs.SetInt("bet", 1);
+		if (PlayerPrefs.GetInt("lines") == 0)
+			PlayerPrefs.SetInt("lines", 20);
+		fast_mode_refresh();
+		max_bet_refresh(true);
+		refresh_money();
+		refresh_experience();
+
+		// the symbol pool: a sprite with the overlays "za" (behind) and "pred" (in front)
+		for (int k = 0; k < POCET_SYMBOLOV_V_POOLE; k++) {
+			pom_obj = new GameObject("slot_item");
+			pom_obj.AddComponent<SpriteRenderer>().enabled = false;
+			GameObject overlay = new GameObject("za");
+			overlay.AddComponent<SpriteRenderer>().enabled = false;
+			overlay.transform.parent = pom_obj.transform;
+			overlay = new GameObject("pred");
+			overlay.AddComponent<SpriteRenderer>().enabled = false;
+			overlay.transform.parent = pom_obj.transform;
+			pom_obj.AddComponent<Recycle>().enabled = false;
+			pom_obj.transform.position = new Vector3(0, 100, 0);
+			item_pooling.Add(pom_obj);
+		}
+
+		// the intro roll fills the reels with symbols of the current world
+		current_world = PlayerPrefs.GetInt("world");
+		for (int i = 0; i < 7; i++) {
+			poradie[i] = new List<int>();
+			for (int k = 0; k < 10 + 2 * Mathf.Min(i, 4); k++)
+				poradie[i].Add(Random.Range(0, 10));
+			item_pooling_indexes[i] = 0;
+			line_moving[i] = true;
+			zarovnane[i] = false;
+		}
+	}
+
+	void Update ()
+	{
+		tick();
+	}
+
+	void FixedUpdate ()
+	{
+		timer++;
+
+		zarovnaj_zastavene_valce();
+		tick(true);
+
+		if (SALE_klud_timer > 0)
+			SALE_klud_timer--;
+		if (ACTION_klud_timer > 0)
+			ACTION_klud_timer--;
+		if (adv_loading_symbol_timer > 0)
+			adv_loading_symbol_timer--;
+		// the exit window closes when its countdown runs out ("exit confirm no" and a second
+		// return press set it to 1)
+		if (exit_countdown > 0) {
+			exit_countdown--;
+			if (exit_countdown == 0) {
+				GameObject.Find("exit_okno").GetComponent<scale_by_state>().state = 0;
+				ALL.ZAPNI_VYPNI_BLUR_LINK.vypni_blur = true;
+			}
+		}
+		if (post_refresh_total_win_timer > 0) {
+			post_refresh_total_win_timer--;
+			refresh_total_win();
+		}
+		Button.cas_uplynuty_od_kliknutia_na_nejake_tlacitko++;
+		if (timer % 60 == 0)
+			time_to_speedup_spawn_reklamy++;
+
+		// auto spin: the next spin as soon as the last one is over (total_start_spin2 counts
+		// auto_spin_TODO down, and stops it when the money runs out)
+		if (auto_spin_TODO > 0 && !spinning_in_progress)
+			Button.total_start_spin();
+	}
+
+	/// <summary>
+	/// A reel that has come to rest is set so that the symbols of the outcome stand exactly on the
+	/// rows: the bottom visible one, poradie[i][Count - 6], on ITEMS_ROW_0.
+	/// </summary>
+	void zarovnaj_zastavene_valce ()
+	{
+		for (int i = 0; i < 7; i++) {
+			if (!zarovnane[i] && !line_moving[i] && line_speeds[i] > -0.01f && last_item_objects[i] != null
+			    && poradie[i].Count >= 6 && item_pooling_indexes[i] >= poradie[i].Count - 2) {
+				float spodny_y = last_item_objects[i].transform.position.y - (item_pooling_indexes[i] - 1 - (poradie[i].Count - 6)) * ITEMS_POSUN;
+				GameObject.Find("slot_line_" + (1 + i)).transform.position += new Vector3(0, ITEMS_ROW_0 - spodny_y, 0);
+				line_speeds[i] = 0;
+				zarovnane[i] = true;
+			}
+		}
+	}
+
+	//------------------ SPIN ------------------
+
+	/// <summary>
+	/// Draws the outcome with the strategy of the current reel layout (as the paytable picks its
+	/// table) and sets the reels running toward it.
+	/// </summary>
+	public static void DEFAULT_WORLDS_start_spinning_proces()
+	{
+		// the 2X LUCK gathered on the last spin goes into this spin's grid
+		extra_luck2 += extra_luck;
+		extra_luck = 0;
+
+		if (SPIN_STRATEGY_REELS.current_reels_used == 3)
+			SPIN_STRATEGY_DEFAULT_3REELS.DEFAULT_WORLDS_start_spinning_proces2();
+		else if (SPIN_STRATEGY_REELS.current_reels_used == 4)
+			SPIN_STRATEGY_DEFAULT_4REELS.DEFAULT_WORLDS_start_spinning_proces2();
+		else if (SPIN_STRATEGY_REELS.current_reels_used == 5) {
+			if (SPIN_STRATEGY_REELS.mixage_mod_hry)
+				SPIN_STRATEGY_OLD.DEFAULT_WORLDS_start_spinning_proces2();
+			else
+				SPIN_STRATEGY_DEFAULT.DEFAULT_WORLDS_start_spinning_proces2();
+		}
+		else if (SPIN_STRATEGY_REELS.current_reels_used == 6)
+			SPIN_STRATEGY_OCCURENCES_6REEL.DEFAULT_WORLDS_start_spinning_proces2();
+		else if (SPIN_STRATEGY_REELS.current_reels_used == 7)
+			SPIN_STRATEGY_OCCURENCES_7REEL.DEFAULT_WORLDS_start_spinning_proces2();
+
+		ALL.SLOTS_LINK.roztoc_valce();
+	}
+
+	/// <summary>
+	/// Each reel's run: random symbols of the world, then the outcome's rows 0, 1, 2 of sem, then
+	/// three more that stay above the window. Later reels run longer, so they stop one after
+	/// another; reels 6 and 7 move with reel 5 and run as long. One special symbol may land.
+	/// </summary>
+	public void roztoc_valce()
+	{
+		current_world = PlayerPrefs.GetInt("world");
+		gigantic_item_this_spin = null;
+		exp_stars_in_last_spin = 0;
+
+		for (int r = 0; r < 5; r++)
+			for (int i = 0; i < 7; i++)
+				sem_special[r][i] = 0;
+
+		ALL.pom_int = Random.Range(0, 100);
+		if (ALL.pom_int < 4)
+			poloz_specialny_symbol(Random.Range(10, 18));
+		else if (ALL.pom_int < 10) {
+			for (int k = Random.Range(1, 4); k > 0; k--)
+				if (poloz_specialny_symbol(20))
+					exp_stars_in_last_spin++;
+		}
+		else if (ALL.pom_int < 13)
+			poloz_specialny_symbol(Random.Range(30, 39));
+		else if (ALL.pom_int < 15)
+			poloz_specialny_symbol(301);
+		else if (ALL.pom_int < 17)
+			poloz_specialny_symbol(302);
+		else if (ALL.pom_int < 18)
+			poloz_specialny_symbol(40);
+
+		// 3 and 4 reel worlds use the symbols 5 to 9, the others 0 to 9
+		ALL.pom_int2 = 0;
+		if (SPIN_STRATEGY_REELS.current_reels_used <= 4)
+			ALL.pom_int2 = 5;
+
+		for (int i = 0; i < 7; i++) {
+			poradie[i] = new List<int>();
+			ALL.pom_int3 = (fast_mode ? 8 : 16) + (fast_mode ? 3 : 5) * Mathf.Min(i, 4);
+			for (int k = 0; k < ALL.pom_int3; k++)
+				poradie[i].Add(Random.Range(ALL.pom_int2, 10));
+			poradie[i].Add(sem[i][0]);
+			poradie[i].Add(sem[i][1]);
+			poradie[i].Add(sem[i][2]);
+			for (int k = 0; k < 3; k++)
+				poradie[i].Add(Random.Range(ALL.pom_int2, 10));
+			item_pooling_indexes[i] = 0;
+			line_moving[i] = true;
+			zarovnane[i] = false;
+		}
+	}
+
+	/// <summary>
+	/// Marks one visible cell of the used reels that is on no winning line with a special code.
+	/// False when no free cell was found.
+	/// </summary>
+	bool poloz_specialny_symbol(int kod)
+	{
+		for (int pokus = 0; pokus < 20; pokus++) {
+			int reel = Random.Range(0, SPIN_STRATEGY_REELS.current_reels_used);
+			int row = Random.Range(0, 3);
+			bool volne = sem_special[4 - row][reel] == 0;
+			for (int w = 0; w < next_winnings_items_list.Count && w < next_winnings_items_list_rows2.Count; w++)
+				for (int k = 0; k < next_winnings_items_list[w].Count && k < next_winnings_items_list_rows2[w].Count; k++)
+					if (next_winnings_items_list[w][k] == reel && next_winnings_items_list_rows2[w][k] == row)
+						volne = false;
+			if (volne) {
+				sem_special[4 - row][reel] = kod;
+				return true;
+			}
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// The end of a spin's rewarding: the spin is over.
+	/// </summary>
+	void end_rewarding()
+	{
+		DE_end_rewarding_timer = 0;
+		rewarding_in_progress = false;
+		spinning_in_progress = false;
+		spin_pressed_while_spinning = false;
+		spin_pressed_while_spinning2 = false;
+		spin_pressed_while_spinning3 = false;
+		refresh_money();
+		refresh_show_minigames();
+	}
+
+	void refresh_total_win()
+	{
+		GameObject.Find("txt_total_win").GetComponent<TextMesh>().text = "$ " + post_refresh_total_win_hodnota;
+	}
+
+	/// <summary>
+	/// Hides the payline pictures that claim_reward shows (lines_info_all, children 1 to 20).
+	/// </summary>
+	void close_lines_info_bocne()
+	{
+		for (int i = 1; i <= 20; i++)
+			GameObject.Find("lines_info_all").transform.Find("" + i).GetComponent<SpriteRenderer>().enabled = false;
+	}
+
+	//------------------ PENIAZE, STAVKA, LEVEL ------------------
+
+	public static void refresh_money()
+	{
+		GameObject.Find("txt_money").GetComponent<TextMesh>().text = "" + PlayerPrefs.GetInt("money");
+	}
+
+	/// <summary>
+	/// One step of a shown number toward its goal: a krokov-th of the distance, at least 1.
+	/// </summary>
+	public static int postupny_nabiehac(int aktualna, int ciel, int krokov)
+	{
+		int krok = Mathf.Max(1, Mathf.Abs(ciel - aktualna) / krokov);
+		if (aktualna < ciel)
+			return Mathf.Min(ciel, aktualna + krok);
+		return Mathf.Max(ciel, aktualna - krok);
+	}
+
+	/// <summary>
+	/// The bet value of bet step n; the strategies pay paytable * (value / 10).
+	/// </summary>
+	public static int get_bet_value_by_number(int n)
+	{
+		return n * 10;
+	}
+
+	/// <summary>
+	/// The highest bet step: 5 at level 0, one more each level.
+	/// </summary>
+	public static int calculate_current_bet_maximum()
+	{
+		return 5 + PlayerPrefs.GetInt("level");
+	}
+
+	/// <summary>
+	/// The total bet charged for a spin: bet per line (bet value / 10) times the lines played.
+	/// </summary>
+	public static void refresh_bet()
+	{
+		GameObject.Find("txt_total_bet").GetComponent<TextMesh>().text = "" + (get_bet_value_by_number(PlayerPrefs.GetInt("bet")) / 10 * PlayerPrefs.GetInt("lines"));
+	}
+
+	public static void set_bet(int bet)
+	{
+		PlayerPrefs.SetInt("bet", bet);
+		refresh_bet();
+	}
+
+	public void set_lines(int lines)
+	{
+		PlayerPrefs.SetInt("lines", lines);
+		refresh_bet();
+	}
+
+	/// <summary>
+	/// With max bet on, the bet goes to the maximum (during auto spin the caller passes false and
+	/// the next spin start sets it).
+	/// </summary>
+	public static void max_bet_refresh(bool nastav_bet)
+	{
+		max_bet = PlayerPrefs.GetInt("max_bet") == 1;
+		if (max_bet && nastav_bet)
+			PlayerPrefs.SetInt("bet", calculate_current_bet_maximum());
+		refresh_bet();
+	}
+
+	public static void fast_mode_refresh()
+	{
+		fast_mode = PlayerPrefs.GetInt("fast_mode") == 1;
+	}
+
+	/// <summary>
+	/// The bonus counters' visuals in the machine: shown while their counter is above 0.
+	/// </summary>
+	public static void refresh_action_bonuses()
+	{
+		GameObject.Find("action_visual_XP_BOOST").GetComponent<goTo2>().state = PlayerPrefs.GetInt("XP BOOST COUNTER") > 0 ? 1 : 0;
+		GameObject.Find("action_visual_2X_LUCK").GetComponent<goTo2>().state = PlayerPrefs.GetInt("2X LUCK COUNTER") > 0 ? 1 : 0;
+		GameObject.Find("action_visual_2X_WINS").GetComponent<goTo2>().state = PlayerPrefs.GetInt("2X WINS COUNTER") > 0 ? 1 : 0;
+		GameObject.Find("action_visual_FREE_SPINS").GetComponent<goTo2>().state = PlayerPrefs.GetInt("FREE SPINS COUNTER") > 0 ? 1 : 0;
+		GameObject.Find("action_visual_HYPER_SPINS").GetComponent<goTo2>().state = PlayerPrefs.GetInt("HYPER SPINS COUNTER") > 0 ? 1 : 0;
+	}
+
+	/// <summary>
+	/// The 2X LUCK bonus of a spin: two more cells of the dominating symbol on the next grid.
+	/// </summary>
+	public static int vypocet_stastia()
+	{
+		return 2;
+	}
+
+	/// <summary>
+	/// The minigame button of the machine shows the first minigame with a free play left (in the
+	/// order of the reel icons 10 to 17), and hides while there is none or auto spin runs.
+	/// </summary>
+	public void refresh_show_minigames()
+	{
+		Sprite ikona = null;
+		if (PlayerPrefs.GetInt("FREE_MINIGAME_CARDS") > 0) ikona = minigame_icon_enter_CARDS;
+		else if (PlayerPrefs.GetInt("FREE_MINIGAME_WHEEL") > 0) ikona = minigame_icon_enter_WHEEL;
+		else if (PlayerPrefs.GetInt("FREE_MINIGAME_SHELL") > 0) ikona = minigame_icon_enter_SHELL;
+		else if (PlayerPrefs.GetInt("FREE_MINIGAME_COIN") > 0) ikona = minigame_icon_enter_COIN;
+		else if (PlayerPrefs.GetInt("FREE_MINIGAME_MANY_CHESTS") > 0) ikona = minigame_icon_enter_MANY_CHESTS;
+		else if (PlayerPrefs.GetInt("FREE_MINIGAME_ROLL") > 0) ikona = minigame_icon_enter_ROLL;
+		else if (PlayerPrefs.GetInt("FREE_MINIGAME_TREASURE") > 0) ikona = minigame_icon_enter_TREASURE;
+		else if (PlayerPrefs.GetInt("FREE_MINIGAME_DICE") > 0) ikona = minigame_icon_enter_DICE;
+
+		if (ikona != null && auto_spin_TODO == 0) {
+			GameObject.Find("button_mini_game_enter").GetComponent<SpriteRenderer>().sprite = ikona;
+			GameObject.Find("button_mini_game_enter").GetComponent<goTo2>().state = 1;
+		}
+		else
+			GameObject.Find("button_mini_game_enter").GetComponent<goTo2>().state = 0;
+	}
+
+	/// <summary>
+	/// spin_counter needed to leave a level, kept in PlayerPrefs "levelup_req_spins_LEVEL" (read by
+	/// the level-up bonus and advert); it counts up over the levels: 20 * (level + 1)^2.
+	/// </summary>
+	static int levelup_req_spins(int level)
+	{
+		if (PlayerPrefs.GetInt("levelup_req_spins_" + level) == 0)
+			PlayerPrefs.SetInt("levelup_req_spins_" + level, 20 * (level + 1) * (level + 1));
+		return PlayerPrefs.GetInt("levelup_req_spins_" + level);
+	}
+
+	/// <summary>
+	/// The level bar (level_bar's x scale and txt_experience) shows the way from the last level's
+	/// requirement to this one's; once spin_counter reaches it, the level-up window (level_up) comes
+	/// down, and its "levelup" button finishes the level-up.
+	/// </summary>
+	public void refresh_experience()
+	{
+		int level = PlayerPrefs.GetInt("level");
+		int od = 0;
+		if (level > 0)
+			od = levelup_req_spins(level - 1);
+		int po = levelup_req_spins(level);
+
+		GameObject.Find("level_bar").transform.localScale = new Vector3(Mathf.Min(1f, Mathf.Max(0f, (PlayerPrefs.GetInt("spin_counter") - od) / (float)Mathf.Max(1, po - od))), 1, 1);
+		GameObject.Find("txt_experience").GetComponent<TextMesh>().text = PlayerPrefs.GetInt("spin_counter") + " / " + po;
+		GameObject.Find("txt_level").GetComponent<TextMesh>().text = "" + (1 + level);
+
+		if (PlayerPrefs.GetInt("spin_counter") >= po && GameObject.Find("level_up").GetComponent<goTo2>().state == 0) {
+			GameObject.Find("level_up").GetComponent<goTo2>().state = 1;
+			ALL.ZAPNI_VYPNI_BLUR_LINK.zapni_blur = true;
+		}
+	}
+
+	/// <summary>
+	/// One step back: from a machine back to the lobby; in the lobby (the exit window) only when
+	/// asked with aj_v_lobby.
+	/// </summary>
+	public static void STEP_BACK(bool aj_v_lobby)
+	{
+		if (aj_v_lobby || !GameObject.Find("tittle_screen").GetComponent<BoxCollider>().enabled)
+			Button.top_right_button_return_back();
+	}
+
+	/// <summary>
+	/// A coin pack bought in the shop: pack_index is the reward index PaymentsScript passes, 1..12
+	/// for SoftCurrencyPack1..12 and 13 for SoftCurrencyPack14.
+	/// </summary>
+	public void purchace_get_resources(int pack_index, string purchase_type)
+	{
+		Soomla.Store.VirtualCurrencyPack[] baliky = {
+			PaymentAssets.SoftCurrencyPack1, PaymentAssets.SoftCurrencyPack2, PaymentAssets.SoftCurrencyPack3,
+			PaymentAssets.SoftCurrencyPack4, PaymentAssets.SoftCurrencyPack5, PaymentAssets.SoftCurrencyPack6,
+			PaymentAssets.SoftCurrencyPack7, PaymentAssets.SoftCurrencyPack8, PaymentAssets.SoftCurrencyPack9,
+			PaymentAssets.SoftCurrencyPack10, PaymentAssets.SoftCurrencyPack11, PaymentAssets.SoftCurrencyPack12,
+			PaymentAssets.SoftCurrencyPack14 };
+		PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + baliky[pack_index - 1].CurrencyAmount);
+		PlayerPrefs.SetInt("player has previously purchased", 1);
+		refresh_money();
+	}
+
+	//------------------ KOLESO (wheel of fortune) ------------------
+
+	/// <summary>
+	/// "wheel of fortune spin": the wheel's disc starts turning (it pays its segment when it stops).
+	/// </summary>
+	public void roztoc_koleso()
+	{
+		FindObjectOfType<KOLESO_ROTATION_SCRIPT>().roztoc();
+	}
+
+	/// <summary>
+	/// End of the wheel of fortune game: the round's total is paid and the game fades away.
+	/// </summary>
+	public void end_wos()
+	{
+		ALL.pom_int = FindObjectOfType<WHEEL_OF_FORTUNE_MANAGER>().total_koleso_vyhra;
+		ALL.FX_MANAGER_LINK.wheel_of_fortune_game_reward_fx = true;
+		ALL.FX_MANAGER_LINK.wheel_of_fortune_game_reward_fx_cislo = "" + ALL.pom_int;
+		PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + ALL.pom_int);
+		refresh_money();
+		ALL.FX_MANAGER_LINK.mince_spread_zo_stredu = true;
+		GameObject.Find("WHEEL_OF_FORTUNE_GAME").GetComponent<colorGoTo_all_sprites_inside>().enabled = true;
+	}
+
     public void tick(bool fu = false)
     {
 

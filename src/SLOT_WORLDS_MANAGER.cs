@@ -313,7 +313,9 @@ public class SLOT_WORLDS_MANAGER : MonoBehaviour
     }
 
     /// <summary>
-    /// This maps 6..30 to 0..24, that is index - 6. Any other input returns -1.
+    /// Maps a slot_worlds index to the world its lobby tile opens (refresh_slot_worlds_visual):
+    /// 6..31 to 0..25, that is index - 6, and the later slots as the lobby places them. An index
+    /// with no world tile returns -1.
     /// </summary>
     public int namapuj_index(int index)
     {
@@ -348,6 +350,46 @@ public class SLOT_WORLDS_MANAGER : MonoBehaviour
             case 28: return 22;
             case 29: return 23;
             case 30: return 24;
+
+            case 31: return 25;
+            case 34: return 27;
+            case 35: return 28;
+            case 36: return 30;
+            case 37: return 31;
+
+            case 39: return 33;
+            case 40: return 32;
+            case 41: return 34;
+            case 42: return 35;
+            case 44: return 37;
+
+            case 46: return 39;
+            case 47: return 40;
+            case 48: return 41;
+            case 49: return 42;
+            case 50: return 43;
+
+            case 51: return 44;
+            case 52: return 45;
+            case 53: return 46;
+            case 54: return 47;
+            case 55: return 49;
+
+            case 56: return 50;
+            case 57: return 51;
+            case 58: return 38;
+            case 59: return 53;
+            case 61: return 57;
+
+            case 62: return 58;
+            case 63: return 59;
+            case 64: return 60;
+            case 65: return 55;
+            case 66: return 54;
+
+            case 67: return 48;
+            case 68: return 36;
+            case 69: return 52;
         }
 
         return -1;

@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// Plays the role of the device: runs the frames, taps buttons and presses keys through the
+/// game's own input path, and prints the screen and the PlayerPrefs as text.
+/// </summary>
+public class Host
+{
+	/// <summary>Frames run after a tap's mouse up, so the tapped action shows its effect.</summary>
+	const int FramesAfterTap = 3;
+	/// <summary>Longest wait (frames) for the game's tap cooldown before a tap.</summary>
+	const int MaxCooldownFrames = 600;
+
+	readonly List<Button> blanks = new List<Button>();
+	bool quit;
+
+	public Host(string prefsPath)
+	{
+		// a new start of the program: the game's and the plug-ins' statics as a fresh process has them
+		FreshStatics(typeof(SLOTS).Assembly);
+		FreshStatics(typeof(GoogleAnalyticsV4).Assembly);
+		EngineHost.PrefsPath = prefsPath;
+		EngineHost.Reset();
+		EngineHost.SceneBuilder = SCENE_0.build;
+		EngineHost.LoadScene(0);
+		EngineHost.Frame();
+	}
+
+	/// <summary>First values of the static fields, taken before any game code ran.</summary>
+	static Dictionary<FieldInfo, object> firstStatics;
+
+	/// <summary>Every static field of the assembly's types back to its first value (containers
+	/// copied, so what the game adds to them is not kept).</summary>
+	static void FreshStatics(Assembly assembly)
+	{
+		if (firstStatics == null) firstStatics = new Dictionary<FieldInfo, object>();
+		foreach (Type t in assembly.GetTypes())
+		{
+			if (t.IsGenericTypeDefinition) continue;
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			{
+				if (f.IsLiteral || f.IsInitOnly) continue;
+				object first;
+				if (firstStatics.TryGetValue(f, out first)) f.SetValue(null, Copy(first));
+				else firstStatics[f] = Copy(f.GetValue(null));
+			}
+		}
+	}
+
+	static object Copy(object v)
+	{
+		if (v is Array) return ((Array)v).Clone();
+		if (v is System.Collections.IEnumerable && !(v is string) && v.GetType().IsGenericType)
+			return Activator.CreateInstance(v.GetType(), v);
+		return v;
+	}
+
+	public bool Quit { get { return quit || EngineHost.QuitRequested; } }
+
+	/// <summary>Taps the button whose action string is <paramref name="action"/>: mouse down over
+	/// it for a frame, then up for a frame, and the game's click recorders, raycast and
+	/// Button.Update do the rest.</summary>
+	public void Tap(string action)
+	{
+		for (int i = 0; i < MaxCooldownFrames && Button.min_time_to_press_any_button_again > 0 && !Quit; i++)
+			EngineHost.Frame();
+
+		Button target = FindButton(action) ?? BlankButton(action);
+		Vector3 screen = Camera.main.WorldToScreenPoint(target.transform.position);
+		Input.SetMouse(screen, true);
+		EngineHost.Frame();
+		Input.SetMouse(screen, false);
+		EngineHost.Frame();
+		for (int i = 0; i < FramesAfterTap; i++) EngineHost.Frame();
+	}
+
+	/// <summary>The scene's button for the action: first an enabled one that a tap at its place
+	/// reaches (no other collider in front), then any enabled one, then one that is there but
+	/// switched off (the tap then lands where it is, as a player's would); the start class's and
+	/// the game's buttons before the host's blank ones.</summary>
+	Button FindButton(string action)
+	{
+		List<Button> all = new List<Button>();
+		foreach (GameObject g in EngineHost.Objects)
+			if (g != null && g.transform.parent == null)
+				all.AddRange(g.GetComponentsInChildren<Button>());
+		return all.Where(b => b != null && b.akciaPoKliknuti == action && b.gameObject.activeInHierarchy)
+			.OrderBy(b => b.enabled && Reached(b.gameObject) ? 0 : b.enabled ? 1 : 2)
+			.ThenBy(b => blanks.Contains(b) ? 1 : 0)
+			.FirstOrDefault();
+	}
+
+	/// <summary>Whether a tap at the object's place hits the object itself.</summary>
+	static bool Reached(GameObject g)
+	{
+		Camera cam = Camera.main;
+		RaycastHit hit;
+		return Physics.Raycast(cam.ScreenPointToRay(cam.WorldToScreenPoint(g.transform.position)), out hit, 1000000)
+			&& hit.collider != null && hit.collider.gameObject == g;
+	}
+
+	/// <summary>A button of the unwritten scene: alone at a free spot far from everything, so no
+	/// other collider is on its ray; its parent's name lets it through the tutorial gate.</summary>
+	Button BlankButton(string action)
+	{
+		GameObject parent = new GameObject("TUTORIAL_" + action);
+		parent.transform.position = new Vector3(1000f + 10f * blanks.Count, 1000f, 0f);
+		GameObject g = new GameObject(action);
+		g.transform.SetParent(parent.transform);
+		g.transform.localPosition = Vector3.zero;
+		g.AddComponent<BoxCollider>();
+		Button b = g.AddComponent<Button>();
+		b.akciaPoKliknuti = action;
+		b.onOffClick = true;
+		blanks.Add(b);
+		return b;
+	}
+
+	/// <summary>Presses a key for one frame.</summary>
+	public void Key(KeyCode k)
+	{
+		Input.PressKey(k);
+		EngineHost.Frame();
+	}
+
+	/// <summary>Runs that many seconds of frames (60 a second), stopping if the game quits.</summary>
+	public void Wait(float seconds)
+	{
+		int frames = (int)Math.Round(seconds * 60f);
+		for (int i = 0; i < frames && !Quit; i++) EngineHost.Frame();
+	}
+
+	/// <summary>The screen as text: each shown TextMesh as "name: text", then the money.</summary>
+	public string Show()
+	{
+		List<string> lines = new List<string>();
+		foreach (GameObject root in EngineHost.Objects.Where(g => g != null && g.transform.parent == null).ToList())
+		{
+			MeshRenderer[] renderers = root.GetComponentsInChildren<MeshRenderer>();
+			foreach (TextMesh t in root.GetComponentsInChildren<TextMesh>())
+			{
+				if (!t.gameObject.activeInHierarchy || string.IsNullOrEmpty(t.text)) continue;
+				// a popup shrunk to nothing (scale_by_state) is not on the screen
+				Vector3 scale = t.transform.lossyScale;
+				if (Math.Abs(scale.x) < 1e-3f || Math.Abs(scale.y) < 1e-3f) continue;
+				MeshRenderer r = renderers.FirstOrDefault(m => m.gameObject == t.gameObject);
+				if (r != null && !r.enabled) continue;
+				lines.Add(t.gameObject.name + ": " + t.text.Replace("\r", "").Replace("\n", " | "));
+			}
+		}
+		lines.Add("money: " + PlayerPrefs.GetInt("money"));
+		return string.Join("\n", lines);
+	}
+
+	/// <summary>Every PlayerPrefs key=value, sorted by key.</summary>
+	public string Prefs()
+	{
+		return string.Join("\n", PlayerPrefs.All.Select(p => p.Key + "=" + Convert.ToString(p.Value, CultureInfo.InvariantCulture)));
+	}
+
+	/// <summary>The command loop: tap, key, wait, show, prefs, quit; ends at the end of the
+	/// input, at quit or when the game calls Application.Quit.</summary>
+	public int Run(TextReader input, TextWriter output)
+	{
+		Action<string> before = EngineHost.Output;
+		EngineHost.Output = s => output.WriteLine(s);
+		try
+		{
+			string line;
+			while (!Quit && (line = input.ReadLine()) != null)
+			{
+				line = line.Trim();
+				if (line.Length == 0) continue;
+				int sp = line.IndexOf(' ');
+				string cmd = sp < 0 ? line : line.Substring(0, sp);
+				string arg = sp < 0 ? "" : line.Substring(sp + 1).Trim();
+				switch (cmd)
+				{
+				case "tap": Tap(arg); break;
+				case "key":
+					KeyCode k;
+					if (Enum.TryParse(arg, true, out k)) Key(k);
+					else output.WriteLine("unknown key: " + arg);
+					break;
+				case "wait":
+					float s;
+					if (float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out s)) Wait(s);
+					else output.WriteLine("bad seconds: " + arg);
+					break;
+				case "show": output.WriteLine(Show()); break;
+				case "prefs": output.WriteLine(Prefs()); break;
+				case "quit": quit = true; break;
+				default: output.WriteLine("unknown command: " + line); break;
+				}
+				output.Flush();
+			}
+		}
+		finally
+		{
+			EngineHost.Output = before;
+		}
+		return 0;
+	}
+}

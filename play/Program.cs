@@ -1,0 +1,5 @@
+using System;
+
+// dotnet run --project play: scene 0 with the PlayerPrefs file "PlayerPrefs.txt" of the current
+// directory, then the commands of standard input, one a line.
+return new Host("PlayerPrefs.txt").Run(Console.In, Console.Out);

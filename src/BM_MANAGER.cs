@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Missions and bazaar of the space builder. Only what Button.4/5 and AdventureItemScript use;
+/// nothing in this program reaches it.
+/// </summary>
+public class BM_MANAGER : MonoBehaviour {
+
+	// One comma-separated record per mission; field 7 is the status ("@0".."@4").
+	public static List<string> current_missions_list = new List<string>();
+
+	public static bool NEW_ITEM_IN_LEFT_SHOP;
+	public static bool NEW_ITEM_IN_RIGHT_SHOP;
+
+	/// <summary>
+	/// Writes the mission's status, field 7 of its record, as "@" + status.
+	/// </summary>
+	public static void change_mission_status(int mission_index, string status){
+		string[] fields = current_missions_list[mission_index].Split(',');
+		fields[7] = "@" + status;
+		current_missions_list[mission_index] = string.Join(",", fields);
+	}
+
+	public static string get_all_elements_of_item_plus_bought_upgrades(int worldpart_index){
+		throw new NotSupportedException("space builder: not part of this program");
+	}
+}

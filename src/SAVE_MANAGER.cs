@@ -1,0 +1,8 @@
+/// <summary>
+/// Saved planets of the space builder. Only what Button.5 uses; nothing in this program reaches
+/// it.
+/// </summary>
+public class SAVE_MANAGER {
+
+	public static int last_randomized_planet_index;
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Whether the space builder's shop is open. Only what Button.4/5 use; nothing in this program
+/// reaches it.
+/// </summary>
+public class Shop_HideShow {
+
+	public static bool open;
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Darkens everything but one object in the space builder. Only what Button.4 uses; nothing in
+/// this program reaches it.
+/// </summary>
+public class VsetkoStmavovac : MonoBehaviour {
+
+	public bool zapni;
+
+	public GameObject ignore_object;
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Warp between planets of the space builder. Only what Button.5 uses; nothing in this program
+/// reaches it.
+/// </summary>
+public class WARP_MANAGER : MonoBehaviour {
+
+	public static bool current_warp_is_player_planet;
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The player's planet in the space builder. Only what Button.3/4/5 use; nothing in this program
+/// reaches it.
+/// </summary>
+public class WORLD_MANAGER : MonoBehaviour {
+
+	public static int CURRENT_WORLD;
+
+	// How many of each element (by element index) the player holds and has not used.
+	public List<int> elements_unused = new List<int>();
+
+	public bool pohupovanie;
+
+	/// <summary>
+	/// One element character for every unused element the player holds, e.g. two of element 0 and
+	/// one of element 2 give those three characters in index order.
+	/// </summary>
+	public string get_elements_player_owns_in_string(){
+		string elements = string.Empty;
+		for (int i = 0; i < elements_unused.Count; i++) {
+			for (int a = 0; a < elements_unused[i]; a++) {
+				elements += GameEngine.premen_index_na_element(i);
+			}
+		}
+		return elements;
+	}
+
+	public void refresh_current_world_visual(){
+		throw new NotSupportedException("space builder: not part of this program");
+	}
+
+	public void set_world_visual(GameObject world_visual, int world_index, Color color, bool solar_system){
+		throw new NotSupportedException("space builder: not part of this program");
+	}
+
+	public void visual_update_CRAFTED_ELEMENTS_INFO(string name, float scale){
+		throw new NotSupportedException("space builder: not part of this program");
+	}
+}

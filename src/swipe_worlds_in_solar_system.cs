@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Swiping between planets in the space builder's solar system view. Only switched off by
+/// Button.3; no member is used.
+/// </summary>
+public class swipe_worlds_in_solar_system : MonoBehaviour {
+}
