@@ -20,8 +20,11 @@ public class Host
 	readonly List<Button> blanks = new List<Button>();
 	bool quit;
 
-	public Host(string prefsPath)
+	/// <summary>A fresh start of the program; <paramref name="seed"/> starts the random numbers, so
+	/// a test runs the same way each time.</summary>
+	public Host(string prefsPath, int seed = 1)
 	{
+		UnityEngine.Random.InitState(seed);
 		// a new start of the program: the game's and the plug-ins' statics as a fresh process has them
 		FreshStatics(typeof(SLOTS).Assembly);
 		FreshStatics(typeof(GoogleAnalyticsV4).Assembly);
@@ -71,8 +74,10 @@ public class Host
 		for (int i = 0; i < MaxCooldownFrames && Button.min_time_to_press_any_button_again > 0 && !Quit; i++)
 			EngineHost.Frame();
 
-		Button target = FindButton(action) ?? BlankButton(action);
-		Vector3 screen = Camera.main.WorldToScreenPoint(target.transform.position);
+		Button target = FindButton(action);
+		if (target == null && !ActionsOfTheScene().Contains(action)) target = BlankButton(action);
+		// a button of the scene or of a prefab that is not there now: the tap lands on nothing
+		Vector3 screen = Camera.main.WorldToScreenPoint(target != null ? target.transform.position : new Vector3(-1000f, -1000f, 0f));
 		Input.SetMouse(screen, true);
 		EngineHost.Frame();
 		Input.SetMouse(screen, false);
@@ -81,7 +86,7 @@ public class Host
 	}
 
 	/// <summary>The scene's button for the action: first an enabled one that a tap at its place
-	/// reaches (no other collider in front), then any enabled one, then one that is there but
+	/// reaches (on the screen, no other collider in front), then any enabled one, then one that is there but
 	/// switched off (the tap then lands where it is, as a player's would); the start class's and
 	/// the game's buttons before the host's blank ones.</summary>
 	Button FindButton(string action)
@@ -96,13 +101,45 @@ public class Host
 			.FirstOrDefault();
 	}
 
-	/// <summary>Whether a tap at the object's place hits the object itself.</summary>
+	/// <summary>Whether a tap at the object's place, on the screen, hits the object itself.</summary>
 	static bool Reached(GameObject g)
 	{
 		Camera cam = Camera.main;
 		RaycastHit hit;
-		return Physics.Raycast(cam.ScreenPointToRay(cam.WorldToScreenPoint(g.transform.position)), out hit, 1000000)
-			&& hit.collider != null && hit.collider.gameObject == g;
+		Vector3 p = cam.WorldToScreenPoint(g.transform.position);
+		return p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height
+			&& Physics.Raycast(cam.ScreenPointToRay(p), out hit, 1000000) && hit.collider != null && hit.collider.gameObject == g;
+	}
+
+	/// <summary>The actions of the buttons that the start class, the prefabs or the game made
+	/// (the host's blank ones left out): those in the scene, and those of the prefabs that the
+	/// scene's components hold.</summary>
+	HashSet<string> ActionsOfTheScene()
+	{
+		HashSet<string> actions = new HashSet<string>();
+		HashSet<GameObject> seen = new HashSet<GameObject>();
+		foreach (GameObject g in EngineHost.Objects.ToList())
+		{
+			if (g == null) continue;
+			foreach (Button b in g.GetComponentsInChildren<Button>())
+				if (b.gameObject == g && !blanks.Contains(b)) actions.Add(b.akciaPoKliknuti);
+			foreach (MonoBehaviour m in g.GetComponentsInChildren<MonoBehaviour>())
+			{
+				if (m.gameObject != g) continue;
+				foreach (FieldInfo f in m.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+					foreach (GameObject p in Prefabs(f.GetValue(m)))
+						if (p != null && seen.Add(p))
+							foreach (Button b in p.GetComponentsInChildren<Button>()) actions.Add(b.akciaPoKliknuti);
+			}
+		}
+		return actions;
+	}
+
+	static IEnumerable<GameObject> Prefabs(object value)
+	{
+		if (value is GameObject) yield return (GameObject)value;
+		else if (value is IEnumerable<GameObject>)
+			foreach (GameObject g in (IEnumerable<GameObject>)value) yield return g;
 	}
 
 	/// <summary>A button of the unwritten scene: alone at a free spot far from everything, so no
@@ -110,7 +147,7 @@ public class Host
 	Button BlankButton(string action)
 	{
 		GameObject parent = new GameObject("TUTORIAL_" + action);
-		parent.transform.position = new Vector3(1000f + 10f * blanks.Count, 1000f, 0f);
+		parent.transform.position = new Vector3(5000f + 10f * blanks.Count, 5000f, 0f);
 		GameObject g = new GameObject(action);
 		g.transform.SetParent(parent.transform);
 		g.transform.localPosition = Vector3.zero;

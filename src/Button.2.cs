@@ -205,6 +205,9 @@ public partial class Button : MonoBehaviour
 			{
 				// The flag is set before the quest screen opens, so a retry cannot open it twice.
 				PlayerPrefs.SetInt("napoveda_opened_quests",1);
+				// A new player's first look at the quests: the three first quests are given here.
+				if (ALL.QUESTS_MANAGER_LINK.player_current_quests.Count == 0)
+					QUESTS_MANAGER.first_default_quests();
 				open_quest_screen();
 			}
 			else

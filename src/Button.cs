@@ -1878,11 +1878,10 @@ public partial class Button : MonoBehaviour
 										case "SALE 1000 YES":
 											{ 
 												
-												// Unlike the other three SALE buy cases, this one
-												// does not remove the blur.
 												PaymentsScript.Instance.BuyItem ("purchace1000");
 												GameObject.Find ("SALE_1000").GetComponent<scale_by_state> ().state = 0;
 												GameObject.Find ("SALE_1000").GetComponent<scale_by_state> ().hide_faster_and_faster = true;
+												ALL.ZAPNI_VYPNI_BLUR_LINK.vypni_blur = true;
 												
 												
 												break;	
@@ -1946,7 +1945,11 @@ public partial class Button : MonoBehaviour
 											
 										case "ACTION 500 YES":
 											{
-												
+												if (SLOTS.je_inter_reklama_ready (true)) {
+													SLOTS.Zobraz_inter_reklamu (true);
+													pom_time = Time.realtimeSinceStartup;
+													this.Invoke ("ACTION_500_YES", 0.5f);
+												}
 												break;	
 											}
 											

@@ -202,7 +202,7 @@ public class CARD_MANAGER : MonoBehaviour {
 		
 
 
-				if (state == 4) {
+				if (state == 4 && farby [state - 1] % 2 != last_selected_color) {
 			
 					(FindObjectOfType (typeof(CARD_MANAGER)) as CARD_MANAGER).end_game (true);
 				} else {

@@ -5,6 +5,9 @@ public class DAILY_BONUS_SCRIPT : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
+		// A new player's daily cycle starts at day 1, as day 7 sets it back to 1.
+		if (PlayerPrefs.GetInt ("current daily bonus") == 0)
+			PlayerPrefs.SetInt ("current daily bonus", 1);
 		set_default_visual ();
 	}
 	

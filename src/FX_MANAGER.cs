@@ -593,9 +593,8 @@ public class FX_MANAGER : MonoBehaviour {
 		}
 		
 		
-		// The text shows "+tap_exp", but spin_counter grows by 1+tap_exp. For example, with
-		// tap_exp = 2 it shows "+2" and adds 3. A star shower is then requested, and it starts
-		// later in this same step.
+		// spin_counter grows by 1+tap_exp, and the text shows it. A star shower is then requested,
+		// and it starts later in this same step.
 		if(tap_exp_reward_fx) 
 		{
 			tap_exp_reward_fx = false;
@@ -603,13 +602,12 @@ public class FX_MANAGER : MonoBehaviour {
 			Instantiate(tap_exp_reward_fx_prefab);
 			SLOTS.tick_vibration2 = true;
 			
-			GameObject.Find("tap_exp_reward_text").GetComponent<TextMesh>().text = "+"+PlayerPrefs.GetInt ("tap_exp");
+			GameObject.Find("tap_exp_reward_text").GetComponent<TextMesh>().text = "+"+(1+PlayerPrefs.GetInt ("tap_exp"));
 			PlayerPrefs.SetInt("spin_counter", PlayerPrefs.GetInt("spin_counter")+(1+PlayerPrefs.GetInt("tap_exp")));
 			ALL.FX_MANAGER_LINK.stars_dazd_z_hora = true;
 		}
-		// The label shows 50*tap_money, while money grows by 50*(1+tap_money). For example, with
-		// tap_money = 2 it shows "+100 COINS" and adds 150. refresh_money runs after the save so
-		// the display shows the new total.
+		// Money grows by 50*(1+tap_money), and the label shows it. refresh_money runs after the
+		// save so the display shows the new total.
 		if(tap_money_reward_fx) 
 		{
 			tap_money_reward_fx = false;
@@ -617,7 +615,7 @@ public class FX_MANAGER : MonoBehaviour {
 			Instantiate(tap_money_reward_fx_prefab);
 			SLOTS.tick_vibration2 = true;
 			
-			GameObject.Find("tap_money_reward_text").GetComponent<TextMesh>().text = "+"+(50*PlayerPrefs.GetInt ("tap_money"))+" COINS";
+			GameObject.Find("tap_money_reward_text").GetComponent<TextMesh>().text = "+"+(50*(1+PlayerPrefs.GetInt ("tap_money")))+" COINS";
 			PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money")+(50*(1+PlayerPrefs.GetInt("tap_money"))));
 			SLOTS.refresh_money();
 			ALL.FX_MANAGER_LINK.mince_dazd_na_obrazovke = true;

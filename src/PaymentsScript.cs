@@ -22,7 +22,8 @@ public class PaymentsScript : MonoBehaviour {
 		StoreEvents.OnCurrencyBalanceChanged += OnCurrencyBalanceChanged;
 		StoreEvents.OnGoodBalanceChanged += OnGoodBalanceChanged;
 		StoreEvents.OnItemPurchased += OnItemPurchased;
-		StoreEvents.OnMarketPurchase += OnMarketPurchase;
+		// set, not added: after Application.LoadLevel the last scene's handler would credit a purchase again
+		StoreEvents.OnMarketPurchase = OnMarketPurchase;
 		
 		// Handlers are attached first so that events raised during initialization are not missed.
 		SoomlaStore.Initialize(new PaymentAssets ());

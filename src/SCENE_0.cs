@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// the scripts read, and the inspector fields: prefabs as templates, blank sprites and clips for
 /// the art. Objects the scripts only look up by name are left to GameObject.Find.
 /// </summary>
-public static class SCENE_0
+public static partial class SCENE_0
 {
 	static GameObject cam;
 
@@ -26,6 +26,9 @@ public static class SCENE_0
 		swm.slot_worlds = sprites("slot_world_", 70);
 		swm.action_code = sprites("action_code_", 8);
 		swm.buy_sprites = sprites("buy_", 9);
+		// a tile below the first price tier keeps the prefab's buy sprite: the cheapest
+		swm.slot_world_prefab.transform.Find("buy").GetComponent<SpriteRenderer>().sprite = swm.buy_sprites[0];
+		swm.slot_world_prefab_NO_ANIM.transform.Find("buy").GetComponent<SpriteRenderer>().sprite = swm.buy_sprites[0];
 
 		GameObject home = o("button_home_posuvnik", tittle, 7.5f, -4f, -1);
 		btn(home, "home posuvnik", 1.2f, 1.2f);
@@ -59,6 +62,10 @@ public static class SCENE_0
 		placeholders(fx);
 		foreach (string f in FX_PREFABS) set(fx, f, f.StartsWith("PFX_") ? particles(f) : effect(f));
 		fx.fx_text_prefab = label("fx_text_prefab");
+		fx.new_world_unlocked_prefab = effect("new_world_unlocked_prefab");
+		fx.new_world_unlocked_prefab.tag = "new_world_unlocked";
+		fx.new_world_unlocked_prefab.transform.Find("tittle").gameObject.AddComponent<SpriteRenderer>();
+
 		QUESTS_MANAGER qm = cam.AddComponent<QUESTS_MANAGER>();
 		placeholders(qm);
 		SLOTS slots = cam.AddComponent<SLOTS>();
@@ -92,8 +99,19 @@ public static class SCENE_0
 		darks(slots.DICE_GAME, "button_odd_numbers_dark", "button_even_numbers_dark", "button_dice_end_dark");
 		ladder_marker(slots.COIN_GAME, "dicewin_selected");
 		darks(slots.COIN_GAME, "button_odd_numbers_dark", "button_even_numbers_dark", "button_dice_end_dark");
+		// no cash-out before a first win: the end button starts under its dark copy, which a win uncovers
+		foreach (Transform d in new Transform[] { slots.CARD_GAME.transform.Find("button_stop_dark"),
+			slots.DICE_GAME.transform.Find("button_dice_end_dark"), slots.COIN_GAME.transform.Find("button_dice_end_dark") })
+		{
+			d.GetComponent<SpriteRenderer>().enabled = true;
+			d.GetComponent<BoxCollider>().enabled = true;
+		}
 		slots.MANY_CHESTS_GAME = minigame("MANY_CHESTS_GAME", typeof(MANY_CHESTS_MANAGER), MANY_CHESTS_PARTS);
 		slots.ROLL_GAME = minigame("ROLL_GAME", typeof(ROLL_MANAGER), ROLL_PARTS);
+		// the call to pick, shown by ROLL_MANAGER.choose2 once the rotor has slowed
+		TextMesh choose = slots.ROLL_GAME.transform.Find("txt_choose_is_ready").GetComponent<TextMesh>();
+		choose.text = "CHOOSE A CHEST";
+		choose.GetComponent<MeshRenderer>().enabled = false;
 		slots.SHELL_GAME = minigame("SHELL_GAME", typeof(SHELL_MANAGER), SHELL_PARTS);
 		slots.TREASURE_GAME = minigame("TREASURE_GAME", typeof(TREASURE_MANAGER_SCRIPT), TREASURE_PARTS);
 		slots.HOURLY_REWARD_GAME = minigame("HOURLY_REWARD_GAME", typeof(TREASURE_MANAGER_SCRIPT), TREASURE_PARTS);
@@ -115,6 +133,7 @@ public static class SCENE_0
 			pop(slots.HOURLY_REWARD_GAME.transform.Find("chest" + i).gameObject, Vector3.one);
 		}
 		slots.WHEEL_OF_FORTUNE_GAME = minigame("WHEEL_OF_FORTUNE_GAME", typeof(WHEEL_OF_FORTUNE_MANAGER), WHEEL_PARTS);
+		slots.WHEEL_OF_FORTUNE_GAME.transform.Find("koleso").gameObject.AddComponent<KOLESO_ROTATION_SCRIPT>();
 		slots.item_sprites = new List<Sprite>(sprites("item_", 700));
 		slots.TAP_EXP_EVENT = tap_event("TAP_EXP_EVENT", typeof(tap_exp_claim), "tap exp speedup");
 		slots.TAP_MONEY_EVENT = tap_event("TAP_MONEY_EVENT", typeof(tap_money_claim), "tap money speedup");
@@ -134,7 +153,7 @@ public static class SCENE_0
 
 		// timers kept in PlayerPrefs by their object's name
 		daily_window();
-		checker(o("hourly_bonus", tittle, 5f, -3.5f, -1), 0, 0, 1, 0, false);
+		checker(o("hourly_bonus", null, 0, 30, -5), 0, 0, 1, 0, false);
 		checker(o("wheel_of_fortune_HOURLY", tittle, -7.5f, -3.5f, -1), 0, 0, 1, 0, false).gameObject.AddComponent<WOF_HOURLY>();
 		o("wheel_of_fortune_HOURLY_SR", tittle, -7.5f, -3.5f, -1.1f).AddComponent<SpriteRenderer>().sprite = S("wheel_of_fortune_HOURLY");
 		txt(o("txt_wheel_of_fortune_timer", tittle, -7.5f, -4.3f, -1.2f), "");
@@ -151,10 +170,15 @@ public static class SCENE_0
 		// screens whose state the popups check before they open
 		GameObject statistika = o("STATISTIKA", null, 0, 40, 0);
 		STATISTIKA st = statistika.AddComponent<STATISTIKA>();
-		st.bod = effect("bod");
+		GameObject bod = template("bod");
+		bod.AddComponent<SpriteRenderer>().sprite = S("bod");
+		st.bod = prefab(bod);
 		st.enabled = false;
 		foreach (string s in new string[] { "options_screen", "paytable_screen", "purchase_screen", "bonus_screen", "exit_okno" })
-			o(s, null, 0, 30, -5).AddComponent<scale_by_state>();
+			popup(s, -28);
+		// the texts of the screens, shown with their screen
+		paytable_screen();
+		texts("bonus_screen", "txt_dr", "txt_h", "txt_dl");
 
 		GameObject rate = o("rate_game_window", null, 0, 30, -5);
 		go2(rate, new Vector3(0, 30, -5), new Vector3(0, 0.3f, -5));
@@ -162,11 +186,20 @@ public static class SCENE_0
 		rate.AddComponent<RATE_GAME_SCRIPT>();
 		rate.AddComponent<DAILY_BONUS_SCRIPT>();
 
+		// the ad offers: popups, each with its own cooldown
+		foreach (string a in new string[] { "ACTION_XP_BOOST", "ACTION_2X_LUCK", "ACTION_2X_WINS", "ACTION_FREE_SPINS",
+			"ACTION_HYPER_SPINS", "ACTION_UNLOCK_MINIGAME", "ACTION_UNLOCK_NEW_WORLD", "ACTION_LEVELUP", "ACTION_500" })
+			checker(popup(a, -26), 0, 30, 0, 0, true);
+		checker(popup("ACTION_NO_INTERNET", -26), 0, 10, 0, 0, false);
+		popup("ACTION_EXTRA_DICE", -26);
+		popup("ACTION_EXTRA_CHEST", -26);
+		popup("ACTION_EXTRA_WOF_SPIN", -26);
+
 		sale("SALE_200", 1).AddComponent<SALE_200_SCRIPT>();
 		sale("SALE_300", 2).AddComponent<SALE_300_SCRIPT>();
 		sale("SALE_400", 3).AddComponent<SALE_400_SCRIPT>();
 		sale("SALE_1000", 4).AddComponent<SALE_1000_SCRIPT>();
-		GameObject in_purchace = o("SALE_TIME_LIMITED_ACTION_IN_PURCHACE", null, 0, 30, -5);
+		GameObject in_purchace = o("SALE_TIME_LIMITED_ACTION_IN_PURCHACE", GameObject.Find("purchase_screen"), 0, 3, -0.3f);
 		txt(o("txt", in_purchace, 0, 0, -0.1f), "");
 		in_purchace.AddComponent<in_purchace_sale_odpocet>();
 
@@ -178,10 +211,9 @@ public static class SCENE_0
 		forced.AddComponent<forced_bonus_adv_textovy_odpocet>();
 
 		// the stake popup of the minigames: each option reads its stake from its own text
-		GameObject risk = o("minigame_risk", null, 0, 0, -15);
-		risk.AddComponent<scale_by_state>();
-		risk.AddComponent<SpriteRenderer>().sprite = S("minigame_risk");
+		GameObject risk = popup("minigame_risk", -15);
 		txt(o("txt_nadpis", risk, 0, 3, -0.1f), "");
+		txt(o("txt_score_help", risk, 0, -3.5f, -0.1f), "");
 		o("minigame_type_icon", risk, 0, 2, -0.1f).AddComponent<SpriteRenderer>();
 		for (int i = 1; i <= 3; i++)
 		{
@@ -193,11 +225,30 @@ public static class SCENE_0
 		btn(o("button_minigame_enter", risk, 0, -2.5f, -0.2f), "minigame enter", 3, 1).gameObject.AddComponent<SpriteRenderer>();
 		btn(o("button_minigame_risk_close", risk, 6, 3, -0.2f), "minigame risk choose popup close", 1, 1).gameObject.AddComponent<SpriteRenderer>();
 
+		// the offer to play the world a new level has unlocked (enter_new_world_bonus shows it)
+		GameObject new_world = o("button_new_world_unlocked_bonus", null, 11, -2, -3);
+		new_world.AddComponent<SpriteRenderer>().sprite = S("button_new_world_unlocked_bonus");
+		btn(new_world, "new world unlocked bonus2", 2, 1.5f);
+		go2(new_world, new Vector3(11, -2, -3), new Vector3(7.5f, -2, -3), new Vector3(7.5f, -0.5f, -3));
+		new_world.AddComponent<screen_resolution_POSITION_FIX>();
+		new_world.AddComponent<enter_new_world_bonus>();
+
 		// the machine screen starts hidden
 		GameObject game = o("game_screen", null, 0, 0, 20);
 		o("button_mini_game_enter", game, 6f, -3.5f, -1).AddComponent<SpriteRenderer>();
 		Button.setAllButtonsInMainHangarActive(game, false);
+
+		// the parts each later job adds (SCENE_0.4.cs, .6.cs, .7.cs, .8.cs)
+		scene_spin();
+		scene_bonuses();
+		scene_shop();
+		scene_options();
 	}
+
+	static partial void scene_spin();
+	static partial void scene_bonuses();
+	static partial void scene_shop();
+	static partial void scene_options();
 
 	// ------------------------------------------------------------------ names of prefab fields
 
@@ -280,8 +331,9 @@ public static class SCENE_0
 
 	static readonly string[] ROLL_PARTS = {
 		"win_txt:@0,3,-0.2", "txt_choose_is_ready:@0,2.4,-0.2", "rotor@0,0,-0.1", "button_shuffle|start roll game@0,-3,-0.5",
-		"rollchest1|open rollchest1@-4,0,-0.3", "rollchest2|open rollchest2@-2,0,-0.3", "rollchest3|open rollchest3@0,0,-0.3",
-		"rollchest4|open rollchest4@2,0,-0.3", "rollchest5|open rollchest5@4,0,-0.3" };
+		"rotor/rollchest1|open rollchest1@0,2.5,-0.2", "rotor/rollchest2|open rollchest2@-2.38,0.77,-0.2",
+		"rotor/rollchest3|open rollchest3@-1.47,-2.02,-0.2", "rotor/rollchest4|open rollchest4@1.47,-2.02,-0.2",
+		"rotor/rollchest5|open rollchest5@2.38,0.77,-0.2" };
 
 	static readonly string[] SHELL_PARTS = {
 		"win_txt:@0,3,-0.2", "shell1@-4.59,0.25,-0.7", "shell2@0,0.25,-0.7", "shell3@4.59,0.25,-0.7",
@@ -289,7 +341,8 @@ public static class SCENE_0
 		"shell_ball@0,-0.5,-0.5", "shell_ball/fx", "button_shuffle|start shell game@0,-3,-0.5" };
 
 	static readonly string[] TREASURE_PARTS = {
-		"win_txt:@0,3,-0.2", "chest1|chest1@-3,0,-0.3", "chest2|chest2@0,0,-0.3", "chest3|chest3@3,0,-0.3" };
+		"win_txt:@0,3,-0.2", "chest1@-3,0,-0.3", "chest2@0,0,-0.3", "chest3@3,0,-0.3",
+		"button_chest_1|chest1@-3,0,-0.4", "button_chest_2|chest2@0,0,-0.4", "button_chest_3|chest3@3,0,-0.4" };
 
 	static readonly string[] WHEEL_PARTS = {
 		"koleso@0,0,-0.2", "wheel_vyhry_info@0,3,-0.3", "wheel_vyhry_info/vyhry_txt:", "button_wheel_start_spin|wheel of fortune spin@0,-3.5,-0.5",
@@ -417,6 +470,23 @@ public static class SCENE_0
 		}
 	}
 
+	/// <summary>The paytable: its page background, the current world's ten symbols, the pays
+	/// text, the fragment counters of page three, and the page buttons.</summary>
+	static void paytable_screen()
+	{
+		GameObject p = GameObject.Find("paytable_screen");
+		o("paytable_pozadie", p, 0, 0, 0.1f).AddComponent<SpriteRenderer>();
+		o("options_window_zakryv", p, 0, 0, -0.05f).AddComponent<SpriteRenderer>().enabled = false;
+		for (int i = 1; i <= 10; i++)
+			o("symboly_" + i, p, -6.3f + 1.4f * (i - 1), 2.5f, -0.1f).AddComponent<SpriteRenderer>();
+		txt(o("txt_wintable", p, -6.5f, 1.5f, -0.2f), "");
+		txt(o("txt_taps_1", p, -2, -1, -0.2f), "").GetComponent<MeshRenderer>().enabled = false;
+		txt(o("txt_taps_2", p, 2, -1, -0.2f), "").GetComponent<MeshRenderer>().enabled = false;
+		btn(o("button_paytable_prev", p, -7.5f, -4, -0.3f), "paytable prev", 1.4f, 1).gameObject.AddComponent<SpriteRenderer>();
+		btn(o("button_paytable_next", p, 7.5f, -4, -0.3f), "paytable next", 1.4f, 1).gameObject.AddComponent<SpriteRenderer>();
+		btn(o("button_close_paytable", p, 7.5f, 4, -0.3f), "close paytable", 1, 1).gameObject.AddComponent<SpriteRenderer>();
+	}
+
 	/// <summary>The quests window: three quest cards, each with its texts and the abandon button
 	/// "abadon quest0..2".</summary>
 	static void quests_screen()
@@ -475,10 +545,19 @@ public static class SCENE_0
 		return prefab(t);
 	}
 
+	/// <summary>A popup of the scene: shown by its scale_by_state state 1, shrunk to nothing at 0.</summary>
+	static GameObject popup(string name, float z)
+	{
+		GameObject p = o(name, null, 0, 0, z);
+		p.transform.localScale = Vector3.zero;
+		p.AddComponent<scale_by_state>();
+		p.AddComponent<SpriteRenderer>().sprite = S(name);
+		return p;
+	}
+
 	static GameObject sale(string name, int index)
 	{
-		GameObject s = o(name, null, 0, 30, -6 - index);
-		s.AddComponent<scale_by_state>();
+		GameObject s = popup(name, -26 - index);
 		checker(s, 0, 0, 0, 2, true);
 		txt(o("txt", s, 0, -1, -0.1f), "");
 		return s;
@@ -505,7 +584,7 @@ public static class SCENE_0
 	static GameObject o(string name, GameObject parent, float x, float y, float z)
 	{
 		GameObject g = new GameObject(name);
-		if (parent != null) g.transform.SetParent(parent.transform);
+		if (parent != null) g.transform.SetParent(parent.transform, false);
 		g.transform.localPosition = new Vector3(x, y, z);
 		return g;
 	}
@@ -561,6 +640,14 @@ public static class SCENE_0
 		goTo2 t = g.AddComponent<goTo2>();
 		t.list_of_pos = positions;
 		return t;
+	}
+
+	/// <summary>Text objects under a screen (null: on the top bar), one below the other.</summary>
+	static void texts(string screen, params string[] names)
+	{
+		GameObject parent = screen == null ? null : GameObject.Find(screen);
+		for (int i = 0; i < names.Length; i++)
+			txt(o(names[i], parent, 0, 3 - i, screen == null ? -40 : -0.2f), "");
 	}
 
 	/// <summary>A DateTime_CHECKER as the inspector sets it: its fields are in place before its

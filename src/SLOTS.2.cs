@@ -390,7 +390,7 @@ public partial class SLOTS : MonoBehaviour
 		// Divides by the symbol count of the current line, so every line in
 		// next_winnings_items_list must hold at least one symbol.
 		int win_money = next_winnings_money[win_index] / next_winnings_items_list[win_index].Count;
-		if (next_winnings_money[win_index]*(win_index+1)*PlayerPrefs.GetInt("bet") % next_winnings_items_list[win_index].Count != 0 && win_fx_microdelay_index == 0) 
+		if (next_winnings_money[win_index] % next_winnings_items_list[win_index].Count != 0 && win_fx_microdelay_index == 0) 
 			{
 				win_money += next_winnings_money[win_index] % next_winnings_items_list[win_index].Count;
 			}

@@ -23,6 +23,7 @@ public class WOF_HOURLY : MonoBehaviour {
         if (timer % (60) != 0) return;
 
         this.tick();
+        ALL.SLOTS_LINK.check_bonus_and_open_if_new();
     }
 
     public void tick()

@@ -30,6 +30,13 @@ public class forced_bonus_adv_textovy_odpocet : MonoBehaviour
                 Ukonci();
             }
         }
+        // The offer comes once the advert time is over (paid spins bring it nearer, a watched
+        // advert puts it off) and no other offer is calming down; it stays up for 10 s.
+        else if (Time.time > SLOTS.adtime && SLOTS.ACTION_klud_timer == 0 && SLOTS.je_inter_reklama_ready(true))
+        {
+            SLOTS.adtime = Time.time + Random.Range(120, 180);
+            Odpocitaj(10);
+        }
     }
 
 

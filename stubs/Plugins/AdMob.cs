@@ -25,6 +25,7 @@ namespace Prime31
 			}
 			interstitialLoaded = false;
 			UnityEngine.EngineHost.Output("[AdMob] interstitial shown");
+			UnityEngine.EngineHost.Away(5);
 		}
 	}
 }

@@ -18,6 +18,7 @@ namespace UnityEngine.Advertisements
 		public static void Show(string placementId, ShowOptions options)
 		{
 			EngineHost.Output("[Unity Ads] video shown: " + placementId);
+			EngineHost.Away(15);
 		}
 	}
 }

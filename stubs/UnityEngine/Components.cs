@@ -76,6 +76,8 @@ namespace UnityEngine
             if (size == Vector3.zero) return false;
             Vector3 s = transform.lossyScale, c = transform.position + Vector3.Scale(center, s);
             var half = new Vector3(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y), Math.Abs(size.z * s.z)) / 2;
+            // a box shrunk to nothing across the view (a popup scaled to 0) takes no tap
+            if (half.x == 0 || half.y == 0) return false;
             float tMin = 0, tMax = float.MaxValue;
             if (!Slab(ray.origin.x, ray.direction.x, c.x - half.x, c.x + half.x, ref tMin, ref tMax)) return false;
             if (!Slab(ray.origin.y, ray.direction.y, c.y - half.y, c.y + half.y, ref tMin, ref tMax)) return false;
@@ -174,10 +176,11 @@ namespace UnityEngine
         public bool mute;
         public float volume = 1;
         public AudioClip clip;
-        /// <summary>Every clip played by PlayOneShot, in order (no sound is made).</summary>
+        /// <summary>Every clip played by PlayOneShot, in order (no sound is made); a switched-off
+        /// source plays nothing, as in Unity.</summary>
         public List<AudioClip> played = new List<AudioClip>();
-        public void PlayOneShot(AudioClip clip) => played.Add(clip);
-        public void PlayOneShot(AudioClip clip, float volumeScale) => played.Add(clip);
+        public void PlayOneShot(AudioClip clip) { if (enabled && gameObject.activeInHierarchy) played.Add(clip); }
+        public void PlayOneShot(AudioClip clip, float volumeScale) => PlayOneShot(clip);
     }
 
     public class AudioListener : Behaviour

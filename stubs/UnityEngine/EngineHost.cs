@@ -34,6 +34,7 @@ namespace UnityEngine
             foreach (var go in objects) Kill(go);
             objects.Clear(); byName.Clear(); byTag.Clear(); invokes.Clear(); toDestroy.Clear();
             pendingLevel = -1;
+            away = 0;
             Time.now = Time.real = Time.fixedNow = 0;
             Time.deltaTime = 0; Time.timeScale = 1; Time.frameCount = 0;
             AudioListener.volume = 1; AudioListener.pause = false;
@@ -68,7 +69,8 @@ namespace UnityEngine
         {
             Input.BeginFrame();
             Time.frameCount++;
-            Time.real += Step;
+            Time.real += Step + away;
+            away = 0;
             Time.deltaTime = (float)(Step * Time.timeScale);
             Time.now += Step * Time.timeScale;
 
@@ -101,6 +103,15 @@ namespace UnityEngine
             if (pendingLevel >= 0) LoadScene(pendingLevel);
             PlayerPrefs.Flush();
             Input.EndFrame();
+        }
+
+        static double away;
+
+        /// <summary>After this frame the player is away from the game for that long (a full-screen
+        /// advert over it): real time goes on, no frame runs, game time stands.</summary>
+        public static void Away(float seconds)
+        {
+            away += seconds;
         }
 
         /// <summary>Frames for that many seconds (60 a second).</summary>

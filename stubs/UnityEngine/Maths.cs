@@ -172,7 +172,9 @@ namespace UnityEngine
 
     public static class Random
     {
-        static readonly System.Random rng = new System.Random();
+        static System.Random rng = new System.Random();
+        /// <summary>Starts the sequence again from the seed, so a run can be repeated.</summary>
+        public static void InitState(int seed) => rng = new System.Random(seed);
         /// <summary>Whole number from min (inclusive) to max (exclusive); min when max &lt;= min.</summary>
         public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
         /// <summary>Number from min to max, both inclusive.</summary>
