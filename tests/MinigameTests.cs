@@ -443,6 +443,18 @@ public class MinigameTests
 
 	// ------------------------------------------------------------------ the ad offers taken
 
+	/// <summary>Taps the offer's YES until its ad shows (the first tap may only ask one to load)
+	/// and the offer closes.</summary>
+	static void TakeAd(Host h, string yes, string popup)
+	{
+		for (int i = 0; i < 3 && Popup(popup) == 1; i++)
+		{
+			h.Tap(yes);
+			h.Wait(1);
+		}
+		Assert.Equal(0, Popup(popup));
+	}
+
 	[Fact]
 	public void TakenAdOffersGiveOneMoreThrowPickAndSpin()
 	{
@@ -457,9 +469,7 @@ public class MinigameTests
 				Throw<DICE_MANAGER>(h, "dice game odd", "dicewin_selected");
 			if (Popup("ACTION_EXTRA_DICE") == 0) { h.Tap("dice game end"); WaitEnd<DICE_MANAGER>(h); continue; }
 			int rung = Rung("dicewin_selected");
-			h.Tap("ACTION EXTRA DICE YES");
-			h.Wait(1);
-			Assert.Equal(0, Popup("ACTION_EXTRA_DICE"));
+			TakeAd(h, "ACTION EXTRA DICE YES", "ACTION_EXTRA_DICE");
 			if (!Throw<DICE_MANAGER>(h, "dice game even", "dicewin_selected"))
 			{
 				Assert.Equal(0, Popup("ACTION_EXTRA_DICE"));
@@ -485,8 +495,7 @@ public class MinigameTests
 			h.Tap("chest1");
 			h.Wait(2);
 			if (Popup("ACTION_EXTRA_CHEST") == 0) { WaitEnd<TREASURE_MANAGER_SCRIPT>(h); continue; }
-			h.Tap("ACTION EXTRA CHEST YES");
-			h.Wait(1);
+			TakeAd(h, "ACTION EXTRA CHEST YES", "ACTION_EXTRA_CHEST");
 			Assert.Equal(1, Game<TREASURE_MANAGER_SCRIPT>().number_of_openings);
 			// the chest found empty takes no second pick
 			h.Tap("chest1");
@@ -507,9 +516,7 @@ public class MinigameTests
 		h.Tap("wheel of fortune spin");
 		h.Wait(6);
 		int first = int.Parse(GameObject.Find("vyhry_txt").GetComponent<TextMesh>().text.TrimEnd('+'));
-		h.Tap("ACTION EXTRA SPIN YES");
-		h.Wait(1);
-		Assert.Equal(0, Popup("ACTION_EXTRA_WOF_SPIN"));
+		TakeAd(h, "ACTION EXTRA SPIN YES", "ACTION_EXTRA_WOF_SPIN");
 		h.Tap("wheel of fortune spin");
 		for (int i = 0; i < 50 && Game<KOLESO_ROTATION_SCRIPT>().rotating_timer > 0; i++) h.Wait(0.1f);
 		int total = int.Parse(GameObject.Find("vyhry_txt").GetComponent<TextMesh>().text.TrimEnd('+'));
