@@ -10,10 +10,10 @@ public class FX_FADE_IN_OUT_ALL : MonoBehaviour {
 
 	public bool FADE_OUT_everything_inside_start;
 
-	const float KROK = 0.05f;
+	protected float KROK = 0.05f;
 
 	private bool pripravene;
-	private float viditelnost = 0f;
+	protected float viditelnost = 0f;
 	private List<SpriteRenderer> sprity;
 	private List<float> sprity_alfa;
 	private List<TextMesh> texty;

@@ -359,6 +359,13 @@ public partial class SLOTS : MonoBehaviour {
 		else if (SPIN_STRATEGY_REELS.current_reels_used == 7)
 			SPIN_STRATEGY_OCCURENCES_7REEL.DEFAULT_WORLDS_start_spinning_proces2();
 
+		// the spin quests: a spin at max bet, and a spin in the lobby's world of the day
+		if (max_bet) QUESTS_MANAGER.tick_quest_index(0);
+		if (PlayerPrefs.GetInt("world") == SLOT_WORLDS_MANAGER.daily_world_index || PlayerPrefs.GetInt("world") == SLOT_WORLDS_MANAGER.daily_world_index2) {
+			QUESTS_MANAGER.tick_quest_index(21);
+			QUESTS_MANAGER.tick_quest_index(22);
+		}
+
 		ALL.SLOTS_LINK.roztoc_valce();
 	}
 

@@ -147,6 +147,32 @@ public class SpinTests
 	}
 
 	[Fact]
+	public void SpinsTickTheMaxBetQuestAndTheDailyWorldQuest()
+	{
+		Host h = new Host(null);
+		PlayerPrefs.SetInt("level", 2);
+		PlayerPrefs.SetString("player_quest1", "0");
+		PlayerPrefs.SetString("player_quest2", "21");
+		EngineHost.LoadScene(0);
+		EngineHost.Frame();
+		Money = 100000;
+		h.Wait(1);
+		int daily = SLOT_WORLDS_MANAGER.daily_world_index;
+		h.Tap("open_world_" + daily);
+		Assert.Equal(daily, Pref("world"));
+		h.Tap("start spin");
+		WaitSpinEnd(h);
+		Assert.Equal(0, Pref("SPIN 500x \nWITH MAX BET"));
+		Assert.Equal(1, Pref("SPIN 100x \nIN DAILY WORLDS"));
+		h.Tap("max bet");
+		h.Tap("start spin");
+		WaitSpinEnd(h);
+		Assert.Equal(1, Pref("SPIN 500x \nWITH MAX BET"));
+		Assert.Equal(2, Pref("SPIN 100x \nIN DAILY WORLDS"));
+		Assert.Equal(0, EngineHost.ExceptionCount);
+	}
+
+	[Fact]
 	public void BetAndLinesChangeTheTotalBetShownAndCharged()
 	{
 		Host h = InWorld(50);
