@@ -291,7 +291,7 @@ public static partial class SCENE_0
 
 	/// <summary>The button of each hint above: the case that closes it.</summary>
 	static readonly string[] HINT_CLOSE = {
-		"close napoveda boost", "close napoveda get coins", "close napoveda", "close napoveda",
+		"close napoveda", "close napoveda get coins", "close napoveda", "close napoveda",
 		"close napoveda", "close napoveda", "close napoveda start game", "close napoveda wheel",
 	};
 

@@ -522,6 +522,30 @@ public class OptionsTests
 	}
 
 	[Fact]
+	public void BoostHintShowsOnceInTheBoostWindowAndCloses()
+	{
+		// a returning player who has seen the other hints: the bonus screen comes by itself
+		Host h = new Host(null);
+		foreach (string k in new[] { "napoveda_extra", "napoveda_hourly", "napoveda_quests", "napoveda_opened_quests",
+			"napoveda_start_game", "napoveda_wheel_of_fortune" })
+			PlayerPrefs.SetInt(k, 2);
+		PlayerPrefs.SetInt("level", 1);
+		PlayerPrefs.SetInt("spin_counter", 31);
+		h.Key(KeyCode.F7);
+		h.Wait(1.5f);
+		h.Tap("open boost");
+		Assert.Equal(new List<string> { "napoveda_boost_inside" }, Hints());
+		h.Tap("close napoveda");
+		h.Wait(1);
+		Assert.Empty(Hints());
+		h.Tap("close boost");
+		h.Wait(1.5f);
+		h.Tap("open boost");
+		Assert.Empty(Hints());
+		Assert.Equal(0, EngineHost.ExceptionCount);
+	}
+
+	[Fact]
 	public void WheelHintOnTheSecondReturnToTheLobbyStartsTheWheel()
 	{
 		Host h = WheelHintDue();
