@@ -385,9 +385,9 @@ public class QUESTS_MANAGER : MonoBehaviour {
 
     public void FixedUpdate()
     {
-        // Checks for a new quest about once per 3600 ticks of ALL.timer instead of on every
+        // Checks for a new quest about once per 3600 ticks of SLOTS.timer instead of on every
         // physics step.
-        if (ALL.timer % 3600 == 150)
+        if (SLOTS.timer % 3600 == 150)
     		if ( GameObject.Find("quests_screen").GetComponent<DateTime_CHECKER>().ready_to_action && ALL.QUESTS_MANAGER_LINK.player_current_quests.Count < 3 )
 			{
 				addRandomQuest();

@@ -61,6 +61,9 @@ public static partial class SCENE_0
 		FX_MANAGER fx = cam.AddComponent<FX_MANAGER>();
 		placeholders(fx);
 		foreach (string f in FX_PREFABS) set(fx, f, f.StartsWith("PFX_") ? particles(f) : effect(f));
+		// a minigame's reward effect holds the label FX_MANAGER writes the reward into
+		foreach (string g in new string[] { "cards", "wheel_of_fortune", "roulette", "shell", "treasure", "hourly_treasure", "dice" })
+			set(fx, g + "_game_reward_fx_prefab", bonus_popup(g + "_game_reward_fx_prefab", "FX_" + g + "_game_reward_txt:"));
 		fx.fx_text_prefab = label("fx_text_prefab");
 		fx.new_world_unlocked_prefab = effect("new_world_unlocked_prefab");
 		fx.new_world_unlocked_prefab.tag = "new_world_unlocked";
@@ -134,6 +137,7 @@ public static partial class SCENE_0
 		}
 		slots.WHEEL_OF_FORTUNE_GAME = minigame("WHEEL_OF_FORTUNE_GAME", typeof(WHEEL_OF_FORTUNE_MANAGER), WHEEL_PARTS);
 		slots.WHEEL_OF_FORTUNE_GAME.transform.Find("koleso").gameObject.AddComponent<KOLESO_ROTATION_SCRIPT>();
+		darks(slots.WHEEL_OF_FORTUNE_GAME, "button_wheel_start_spin_dark");
 		slots.item_sprites = new List<Sprite>(sprites("item_", 700));
 		slots.TAP_EXP_EVENT = tap_event("TAP_EXP_EVENT", typeof(tap_exp_claim), "tap exp speedup");
 		slots.TAP_MONEY_EVENT = tap_event("TAP_MONEY_EVENT", typeof(tap_money_claim), "tap money speedup");
@@ -176,6 +180,10 @@ public static partial class SCENE_0
 		st.enabled = false;
 		foreach (string s in new string[] { "options_screen", "paytable_screen", "purchase_screen", "bonus_screen", "exit_okno" })
 			popup(s, -28);
+		// the exit window's answers, shrunk and hidden with it
+		GameObject exit = GameObject.Find("exit_okno");
+		btn(o("button_exit_confirm_yes", exit, -2, -2.5f, -0.1f), "exit confirm yes", 3, 1).gameObject.AddComponent<SpriteRenderer>();
+		btn(o("button_exit_confirm_no", exit, 2, -2.5f, -0.1f), "exit confirm no", 3, 1).gameObject.AddComponent<SpriteRenderer>();
 		// the texts of the screens, shown with their screen
 		paytable_screen();
 		texts("bonus_screen", "txt_dr", "txt_h", "txt_dl");
@@ -262,9 +270,7 @@ public static partial class SCENE_0
 		"fx_a_mega_win_prefab", "fx_a_giga_win_prefab", "fx_a_gigantic_prefab", "fx_giga_win_collect_prefab",
 		"fx_a_extra_star_experience_prefab", "tap_exp_reward_fx_prefab", "tap_money_reward_fx_prefab",
 		"combo_2x_fx_prefab", "combo_3x_fx_prefab", "combo_4x_fx_prefab", "combo_5x_fx_prefab", "vertical_line_fx_prefab",
-		"cards_game_reward_fx_prefab", "wheel_of_fortune_game_reward_fx_prefab", "roulette_game_reward_fx_prefab",
-		"shell_game_reward_fx_prefab", "treasure_game_reward_fx_prefab", "hourly_treasure_game_reward_fx_prefab",
-		"dice_game_reward_fx_prefab", "fx_a_exp_fragment_found_prefab", "fx_a_money_fragment_found_prefab",
+		"fx_a_exp_fragment_found_prefab", "fx_a_money_fragment_found_prefab",
 		"new_world_unlocked_prefab", "quest_completed_reward_fx_prefab", "tri_ziare_prefab", "free_spin_prefab",
 		"line_lightup_prefab",
 		"PFX_zablesky1", "PFX_zablesky2", "PFX_zablesky3", "PFX_anomaly", "PFX_ziara", "PFX_ziara_zospodu",
@@ -346,7 +352,7 @@ public static partial class SCENE_0
 
 	static readonly string[] WHEEL_PARTS = {
 		"koleso@0,0,-0.2", "wheel_vyhry_info@0,3,-0.3", "wheel_vyhry_info/vyhry_txt:", "button_wheel_start_spin|wheel of fortune spin@0,-3.5,-0.5",
-		"button_wheel_start_spin_dark@0,-3.5,-0.4" };
+		"button_wheel_start_spin_dark@0,-3.5,-0.6" };
 
 	/// <summary>The marker beside the ladder: goTo2 over the five rungs (state = rungs reached).</summary>
 	static void ladder_marker(GameObject game, string name)

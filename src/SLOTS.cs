@@ -309,9 +309,9 @@ public partial class SLOTS : MonoBehaviour {
 		if (timer % 60 == 0)
 			time_to_speedup_spawn_reklamy++;
 
-		// auto spin: the next spin as soon as the last one is over (total_start_spin2 counts
-		// auto_spin_TODO down, and stops it when the money runs out)
-		if (auto_spin_TODO > 0 && !spinning_in_progress)
+		// auto spin: the next spin as soon as the last one is over and no giga win waits to be
+		// collected (total_start_spin2 counts auto_spin_TODO down, and stops it when the money runs out)
+		if (auto_spin_TODO > 0 && !spinning_in_progress && GameObject.FindGameObjectWithTag("giga win") == null)
 			Button.total_start_spin();
 	}
 
@@ -359,7 +359,8 @@ public partial class SLOTS : MonoBehaviour {
 		else if (SPIN_STRATEGY_REELS.current_reels_used == 7)
 			SPIN_STRATEGY_OCCURENCES_7REEL.DEFAULT_WORLDS_start_spinning_proces2();
 
-		// the spin quests: a spin at max bet, and a spin in the lobby's world of the day
+		// the spin quests: any spin, a spin at max bet, and a spin in the lobby's world of the day
+		QUESTS_MANAGER.tick_quest_index(23);
 		if (max_bet) QUESTS_MANAGER.tick_quest_index(0);
 		if (PlayerPrefs.GetInt("world") == SLOT_WORLDS_MANAGER.daily_world_index || PlayerPrefs.GetInt("world") == SLOT_WORLDS_MANAGER.daily_world_index2) {
 			QUESTS_MANAGER.tick_quest_index(21);

@@ -220,6 +220,30 @@ public class MinigameTests
 		Assert.Equal(0, EngineHost.ExceptionCount);
 	}
 
+	[Fact]
+	public void CoinLandsEitherSideAndPaysTheGuessOfThatSide()
+	{
+		Host h = InWorld("COIN");
+		bool eagle = false, liberty = false;
+		for (int n = 0; n < 20; n++)
+		{
+			Enter(h);
+			bool won = Throw<COIN_MANAGER>(h, "coin game odd", "dicewin_selected");
+			string shown = h.Show();
+			Assert.True(shown.Contains("EAGLE") != shown.Contains("LIBERTY"));
+			// odd wins on LIBERTY (side 1), loses on EAGLE (side 2)
+			Assert.Equal(shown.Contains("LIBERTY"), won);
+			liberty |= won;
+			eagle |= !won;
+			if (won) h.Tap("coin game end");
+			else h.Tap("ACTION EXTRA DICE NOT NOW");
+			Assert.True(WaitEnd<COIN_MANAGER>(h));
+			h.Wait(3);
+		}
+		Assert.True(eagle && liberty);
+		Assert.Equal(0, EngineHost.ExceptionCount);
+	}
+
 	// ------------------------------------------------------------------ many chests
 
 	[Fact]
@@ -352,6 +376,10 @@ public class MinigameTests
 			{
 				Assert.True(WaitEnd<TREASURE_MANAGER_SCRIPT>(h));
 				Assert.Equal(money + stake * 3, Money);
+				// the reward's label goes with its effect
+				Assert.Contains("FX_treasure_game_reward_txt: " + stake * 3, h.Show());
+				h.Wait(4);
+				Assert.DoesNotContain("FX_treasure_game_reward_txt", h.Show());
 				won = true;
 			}
 		}
@@ -378,9 +406,15 @@ public class MinigameTests
 		Assert.Contains(prize, new[] { 100, 250, 500, 1000, 150, 300, 750, 2000 });
 		Assert.Equal(1, Popup("ACTION_EXTRA_WOF_SPIN"));
 		Assert.Equal(money, Money);
+		// no second spin without the advert: the dark copy covers the start button
+		h.Tap("wheel of fortune spin");
+		Assert.Equal(0, Game<KOLESO_ROTATION_SCRIPT>().rotating_timer);
 		h.Tap("ACTION EXTRA SPIN NOT NOW");
 		Assert.True(WaitEnd<WHEEL_OF_FORTUNE_MANAGER>(h));
 		Assert.Equal(money + prize, Money);
+		Assert.Contains("FX_wheel_of_fortune_game_reward_txt: " + prize, h.Show());
+		h.Wait(4);
+		Assert.DoesNotContain("FX_wheel_of_fortune_game_reward_txt", h.Show());
 		Assert.Equal(0, EngineHost.ExceptionCount);
 	}
 

@@ -147,12 +147,13 @@ public class SpinTests
 	}
 
 	[Fact]
-	public void SpinsTickTheMaxBetQuestAndTheDailyWorldQuest()
+	public void SpinsTickTheAnySpinMaxBetAndDailyWorldQuests()
 	{
 		Host h = new Host(null);
 		PlayerPrefs.SetInt("level", 2);
 		PlayerPrefs.SetString("player_quest1", "0");
 		PlayerPrefs.SetString("player_quest2", "21");
+		PlayerPrefs.SetString("player_quest3", "23");
 		EngineHost.LoadScene(0);
 		EngineHost.Frame();
 		Money = 100000;
@@ -169,6 +170,7 @@ public class SpinTests
 		WaitSpinEnd(h);
 		Assert.Equal(1, Pref("SPIN 500x \nWITH MAX BET"));
 		Assert.Equal(2, Pref("SPIN 100x \nIN DAILY WORLDS"));
+		Assert.Equal("2 / 1000", QUESTS_MANAGER.get_quest_progress_as_string(23));
 		Assert.Equal(0, EngineHost.ExceptionCount);
 	}
 
@@ -389,6 +391,30 @@ public class SpinTests
 		Assert.Null(GameObject.FindGameObjectWithTag("giga win"));
 		h.Wait(5);
 		Assert.Equal(before + win, Money);
+		Assert.Equal(0, EngineHost.ExceptionCount);
+	}
+
+	[Fact]
+	public void AutoSpinWaitsForEachGigaWinToBeCollected()
+	{
+		Host h = InWorld(42);
+		Input.HoldKey(KeyCode.F1, true);
+		h.Tap("auto spin 5");
+		for (int k = 0; k < 2; k++)
+		{
+			for (int i = 0; i < 1200 && GameObject.FindGameObjectWithTag("giga win") == null; i++) h.Wait(1f / 60);
+			int win = GameObject.FindGameObjectWithTag("giga win").transform.Find("txt").GetComponent<money_anim_napocitavanie>().money_goto;
+			Assert.True(win > 0);
+			int spins = Pref("game_enter_spins");
+			h.Wait(8);
+			Assert.Equal(spins, Pref("game_enter_spins"));
+			Assert.Single(EngineHost.Objects, g => g != null && g.tag == "giga win");
+			int before = Money;
+			h.Tap("giga win collect");
+			// the next auto spin may already have taken its bet
+			Assert.Equal(before + win - 20 * (Pref("game_enter_spins") - spins), Money);
+		}
+		Input.HoldKey(KeyCode.F1, false);
 		Assert.Equal(0, EngineHost.ExceptionCount);
 	}
 

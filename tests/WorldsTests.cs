@@ -237,6 +237,10 @@ public class WorldsTests
 	{
 		Host h = new Host(null);
 		h.Wait(1);
+		// the answers are in the window: with it closed there is nothing to confirm
+		h.Tap("exit confirm yes");
+		h.Wait(3);
+		Assert.False(h.Quit);
 		h.Tap("return to menu");
 		Assert.Equal(1, State("exit_okno"));
 		h.Tap("exit confirm no");
