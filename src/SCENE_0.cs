@@ -79,7 +79,7 @@ public static partial class SCENE_0
 		slots.reward_boom_prefab = label("reward_boom_prefab");
 		slots.reward_boom_prefab_with_only_bigger_fx = label("reward_boom_prefab_with_only_bigger_fx");
 		foreach (string f in SLOTS_HINTS) set(slots, f, hint(f));
-		// a full set of collectables offers its award: the popup's bg shows which one
+		// each collectable that lands pops up its own award: the bg shows which one, the button gives it
 		Sprite[] awards = { slots.collectable_award_2x_experience, slots.collectable_award_2x_luck, slots.collectable_award_2x_win,
 			slots.collectable_award_free_spin, slots.collectable_award_hyper_spin };
 		string[] sets = { "soccer", "ocean", "oasis", "jungle", "booty_hunt", "egypt", "beach", "sushi", "hockey" };
@@ -143,16 +143,6 @@ public static partial class SCENE_0
 		slots.TAP_MONEY_EVENT = tap_event("TAP_MONEY_EVENT", typeof(tap_money_claim), "tap money speedup");
 		SLOTS.RATE_GAME_URL = "market://details?id=slots.placeholder";
 		slots.FACEBOOK_URL = "https://facebook.example/slots.placeholder";
-		GameEngine ge = cam.GetComponent<GameEngine>();
-		placeholders(ge);
-		ge.coin_fx_prefab = flyer("coin_fx_prefab");
-		ge.dia_fx_prefab = flyer("dia_fx_prefab");
-		ge.reward_FX2_blue = effect("reward_FX2_blue");
-		ge.reward_FX2_blue_purchace_reduced = effect("reward_FX2_blue_purchace_reduced");
-		ge.reward_FX_optimized = effect("reward_FX_optimized");
-		ge.shop_item_elements_list = sprites("shop_item_element_", 12);
-		ge.shop_item_reward_icon = sprites("shop_item_reward_icon_", 8);
-		ge.upgrade_icon_list = sprites("upgrade_icon_", 8);
 		cam.SetActive(true);
 
 		// timers kept in PlayerPrefs by their object's name
@@ -176,6 +166,7 @@ public static partial class SCENE_0
 		STATISTIKA st = statistika.AddComponent<STATISTIKA>();
 		GameObject bod = template("bod");
 		bod.AddComponent<SpriteRenderer>().sprite = S("bod");
+		txt(o("txt", bod, 0, 0.5f, -0.1f), "");
 		st.bod = prefab(bod);
 		st.enabled = false;
 		foreach (string s in new string[] { "options_screen", "paytable_screen", "purchase_screen", "bonus_screen", "exit_okno" })
@@ -246,7 +237,7 @@ public static partial class SCENE_0
 		o("button_mini_game_enter", game, 6f, -3.5f, -1).AddComponent<SpriteRenderer>();
 		Button.setAllButtonsInMainHangarActive(game, false);
 
-		// the parts each later job adds (SCENE_0.4.cs, .6.cs, .7.cs, .8.cs)
+		// the machine (SCENE_0.2.cs), the bonuses (.3.cs), the shop (.4.cs) and the options (.5.cs)
 		scene_spin();
 		scene_bonuses();
 		scene_shop();
@@ -261,9 +252,6 @@ public static partial class SCENE_0
 	// ------------------------------------------------------------------ names of prefab fields
 
 	static readonly string[] FX_PREFABS = {
-		"fx_b_collectables_soccer_prefab", "fx_b_collectables_ocean_prefab", "fx_b_collectables_oasis_prefab",
-		"fx_b_collectables_jungle_prefab", "fx_b_collectables_booty_hunt_prefab", "fx_b_collectables_egypt_prefab",
-		"fx_b_collectables_beach_prefab", "fx_b_collectables_sushi_prefab", "fx_b_collectables_hockey_prefab",
 		"fx_a_star1_prefab", "fx_a_star2_prefab", "fx_a_star3_prefab",
 		"fx_a_extra_spin_prefab", "fx_a_good_prefab", "fx_a_wow_prefab", "fx_a_well_done_prefab", "fx_a_super_prefab",
 		"fx_a_nice_prefab", "fx_a_brilliant_prefab", "fx_a_perfect_prefab", "fx_a_ultra_score_prefab",
@@ -687,16 +675,6 @@ public static partial class SCENE_0
 		GameObject p = o(name, null, 0, 0, -90);
 		p.AddComponent<ParticleSystem>().enableEmission = false;
 		return p;
-	}
-
-	/// <summary>A collected coin (or diamond): it flies to the counter and hands over what it
-	/// carries (TWEENER).</summary>
-	static GameObject flyer(string name)
-	{
-		GameObject e = template(name);
-		e.AddComponent<SpriteRenderer>().sprite = S(name);
-		e.AddComponent<TWEENER>();
-		return prefab(e);
 	}
 
 	/// <summary>A floating text prefab (a reward number): it rises and fades.</summary>

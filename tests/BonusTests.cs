@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 6: daily bonus, quests, bonus screen, boosts, ad offers, tap events,
+/// <summary>The daily bonus, quests, bonus screen, boosts, ad offers, tap events,
 /// collectables, statistics graph.</summary>
 public class BonusTests
 {

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 5: the minigames, entered from a machine, played to a payout or a loss.</summary>
+/// <summary>The minigames, entered from a machine, played to a payout or a loss.</summary>
 public class MinigameTests
 {
 	static int Money { get { return PlayerPrefs.GetInt("money"); } }

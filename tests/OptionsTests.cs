@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 8: options, credits, the rate prompt, sounds, hints and the hidden taps.</summary>
+/// <summary>The options, credits, the rate prompt, sounds, hints and the hidden taps.</summary>
 public class OptionsTests
 {
 	static GameObject Find(string name) { return GameObject.Find(name); }

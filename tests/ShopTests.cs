@@ -5,7 +5,7 @@ using Soomla.Store;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 7: the coin shop, buying packs through the billing stand-in, the sale popups,
+/// <summary>The coin shop, buying packs through the billing stand-in, the sale popups,
 /// the in-shop countdown and the lobby sale tiles.</summary>
 public class ShopTests : IDisposable
 {

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 4: the spin, its outcome on the reels, wins, bet and lines, auto spin, free
+/// <summary>The spin, its outcome on the reels, wins, bet and lines, auto spin, free
 /// spins, special symbols, big win and level-up.</summary>
 public class SpinTests
 {

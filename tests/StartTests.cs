@@ -6,7 +6,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Issue 2: the game starts, the keys of ALL.Update, the screenshot.</summary>
+/// <summary>The game starts, the keys of ALL.Update, the screenshot.</summary>
 public class StartTests
 {
 	static int Money { get { return PlayerPrefs.GetInt("money"); } }

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 3: the lobby, entering a world, buying a world, the new-world bonus, the
+/// <summary>The lobby, entering a world, buying a world, the new-world bonus, the
 /// paytable, back to the lobby and the exit.</summary>
 public class WorldsTests
 {

@@ -1,10 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// Scene 0's bonus parts (issue 6): the bonus screen's rows, the boost ladder, the ad offers'
+/// Scene 0's bonus parts: the bonus screen's rows, the boost ladder, the ad offers'
 /// buttons, the quests' open and close buttons, the active boosts in the machine with their
 /// counts, the in-game free coins offer, the tap events' particles, and the popups' texts that
-/// FX_MANAGER fills (quest completed, tap event rewards), and the statistics graph's point.
+/// FX_MANAGER fills (quest completed, tap event rewards).
 /// </summary>
 public static partial class SCENE_0
 {
@@ -70,22 +70,17 @@ public static partial class SCENE_0
 		close_quests.AddComponent<SpriteRenderer>().sprite = S("button_close_quests");
 		btn(close_quests, "close bonus", 1.2f, 1.2f);
 		GameObject game = GameObject.Find("game_screen");
-		bool made;
-		GameObject open_quests = bonus_part("button_open_quests", game, -7.5f, 4, -1, out made);
-		if (made)
-		{
-			open_quests.AddComponent<SpriteRenderer>().sprite = S("button_open_quests");
-			btn(open_quests, "open quests", 1.2f, 1.2f);
-			go2(open_quests, new Vector3(-7.5f, 4, -1), new Vector3(-7.5f, 6.5f, -1), new Vector3(-7.5f, 4, -1), new Vector3(-7.5f, 6.5f, -1));
-		}
+		GameObject open_quests = o("button_open_quests", game, -7.5f, 4, -1);
+		open_quests.AddComponent<SpriteRenderer>().sprite = S("button_open_quests");
+		btn(open_quests, "open quests", 1.2f, 1.2f);
+		go2(open_quests, new Vector3(-7.5f, 4, -1), new Vector3(-7.5f, 6.5f, -1), new Vector3(-7.5f, 4, -1), new Vector3(-7.5f, 6.5f, -1));
 
 		// the active boosts in the machine: each shows while its counter is above 0 and a tap
 		// shows how many are left
 		string[] visuals = { "XP_BOOST", "HYPER_SPINS", "2X_LUCK", "2X_WINS", "FREE_SPINS", "COLLECTABLES" };
 		for (int i = 0; i < visuals.Length; i++)
 		{
-			GameObject v = bonus_part("action_visual_" + visuals[i], game, -8.5f, 2.5f - 1.2f * i, -1, out made);
-			if (!made) continue;
+			GameObject v = o("action_visual_" + visuals[i], game, -8.5f, 2.5f - 1.2f * i, -1);
 			v.AddComponent<SpriteRenderer>().sprite = S("action_visual_" + visuals[i]);
 			go2(v, new Vector3(-11, 2.5f - 1.2f * i, -1), new Vector3(-8.5f, 2.5f - 1.2f * i, -1));
 			if (visuals[i] != "COLLECTABLES")
@@ -93,12 +88,9 @@ public static partial class SCENE_0
 		}
 
 		// the in-game free coins offer (its sprite tells the coins)
-		GameObject free_coins = bonus_part("button_free_spins", game, 7.5f, 2, -1, out made);
-		if (made)
-		{
-			free_coins.AddComponent<SpriteRenderer>().sprite = slots.adv_ingame_start_sprite100;
-			btn(free_coins, "free spins", 1.6f, 1.2f);
-		}
+		GameObject free_coins = o("button_free_spins", game, 7.5f, 2, -1);
+		free_coins.AddComponent<SpriteRenderer>().sprite = slots.adv_ingame_start_sprite100;
+		btn(free_coins, "free spins", 1.6f, 1.2f);
 		Button.setAllButtonsInMainHangarActive(game, false);
 
 		// the tap events' particles: the burst follows the tapped picture
@@ -118,23 +110,6 @@ public static partial class SCENE_0
 		fx.quest_completed_reward_fx_prefab = bonus_popup("quest_completed_reward_fx_prefab", "qc_txt_nadpis:", "qc_txt_plnenie:", "qc_bg_odmena");
 		fx.tap_exp_reward_fx_prefab = bonus_popup("tap_exp_reward_fx_prefab", "tap_exp_reward_text:");
 		fx.tap_money_reward_fx_prefab = bonus_popup("tap_money_reward_fx_prefab", "tap_money_reward_text:");
-
-		// the statistics graph's point: a dot with its money label
-		GameObject bod = template("bod");
-		bod.AddComponent<SpriteRenderer>().sprite = S("bod");
-		txt(o("txt", bod, 0, 0.5f, -0.1f), "");
-		GameObject.Find("STATISTIKA").GetComponent<STATISTIKA>().bod = prefab(bod);
-	}
-
-	/// <summary>An object another part of the scene may have made already, else a new one.</summary>
-	static GameObject bonus_part(string name, GameObject parent, float x, float y, float z, out bool made)
-	{
-		made = false;
-		foreach (GameObject g in EngineHost.Objects)
-			if (g != null && g.name == name)
-				return g;
-		made = true;
-		return o(name, parent, x, y, z);
 	}
 
 	/// <summary>A popup effect shown for three seconds: its picture and its parts ("name:" a

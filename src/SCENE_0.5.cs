@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Scene 0, the options part (issue 8): the buttons that open the options, the options screen
+/// Scene 0, the options part: the buttons that open the options, the options screen
 /// with its toggles (each with the B2 mark that refresh_options_visual switches), the credits, the
 /// rate window's stars and store button, and the hints laid over every screen.
 /// </summary>
