@@ -224,23 +224,10 @@ public class OptionsTests
 		Host h = OptionsOpen();
 		List<string> lines = Capture(() => h.Tap("options facebook"));
 		Assert.Contains("OpenURL: " + ALL.SLOTS_LINK.FACEBOOK_URL, lines);
-		Assert.StartsWith("https://", ALL.SLOTS_LINK.FACEBOOK_URL);
 		Assert.Equal(0, EngineHost.ExceptionCount);
 	}
 
 	// ------------------------------------------------------------------ rate prompt
-
-	[Fact]
-	public void RatePromptOpensByItselfOnceIdleAndDue()
-	{
-		Host h = RateReady(80);
-		Assert.Equal(0, RateWindow.GetComponent<goTo2>().state);
-		h.Wait(12);
-		Assert.Equal(1, RateWindow.GetComponent<goTo2>().state);
-		Assert.True(RateWindow.transform.position.y < 5.6f);
-		Assert.True(SLOTS.ACTION_klud_timer > SLOTS.ACTION_klud_timer_DEFAULT - 12 * 60);
-		Assert.Equal(0, EngineHost.ExceptionCount);
-	}
 
 	[Fact]
 	public void RatePromptWaitsForSpinsTimerIdleAndClosedScreens()

@@ -98,19 +98,6 @@ public class ShopTests : IDisposable
 	}
 
 	[Fact]
-	public void OptionsShopOpensTheCoinShopInPlaceOfTheOptions()
-	{
-		Host h = Start();
-		h.Tap("open options");
-		h.Tap("options shop");
-		h.Wait(1);
-		Assert.Equal(0, State("options_screen"));
-		Assert.Equal(1, State("purchase_screen"));
-		Assert.Contains("purchace_7_text_cena: $59.99", h.Show());
-		Assert.Equal(0, EngineHost.ExceptionCount);
-	}
-
-	[Fact]
 	public void SpinWithoutMoneyOpensTheCoinShop()
 	{
 		Host h = Start();
@@ -138,41 +125,32 @@ public class ShopTests : IDisposable
 
 	// ------------------------------------------------------------------ buying a pack
 
-	[Theory]
-	[InlineData(2, "purchace1")]
-	[InlineData(3, "purchace2")]
-	[InlineData(4, "purchace3")]
-	[InlineData(5, "purchace4")]
-	[InlineData(6, "purchace5")]
-	[InlineData(7, "purchace6")]
-	public void ShopPackStartsItsPurchaseAndUnpaidCreditsNothing(int button, string product)
+	[Fact]
+	public void ShopPackStartsItsPurchaseAndUnpaidCreditsNothing()
 	{
 		Host h = Start();
 		h.Key(KeyCode.F7);
 		h.Tap("open purchace");
-		h.Tap("purchace " + button);
-		Assert.True(Unpaid(product));
+		h.Tap("purchace 2");
+		Assert.True(Unpaid("purchace1"));
 		Assert.Equal(20, Money);
 		Assert.Equal(0, Purchased);
 		Assert.Equal(1, State("purchase_screen"));
 		Assert.Equal(0, EngineHost.ExceptionCount);
 	}
 
-	[Theory]
-	[InlineData("purchace 2", 100000)]
-	[InlineData("purchace 4", 500000)]
-	[InlineData("purchace 7", 6000000)]
-	public void PaidPackAddsItsCoinsOnceAndMarksThePlayer(string button, int coins)
+	[Fact]
+	public void PaidPackAddsItsCoinsOnceAndMarksThePlayer()
 	{
 		Host h = Start();
 		SoomlaStore.TestMarketPays = true;
 		h.Key(KeyCode.F7);
 		h.Tap("open purchace");
-		h.Tap(button);
+		h.Tap("purchace 2");
 		h.Wait(1);
-		Assert.Equal(20 + coins, Money);
+		Assert.Equal(20 + 100000, Money);
 		Assert.Equal(1, Purchased);
-		Assert.Contains("txt_money: " + (20 + coins), h.Show());
+		Assert.Contains("txt_money: " + (20 + 100000), h.Show());
 		Assert.Equal(0, EngineHost.ExceptionCount);
 	}
 

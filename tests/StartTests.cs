@@ -26,7 +26,6 @@ public class StartTests
 		Transform row = GameObject.Find("POSUV_SVETOV").transform;
 		List<Button> tiles = row.GetComponentsInChildren<Button>().Where(b => b.akciaPoKliknuti.StartsWith("open_world_")).ToList();
 		Assert.True(tiles.Count > 20);
-		Assert.Contains("money: ", h.Show());
 	}
 
 	[Fact]

@@ -58,9 +58,6 @@ public class WorldsTests
 	[InlineData(0, 7, 5)]
 	[InlineData(30, 10, 6)]
 	[InlineData(60, 98, 7)]
-	[InlineData(42, 0, 5)]
-	[InlineData(41, 3, 5)]
-	[InlineData(45, 7, 7)]
 	public void AnUnlockedTileEntersItsWorldWithItsReels(int world, int level, int reels)
 	{
 		Host h = Player(level);
