@@ -75,8 +75,10 @@ public class Host
 			EngineHost.Frame();
 
 		Button target = FindButton(action);
-		if (target == null && !ActionsOfTheScene().Contains(action)) target = BlankButton(action);
-		// a button of the scene or of a prefab that is not there now: the tap lands on nothing
+		if (target == null && !action.StartsWith("open_world_") && !ActionsOfTheScene().Contains(action)) target = BlankButton(action);
+		// a button of the scene or of a prefab that is not on the screen now, or a lobby tile that
+		// the lobby did not make: the tap lands on nothing
+		if (target == null) EngineHost.Output("tap " + action + ": not on the screen");
 		Vector3 screen = Camera.main.WorldToScreenPoint(target != null ? target.transform.position : new Vector3(-1000f, -1000f, 0f));
 		Input.SetMouse(screen, true);
 		EngineHost.Frame();
@@ -85,17 +87,20 @@ public class Host
 		for (int i = 0; i < FramesAfterTap; i++) EngineHost.Frame();
 	}
 
-	/// <summary>The scene's button for the action: first an enabled one that a tap at its place
-	/// reaches (on the screen, no other collider in front), then any enabled one, then one that is there but
-	/// switched off (the tap then lands where it is, as a player's would); the start class's and
-	/// the game's buttons before the host's blank ones.</summary>
+	/// <summary>The scene's button for the action, among those on the screen (the lobby row's
+	/// tiles, which a player drags into view, and the host's blank ones count as on it): first an
+	/// enabled one that a tap at its place reaches (no other collider in front), then any enabled
+	/// one, then one that is switched off (the tap then lands where it is, as a player's would);
+	/// the start class's and the game's buttons before the host's blank ones.</summary>
 	Button FindButton(string action)
 	{
 		List<Button> all = new List<Button>();
 		foreach (GameObject g in EngineHost.Objects)
 			if (g != null && g.transform.parent == null)
 				all.AddRange(g.GetComponentsInChildren<Button>());
-		return all.Where(b => b != null && b.akciaPoKliknuti == action && b.gameObject.activeInHierarchy)
+		HashSet<Button> row = new HashSet<Button>(GameObject.Find("POSUV_SVETOV").GetComponentsInChildren<Button>());
+		return all.Where(b => b != null && b.akciaPoKliknuti == action && b.gameObject.activeInHierarchy
+				&& (row.Contains(b) || blanks.Contains(b) || OnTheScreen(b.transform)))
 			.OrderBy(b => b.enabled && Reached(b.gameObject) ? 0 : b.enabled ? 1 : 2)
 			.ThenBy(b => blanks.Contains(b) ? 1 : 0)
 			.FirstOrDefault();
@@ -106,9 +111,17 @@ public class Host
 	{
 		Camera cam = Camera.main;
 		RaycastHit hit;
-		Vector3 p = cam.WorldToScreenPoint(g.transform.position);
+		return OnTheScreen(g.transform) && Physics.Raycast(cam.ScreenPointToRay(cam.WorldToScreenPoint(g.transform.position)), out hit, 1000000)
+			&& hit.collider != null && hit.collider.gameObject == g;
+	}
+
+	/// <summary>Whether the object is on the screen now: its place within the screen, and not
+	/// shrunk to nothing (with its closed window).</summary>
+	static bool OnTheScreen(Transform t)
+	{
+		Vector3 p = Camera.main.WorldToScreenPoint(t.position), scale = t.lossyScale;
 		return p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height
-			&& Physics.Raycast(cam.ScreenPointToRay(p), out hit, 1000000) && hit.collider != null && hit.collider.gameObject == g;
+			&& Math.Abs(scale.x) >= 1e-3f && Math.Abs(scale.y) >= 1e-3f;
 	}
 
 	/// <summary>The actions of the buttons that the start class, the prefabs or the game made

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -60,6 +61,23 @@ public class BonusTests
 		}
 		Assert.Equal(2, PlayerPrefs.GetInt("current daily bonus"));
 		Assert.Equal(0, EngineHost.ExceptionCount);
+	}
+
+	[Fact]
+	public void DaySevenClaimedTappedAgainTheSameDayLandsOnNothing()
+	{
+		Host h = Returning();
+		PlayerPrefs.SetInt("current daily bonus", 7);
+		MachineAndBack(h);
+		int before = Money;
+		h.Tap("daily bonus 7");
+		h.Wait(2);
+		Assert.Equal(before + 5000, Money);
+		// its window has moved off the screen: the tap lands on nothing
+		StringWriter output = new StringWriter();
+		h.Run(new StringReader("tap daily bonus 7\nwait 2\n"), output);
+		Assert.Contains("tap daily bonus 7: not on the screen", output.ToString());
+		Assert.Equal(before + 5000, Money);
 	}
 
 	static string Card(int i, string part)
@@ -324,6 +342,9 @@ public class BonusTests
 		h.Tap("open_world_ACTION_LOBBY_500");
 		Assert.Equal(before + 500, Money);
 		Assert.False(Tile("open_world_ACTION_LOBBY_500"));
+		// an offer whose timer is not ready has no tile: its tap pays nothing
+		h.Tap("open_world_ACTION_LOBBY_750");
+		Assert.Equal(before + 500, Money);
 		// (the day's bonus first, its window opens on the way back)
 		MachineAndBack(h);
 		h.Tap("daily bonus 1");

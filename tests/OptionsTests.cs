@@ -467,6 +467,12 @@ public class OptionsTests
 	public void FirstGameHintsComeOneByOneAndTheLastEntersTheFirstWorld()
 	{
 		Host h = new Host(null);
+		h.Key(KeyCode.F7);
+		h.Wait(1);
+		// the daily window opens back in the lobby
+		h.Tap(FirstWorld);
+		h.Wait(2);
+		h.Tap("return to menu");
 		h.Wait(1);
 		h.Tap("daily bonus 1");
 		h.Wait(2);

@@ -37,6 +37,7 @@ public class ShopTests : IDisposable
 		h.Tap("open_world_50");
 		h.Tap("start spin");
 		h.Tap("close purchace");
+		h.Wait(1);
 		h.Tap("close boost");
 		h.Key(KeyCode.F9);
 		h.Key(KeyCode.F9);
