@@ -393,7 +393,8 @@ public class ShopTests : IDisposable
 			.Select(b => b.akciaPoKliknuti).SingleOrDefault(a => a.StartsWith("open_world_SALE_"));
 	}
 
-	/// <summary>Coming back to the game a day later: every saved date a day earlier.</summary>
+	/// <summary>Coming back to the game a day later: every saved date a day earlier (the frame's
+	/// end writes them to the PlayerPrefs file).</summary>
 	static void DayLater()
 	{
 		foreach (string key in PlayerPrefs.All.Select(p => p.Key).Where(k => k.EndsWith("_DATE_y")).ToList())
@@ -401,7 +402,7 @@ public class ShopTests : IDisposable
 			string date = key.Substring(0, key.Length - 2);
 			ALL.save_date(date, ALL.load_date(date).AddDays(-1));
 		}
-		PlayerPrefs.Save();
+		EngineHost.Frame();
 	}
 
 	[Fact]

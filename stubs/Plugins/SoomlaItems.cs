@@ -4,24 +4,18 @@ namespace Soomla.Store
 	/// <summary>The store definition handed to SoomlaStore.Initialize.</summary>
 	public interface IStoreAssets
 	{
-		int GetVersion();
 		VirtualCurrency[] GetCurrencies();
 		VirtualGood[] GetGoods();
 		VirtualCurrencyPack[] GetCurrencyPacks();
-		VirtualCategory[] GetCategories();
 	}
 
 	/// <summary>Anything the store knows by an item id.</summary>
 	public abstract class VirtualItem
 	{
-		public string Name;
-		public string Description;
 		public string ItemId;
 
 		protected VirtualItem(string name, string description, string itemId)
 		{
-			Name = name;
-			Description = description;
 			ItemId = itemId;
 		}
 	}
@@ -52,7 +46,7 @@ namespace Soomla.Store
 	public class VirtualCurrencyPack : PurchasableVirtualItem
 	{
 		public int CurrencyAmount;
-		public string CurrencyItemId;
+		internal string CurrencyItemId;
 
 		public VirtualCurrencyPack(string name, string description, string itemId, int currencyAmount, string currencyItemId, PurchaseType purchaseType)
 			: base(name, description, itemId, purchaseType)
@@ -62,10 +56,10 @@ namespace Soomla.Store
 		}
 	}
 
-	/// <summary>A good: a purchasable item with its own balance.</summary>
+	/// <summary>A good: a purchasable item with its own balance. PaymentAssets defines none, so none is made.</summary>
 	public class VirtualGood : PurchasableVirtualItem
 	{
-		public VirtualGood(string name, string description, string itemId, PurchaseType purchaseType)
+		VirtualGood(string name, string description, string itemId, PurchaseType purchaseType)
 			: base(name, description, itemId, purchaseType)
 		{
 		}

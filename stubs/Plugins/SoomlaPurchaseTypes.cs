@@ -20,17 +20,10 @@ namespace Soomla.Store
 		}
 	}
 
-	/// <summary>Paid with Amount of the store item TargetItemId (a currency or a good).</summary>
+	/// <summary>Paid with Amount of another store item. PaymentAssets defines no item bought this way.</summary>
 	public class PurchaseWithVirtualItem : PurchaseType
 	{
-		public string TargetItemId;
 		public int Amount;
-
-		public PurchaseWithVirtualItem(string targetItemId, int amount)
-		{
-			TargetItemId = targetItemId;
-			Amount = amount;
-		}
 	}
 
 	/// <summary>
@@ -39,11 +32,11 @@ namespace Soomla.Store
 	/// </summary>
 	public class MarketItem
 	{
-		public string ProductId;
+		internal string ProductId;
 		public double Price;
 		public string MarketPriceAndCurrency = string.Empty;
 
-		public MarketItem(string productId, double price)
+		internal MarketItem(string productId, double price)
 		{
 			ProductId = productId;
 			Price = price;

@@ -10,7 +10,7 @@ namespace Soomla.Store
 		public static Action OnSoomlaStoreInitialized;
 		/// <summary>(currency, new balance, amount added)</summary>
 		public static Action<VirtualCurrency, int, int> OnCurrencyBalanceChanged;
-		/// <summary>(good, new balance, amount added)</summary>
+		/// <summary>(good, new balance, amount added): never raised, PaymentAssets defines no goods.</summary>
 		public static Action<VirtualGood, int, int> OnGoodBalanceChanged;
 		/// <summary>(item, payload)</summary>
 		public static Action<PurchasableVirtualItem, string> OnItemPurchased;
@@ -108,8 +108,8 @@ namespace Soomla.Store
 		}
 
 		/// <summary>
-		/// Gives amount of the item: a currency or good is added to its balance and its balance-changed event
-		/// raised; a currency pack adds its CurrencyAmount (times amount) to its currency.
+		/// Gives amount of the item: a currency is added to its balance and OnCurrencyBalanceChanged raised; a
+		/// currency pack adds its CurrencyAmount (times amount) to its currency (PaymentAssets defines no goods).
 		/// </summary>
 		public static void GiveItem(string itemId, int amount)
 		{
@@ -124,9 +124,8 @@ namespace Soomla.Store
 		}
 
 		/// <summary>
-		/// Buys the item. With the market: unpaid (one output line, nothing else happens) unless SoomlaStore.TestMarketPays, then
-		/// OnMarketPurchase, the item given, OnItemPurchased. With a virtual item: its price is taken from that
-		/// balance (throws when the balance is short), the item given, OnItemPurchased.
+		/// Buys the item with the market (PaymentAssets sells nothing else): unpaid (one output line, nothing else
+		/// happens) unless SoomlaStore.TestMarketPays, then OnMarketPurchase, the item given, OnItemPurchased.
 		/// </summary>
 		public static void BuyItem(string itemId)
 		{
@@ -136,27 +135,15 @@ namespace Soomla.Store
 				throw new InvalidOperationException("Soomla store: item '" + itemId + "' is not for sale");
 			}
 
-			PurchaseWithMarket market = item.PurchaseType as PurchaseWithMarket;
-			if (market != null)
+			PurchaseWithMarket market = (PurchaseWithMarket)item.PurchaseType;
+			if (!SoomlaStore.TestMarketPays)
 			{
-				if (!SoomlaStore.TestMarketPays)
-				{
-					UnityEngine.EngineHost.Output("[market] " + market.MarketItem.ProductId + ": purchase not paid");
-					return;
-				}
-				if (StoreEvents.OnMarketPurchase != null)
-				{
-					StoreEvents.OnMarketPurchase(item, "", new Dictionary<string, string>());
-				}
+				UnityEngine.EngineHost.Output("[market] " + market.MarketItem.ProductId + ": purchase not paid");
+				return;
 			}
-			else
+			if (StoreEvents.OnMarketPurchase != null)
 			{
-				PurchaseWithVirtualItem withItem = (PurchaseWithVirtualItem)item.PurchaseType;
-				if (GetItemBalance(withItem.TargetItemId) < withItem.Amount)
-				{
-					throw new InvalidOperationException("Soomla store: not enough '" + withItem.TargetItemId + "' to buy '" + itemId + "'");
-				}
-				ChangeBalance(StoreInfo.GetItemByItemId(withItem.TargetItemId), -withItem.Amount);
+				StoreEvents.OnMarketPurchase(item, "", new Dictionary<string, string>());
 			}
 
 			GiveItem(itemId, 1);
@@ -174,18 +161,9 @@ namespace Soomla.Store
 			balances[item.ItemId] = balance;
 
 			VirtualCurrency currency = item as VirtualCurrency;
-			if (currency != null)
+			if (currency != null && StoreEvents.OnCurrencyBalanceChanged != null)
 			{
-				if (StoreEvents.OnCurrencyBalanceChanged != null)
-				{
-					StoreEvents.OnCurrencyBalanceChanged(currency, balance, amount);
-				}
-				return;
-			}
-			VirtualGood good = item as VirtualGood;
-			if (good != null && StoreEvents.OnGoodBalanceChanged != null)
-			{
-				StoreEvents.OnGoodBalanceChanged(good, balance, amount);
+				StoreEvents.OnCurrencyBalanceChanged(currency, balance, amount);
 			}
 		}
 	}

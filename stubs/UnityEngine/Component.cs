@@ -12,12 +12,9 @@ namespace UnityEngine
         public GameObject gameObject => go;
         public Transform transform => go?.transform;
         public override string name { get => go is null ? base.name : go.name; set { if (go is null) base.name = value; else go.name = value; } }
-        public string tag { get => go.tag; set => go.tag = value; }
 
         public T GetComponent<T>() => go.GetComponent<T>();
-        public Component GetComponent(Type type) => go.GetComponent(type);
         public T[] GetComponentsInChildren<T>() => go.GetComponentsInChildren<T>();
-        public bool TryGetComponent<T>(out T component) => go.TryGetComponent(out component);
     }
 
     public class Behaviour : Component
@@ -31,7 +28,6 @@ namespace UnityEngine
         /// <summary>Calls the named method of this object after that many game seconds.</summary>
         public void Invoke(string methodName, float time) => EngineHost.AddInvoke(this, methodName, time);
         public void CancelInvoke(string methodName) => EngineHost.CancelInvoke(this, methodName);
-        public void CancelInvoke() => EngineHost.CancelInvoke(this, null);
         public static void print(object message) => EngineHost.Output(message == null ? "Null" : message.ToString());
     }
 
@@ -44,7 +40,7 @@ namespace UnityEngine
         internal readonly List<Transform> children = new List<Transform>();
 
         public Vector3 localPosition { get => localPos; set => localPos = value; }
-        public Quaternion localRotation { get => localRot; set => localRot = value.IsZero ? Quaternion.identity : value; }
+        internal Quaternion localRotation { get => localRot; set => localRot = value.IsZero ? Quaternion.identity : value; }
         public Vector3 localScale { get => localScl; set => localScl = value; }
         public Vector3 localEulerAngles { get => localRot.eulerAngles; set => localRot = Quaternion.Euler(value); }
 
@@ -53,7 +49,7 @@ namespace UnityEngine
             get => parentT is null ? localPos : parentT.TransformPoint(localPos);
             set => localPos = parentT is null ? value : parentT.InverseTransformPoint(value);
         }
-        public Quaternion rotation
+        internal Quaternion rotation
         {
             get => parentT is null ? localRot : parentT.rotation * localRot;
             set => localRotation = parentT is null ? value : Quaternion.Inverse(parentT.rotation) * (value.IsZero ? Quaternion.identity : value);
@@ -61,12 +57,12 @@ namespace UnityEngine
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 lossyScale => parentT is null ? localScl : Vector3.Scale(parentT.lossyScale, localScl);
 
-        public Vector3 TransformPoint(Vector3 p)
+        Vector3 TransformPoint(Vector3 p)
         {
             var v = localPos + localRot * Vector3.Scale(localScl, p);
             return parentT is null ? v : parentT.TransformPoint(v);
         }
-        public Vector3 InverseTransformPoint(Vector3 p)
+        Vector3 InverseTransformPoint(Vector3 p)
         {
             var v = Quaternion.Inverse(localRot) * ((parentT is null ? p : parentT.InverseTransformPoint(p)) - localPos);
             return new Vector3(Div(v.x, localScl.x), Div(v.y, localScl.y), Div(v.z, localScl.z));
@@ -113,7 +109,6 @@ namespace UnityEngine
         }
 
         public void Rotate(Vector3 eulers) => localRot = localRot * Quaternion.Euler(eulers);
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
         /// <summary>Moves along the object's own axes.</summary>
         public void Translate(Vector3 t) => position += rotation * t;
         public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));

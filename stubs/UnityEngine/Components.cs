@@ -7,8 +7,8 @@ namespace UnityEngine
     /// <summary>Orthographic camera looking along +z.</summary>
     public class Camera : Behaviour
     {
-        public float orthographicSize = 5;
-        public float aspect => (float)Screen.width / Screen.height;
+        const float orthographicSize = 5;
+        static float aspect => (float)Screen.width / Screen.height;
 
         /// <summary>The Camera of the object tagged MainCamera.</summary>
         public static Camera main => EngineHost.FirstWithTag("MainCamera")?.GetComponent<Camera>();
@@ -53,16 +53,14 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public bool enableEmission = true;
-        /// <summary>Particles emitted by Emit so far (nothing is drawn).</summary>
-        public int emitted;
-        public void Emit(int count) => emitted += count;
+        /// <summary>Nothing is drawn.</summary>
+        public void Emit(int count) { }
     }
 
     public class Collider : Component
     {
         bool isEnabled = true;
         public bool enabled { get => isEnabled; set => isEnabled = value; }
-        public Vector3 center;
         internal virtual bool Hit(Ray ray, out float distance) { distance = 0; return false; }
     }
 
@@ -74,7 +72,7 @@ namespace UnityEngine
         {
             distance = 0;
             if (size == Vector3.zero) return false;
-            Vector3 s = transform.lossyScale, c = transform.position + Vector3.Scale(center, s);
+            Vector3 s = transform.lossyScale, c = transform.position;
             var half = new Vector3(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y), Math.Abs(size.z * s.z)) / 2;
             // a box shrunk to nothing across the view (a popup scaled to 0) takes no tap
             if (half.x == 0 || half.y == 0) return false;
@@ -99,12 +97,12 @@ namespace UnityEngine
 
     public class SphereCollider : Collider
     {
-        public float radius = 0.5f;
+        internal float radius = 0.5f;
 
         internal override bool Hit(Ray ray, out float distance)
         {
             distance = 0;
-            Vector3 s = transform.lossyScale, c = transform.position + Vector3.Scale(center, s);
+            Vector3 s = transform.lossyScale, c = transform.position;
             float r = radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z)));
             if (r <= 0) return false;
             var oc = ray.origin - c;
@@ -123,22 +121,18 @@ namespace UnityEngine
     /// </summary>
     public class Rigidbody : Component
     {
-        public const float TableY = -29.1f, Gravity = -9.81f * 3;
-        public Vector3 velocity, angularVelocity;
-        public float mass = 1;
-        public bool useGravity = true, isKinematic;
+        const float TableY = -29.1f, Gravity = -9.81f * 3;
+        Vector3 velocity, angularVelocity;
         bool resting;
 
-        public void AddForce(Vector3 force) { velocity += force * (Time.fixedDeltaTime / mass); resting = false; }
-        public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z));
-        public void AddTorque(Vector3 torque) { angularVelocity += torque * (Time.fixedDeltaTime / mass); resting = false; }
-        public void AddTorque(float x, float y, float z) => AddTorque(new Vector3(x, y, z));
+        public void AddForce(float x, float y, float z) { velocity += new Vector3(x, y, z) * Time.fixedDeltaTime; resting = false; }
+        public void AddTorque(float x, float y, float z) { angularVelocity += new Vector3(x, y, z) * Time.fixedDeltaTime; resting = false; }
 
         internal void Step(float dt)
         {
-            if (resting || isKinematic) return;
+            if (resting) return;
             var t = transform;
-            if (useGravity) velocity.y += Gravity * dt;
+            velocity.y += Gravity * dt;
             t.localPosition += velocity * dt;
             t.Rotate(angularVelocity * (dt * 180f / Mathf.PI));
             if (t.localPosition.y < TableY && velocity.y <= 0)
@@ -174,8 +168,6 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public bool mute;
-        public float volume = 1;
-        public AudioClip clip;
         /// <summary>Every clip played by PlayOneShot, in order (no sound is made); a switched-off
         /// source plays nothing, as in Unity.</summary>
         public List<AudioClip> played = new List<AudioClip>();

@@ -36,7 +36,7 @@ namespace UnityEngine
             pendingLevel = -1;
             away = 0;
             Time.now = Time.real = Time.fixedNow = 0;
-            Time.deltaTime = 0; Time.timeScale = 1; Time.frameCount = 0;
+            Time.deltaTime = 0; Time.timeScale = 1;
             AudioListener.volume = 1; AudioListener.pause = false;
             Input.Clear();
             QuitRequested = false;
@@ -68,7 +68,6 @@ namespace UnityEngine
         public static void Frame()
         {
             Input.BeginFrame();
-            Time.frameCount++;
             Time.real += Step + away;
             away = 0;
             Time.deltaTime = (float)(Step * Time.timeScale);
@@ -112,12 +111,6 @@ namespace UnityEngine
         public static void Away(float seconds)
         {
             away += seconds;
-        }
-
-        /// <summary>Frames for that many seconds (60 a second).</summary>
-        public static void RunSeconds(float s)
-        {
-            for (int i = (int)Math.Round(s * 60); i > 0; i--) Frame();
         }
 
         /// <summary>Still enabled on an active scene object (an earlier script of the frame may have changed that).</summary>

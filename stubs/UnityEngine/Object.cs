@@ -18,14 +18,12 @@ namespace UnityEngine
             return ReferenceEquals(a, b);
         }
         public static bool operator !=(Object a, Object b) => !(a == b);
-        public static implicit operator bool(Object o) => !(o is null) && !o.destroyed;
         public override bool Equals(object o) => ReferenceEquals(this, o) || o is null && destroyed;
         public override int GetHashCode() => base.GetHashCode();
         public override string ToString() => name + " (" + GetType().FullName + ")";
 
         internal Object ShallowCopy() => (Object)MemberwiseClone();
 
-        public static Object Instantiate(Object original) => EngineHost.Clone(original, null, null);
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => EngineHost.Clone(original, position, rotation);
         public static T Instantiate<T>(T original) where T : Object => (T)EngineHost.Clone(original, null, null);
 
@@ -46,7 +44,6 @@ namespace UnityEngine
 
         public Transform transform { get; }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             transform = new Transform();
@@ -85,20 +82,11 @@ namespace UnityEngine
 
         /// <summary>The first component of that type; a blank one is added (the scene would hold it) when there is none.</summary>
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
-        public Component GetComponent(Type type)
+        Component GetComponent(Type type)
         {
             foreach (var c in components)
                 if (type.IsInstanceOfType(c)) return c;
             return EngineHost.Add(this, type, true);
-        }
-
-        /// <summary>The first component of that type, adding nothing (for the host: Unity 2019's look-up).</summary>
-        public bool TryGetComponent<T>(out T component)
-        {
-            foreach (var c in components)
-                if (c is T t) { component = t; return true; }
-            component = default;
-            return false;
         }
 
         /// <summary>Components of that type on this object and its children, skipping inactive objects.</summary>
@@ -124,7 +112,7 @@ namespace UnityEngine
         public static GameObject[] FindGameObjectsWithTag(string tag) => EngineHost.WithTag(tag).ToArray();
     }
 
-    public class MissingReferenceException : Exception
+    internal class MissingReferenceException : Exception
     {
         public MissingReferenceException(string message) : base(message) { }
     }

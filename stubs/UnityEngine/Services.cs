@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Time, Input, Physics, Application, Screen, PlayerPrefs and Debug.
+// Stand-in for the Unity engine: Time, Input, Physics, Application, Screen and PlayerPrefs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,19 +13,15 @@ namespace UnityEngine
         public static float time => (float)now;
         public static float realtimeSinceStartup => (float)real;
         public static float deltaTime { get; internal set; }
-        public static float fixedDeltaTime => 1f / 60;
+        internal static float fixedDeltaTime => 1f / 60;
         public static float timeScale { get; set; } = 1;
-        public static int frameCount { get; internal set; }
     }
 
+    /// <summary>The keys the game reads (Unity's numbers).</summary>
     public enum KeyCode
     {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        UpArrow = 273, DownArrow, RightArrow, LeftArrow,
-        F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12, F13, F14, F15,
-        Mouse0 = 323,
+        A = 97, F = 102, H = 104, K = 107, M = 109, P = 112, Q = 113,
+        F1 = 282, F2, F3, F4, F6 = 287, F7, F9 = 290, F10, F11, F12,
     }
 
     /// <summary>Keys and the mouse as the host sets them for the coming frames.</summary>
@@ -69,17 +65,15 @@ namespace UnityEngine
 
     public struct Ray
     {
-        public Vector3 origin, direction;
-        public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-        public Vector3 GetPoint(float distance) => origin + direction * distance;
+        internal Vector3 origin, direction;
+        internal Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
+        internal Vector3 GetPoint(float distance) => origin + direction * distance;
     }
 
     public struct RaycastHit
     {
         public Collider collider { get; internal set; }
         public Vector3 point { get; internal set; }
-        public float distance { get; internal set; }
-        public Transform transform => collider?.transform;
     }
 
     public static class Physics
@@ -100,19 +94,19 @@ namespace UnityEngine
                     {
                         if (found && d == best) continue;
                         best = d; found = true;
-                        hit = new RaycastHit { collider = col, point = ray.GetPoint(d), distance = d };
+                        hit = new RaycastHit { collider = col, point = ray.GetPoint(d) };
                     }
             }
             return found;
         }
     }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
 
     public static class SleepTimeout
     {
         public const int NeverSleep = -1;
-        public const int SystemSetting = -2;
+        internal const int SystemSetting = -2;
     }
 
     public static class Screen
@@ -180,18 +174,12 @@ namespace UnityEngine
         static readonly Dictionary<string, object> values = new Dictionary<string, object>();
         static bool changed;
 
-        public static int GetInt(string key) => GetInt(key, 0);
-        public static int GetInt(string key, int defaultValue) => values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
+        public static int GetInt(string key) => values.TryGetValue(key, out var v) && v is int i ? i : 0;
         public static void SetInt(string key, int value) { values[key] = value; changed = true; }
-        public static float GetFloat(string key) => values.TryGetValue(key, out var v) && v is float f ? f : 0;
-        public static void SetFloat(string key, float value) { values[key] = value; changed = true; }
-        public static string GetString(string key) => GetString(key, "");
-        public static string GetString(string key, string defaultValue) => values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
+        public static string GetString(string key) => values.TryGetValue(key, out var v) && v is string s ? s : "";
         public static void SetString(string key, string value) { values[key] = value ?? ""; changed = true; }
         public static bool HasKey(string key) => values.ContainsKey(key);
-        public static void DeleteKey(string key) { changed |= values.Remove(key); }
         public static void DeleteAll() { values.Clear(); changed = true; }
-        public static void Save() { changed = true; Flush(); }
 
         /// <summary>Every key with its value, sorted by key.</summary>
         public static IEnumerable<KeyValuePair<string, object>> All
@@ -211,7 +199,6 @@ namespace UnityEngine
                 if (p.Length != 3) continue;
                 string key = Unescape(p[1]), v = Unescape(p[2]);
                 if (p[0] == "i") values[key] = int.Parse(v);
-                else if (p[0] == "f") values[key] = float.Parse(v, System.Globalization.CultureInfo.InvariantCulture);
                 else values[key] = v;
             }
         }
@@ -225,9 +212,8 @@ namespace UnityEngine
             var sb = new StringBuilder();
             foreach (var kv in values)
             {
-                string type = kv.Value is int ? "i" : kv.Value is float ? "f" : "s";
-                string v = kv.Value is float f ? f.ToString("R", System.Globalization.CultureInfo.InvariantCulture) : kv.Value.ToString();
-                sb.Append(type).Append('\t').Append(Escape(kv.Key)).Append('\t').Append(Escape(v)).Append('\n');
+                string type = kv.Value is int ? "i" : "s";
+                sb.Append(type).Append('\t').Append(Escape(kv.Key)).Append('\t').Append(Escape(kv.Value.ToString())).Append('\n');
             }
             File.WriteAllText(path, sb.ToString());
         }
@@ -244,12 +230,5 @@ namespace UnityEngine
             }
             return sb.ToString();
         }
-    }
-
-    public static class Debug
-    {
-        public static void Log(object message) => EngineHost.Output(message == null ? "Null" : message.ToString());
-        public static void LogWarning(object message) => Log(message);
-        public static void LogError(object message) => Log(message);
     }
 }
