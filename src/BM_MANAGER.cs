@@ -14,13 +14,8 @@ public class BM_MANAGER : MonoBehaviour {
 	public static bool NEW_ITEM_IN_LEFT_SHOP;
 	public static bool NEW_ITEM_IN_RIGHT_SHOP;
 
-	/// <summary>
-	/// Writes the mission's status, field 7 of its record, as "@" + status.
-	/// </summary>
 	public static void change_mission_status(int mission_index, string status){
-		string[] fields = current_missions_list[mission_index].Split(',');
-		fields[7] = "@" + status;
-		current_missions_list[mission_index] = string.Join(",", fields);
+		throw new NotSupportedException("space builder: not part of this program");
 	}
 
 	public static string get_all_elements_of_item_plus_bought_upgrades(int worldpart_index){

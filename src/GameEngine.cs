@@ -2,34 +2,22 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Engine script on the Main Camera. The slot game uses the coin effect, the options flags and the
-/// two names it keeps for things written elsewhere (time_prepocet is ALL.time_prepocet, the wheel
-/// spin is SLOTS.roztoc_koleso). The rest belongs to the space builder, which nothing in this
-/// program reaches: only what Button.3/4/5, ALL, AdventureItemScript and UpAndFade use.
+/// Engine script on the Main Camera. The slot game uses only ignore_UpAndFade_pocet, which every
+/// UpAndFade reads.
 /// </summary>
 public class GameEngine : MonoBehaviour {
-
-	public GameObject coin_fx_prefab;
-
-	public static bool OPTIONS_OPENED;
-	public static bool vibration = true;
 
 	// Read by every UpAndFade at its Start: true leaves new labels out of the shared count.
 	public static bool ignore_UpAndFade_pocet;
 
-	public string time_prepocet(int _time) {
-		return ALL.time_prepocet(_time);
-	}
-
-	public void roztoc_koleso() {
-		Camera.main.GetComponent<SLOTS>().roztoc_koleso();
-	}
-
 	// ------------------------------------------------------------------ space builder
+	// Nothing in this program reaches the rest: only what Button.3/4/5 (the space builder and the
+	// options methods that have no caller), ALL's spawn_* and AdventureItemScript use.
 
-	// The element letters, by element index.
-	const string ELEMENTY = "NDFLTS";
+	public static bool OPTIONS_OPENED;
+	public static bool vibration = true;
 
+	public GameObject coin_fx_prefab;
 	public GameObject dia_fx_prefab;
 	public GameObject reward_FX2_blue;
 	public GameObject reward_FX2_blue_purchace_reduced;
@@ -44,18 +32,20 @@ public class GameEngine : MonoBehaviour {
 	public static bool last_opened_shoplist_is_right;
 	public static string last_selected_vyhra = string.Empty;
 
-	/// <summary>
-	/// The letter of element i (0 to 5).
-	/// </summary>
-	public static char premen_index_na_element(int index) {
-		return ELEMENTY[index];
+	public string time_prepocet(int _time) {
+		return ALL.time_prepocet(_time);
 	}
 
-	/// <summary>
-	/// The index of an element letter, either case.
-	/// </summary>
+	public void roztoc_koleso() {
+		Camera.main.GetComponent<SLOTS>().roztoc_koleso();
+	}
+
+	public static char premen_index_na_element(int index) {
+		throw new NotSupportedException("space builder: not part of this program");
+	}
+
 	public static int premen_element_na_index(char element) {
-		return ELEMENTY.IndexOf(char.ToUpper(element));
+		throw new NotSupportedException("space builder: not part of this program");
 	}
 
 	public static void attack_destroy_AI_worldpart(int worldpart_index) {

@@ -1,11 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// A collected item flying to the player: it bursts out from where it was spawned (the push scaled
-/// by multiply_hybnost), then flies to the top of the view, covering speed/60 of the way left each
-/// fixed step; on arrival it hands over what it carries and is destroyed. Money goes into "money",
-/// an element into "player_ELEMENTS" + index. Diamonds, upgrades and spins belong to the space
-/// builder, whose stores are not part of this program, so those amounts are only carried.
+/// A collected item flying to the player (GameEngine's coin_fx_prefab and dia_fx_prefab). Only ALL's
+/// spawn_* make one and set what it carries, and only the space builder calls those, which nothing in
+/// this program reaches: the flight and the hand-over are not part of this program.
 /// </summary>
 public class TWEENER : MonoBehaviour {
 
@@ -17,44 +15,4 @@ public class TWEENER : MonoBehaviour {
 	public int spins_max_increase = 0;
 	public float multiply_hybnost = 1f;
 	public float speed = 3f;
-
-	// burst phase length in fixed steps
-	const int ROZLET_KROKOV = 30;
-
-	private Vector3 hybnost;
-	private int krok = 0;
-
-	void Start () {
-		float uhol = Random.Range (0f, 2f * Mathf.PI);
-		hybnost = new Vector3 (Mathf.Cos (uhol), Mathf.Sin (uhol), 0) * (0.15f * multiply_hybnost);
-	}
-
-	void FixedUpdate () {
-		krok++;
-		if (krok <= ROZLET_KROKOV) {
-			transform.position = transform.position + hybnost;
-			hybnost = hybnost * 0.9f;
-			return;
-		}
-
-		Vector3 ciel = Camera.main.transform.position + new Vector3 (0, 5f, 0);
-		ciel.z = transform.position.z;
-		transform.position = transform.position + (ciel - transform.position) * Mathf.Min (1f, speed / 60f);
-
-		if (Vector3.Distance (transform.position, ciel) < 0.2f) {
-			odovzdaj ();
-			Destroy (gameObject);
-			enabled = false;
-		}
-	}
-
-	void odovzdaj () {
-		if (money_increase != 0) {
-			PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money") + money_increase);
-			SLOTS.refresh_money ();
-		}
-		if (element_increase_one_index >= 0) {
-			PlayerPrefs.SetInt ("player_ELEMENTS" + element_increase_one_index, PlayerPrefs.GetInt ("player_ELEMENTS" + element_increase_one_index) + 1);
-		}
-	}
 }

@@ -15,18 +15,8 @@ public class WORLD_MANAGER : MonoBehaviour {
 
 	public bool pohupovanie;
 
-	/// <summary>
-	/// One element character for every unused element the player holds, e.g. two of element 0 and
-	/// one of element 2 give those three characters in index order.
-	/// </summary>
 	public string get_elements_player_owns_in_string(){
-		string elements = string.Empty;
-		for (int i = 0; i < elements_unused.Count; i++) {
-			for (int a = 0; a < elements_unused[i]; a++) {
-				elements += GameEngine.premen_index_na_element(i);
-			}
-		}
-		return elements;
+		throw new NotSupportedException("space builder: not part of this program");
 	}
 
 	public void refresh_current_world_visual(){
