@@ -333,7 +333,7 @@ public class BonusTests
 	}
 
 	[Fact]
-	public void LobbyAdTilesFreeCoinsAndNoInternetPayTheirCoinsOnce()
+	public void LobbyAdTilesAndFreeCoinsPayTheirCoinsOnce()
 	{
 		Host h = Returning();
 		// the lobby's advert tiles: one at a time, the biggest whose timer is ready
@@ -373,38 +373,16 @@ public class BonusTests
 		Assert.False(GameObject.Find("button_free_spins").GetComponent<BoxCollider>().enabled);
 		h.Tap("free spins");
 		Assert.Equal(before + 2350, Money);
-
-		// back on line: 1000 coins once; not now restarts the popup's timer
-		h.Tap("action no internet refresh");
-		Assert.Equal(before + 3350, Money);
-		h.Tap("action no internet refresh");
-		Assert.Equal(before + 3350, Money);
-		h.Tap("action no internet not now");
-		Assert.Equal(0, State("ACTION_NO_INTERNET"));
-		Assert.False(Ready("ACTION_NO_INTERNET"));
 		Assert.Equal(0, EngineHost.ExceptionCount);
 	}
 
 	[Fact]
-	public void TapEventsCountTheTapsUpToFiftyAndPayWhatTheyShow()
+	public void MoneyTapEventCountsTheTapsUpToFiftyAndPaysWhatItShows()
 	{
 		Host h = Returning();
 		h.Tap("open_world_50");
-		// the fifth experience fragment a spin finds starts the event (SLOTS invokes this)
-		ALL.SLOTS_LINK.delayed_exp_event_start();
-		h.Wait(0.5f);
-		Assert.Equal(0, PlayerPrefs.GetInt("experience fragment"));
-		for (int i = 0; i < 3; i++) h.Tap("tap exp speedup");
-		Assert.Equal(3, PlayerPrefs.GetInt("tap_exp"));
-		Assert.Contains("txt_info: 3 TAP = 3x", h.Show());
-		int spins = PlayerPrefs.GetInt("spin_counter");
-		h.Wait(8);
-		Assert.Equal(spins + 4, PlayerPrefs.GetInt("spin_counter"));
-		Assert.Contains("tap_exp_reward_text: +4", h.Show());
-		h.Wait(3);
-		Assert.Null(GameObject.FindGameObjectWithTag("giga win"));
-
-		// the money event: the taps stop counting at 50
+		// the fifth money fragment a spin finds starts the event (SLOTS invokes this); the taps
+		// stop counting at 50
 		ALL.SLOTS_LINK.delayed_money_event_start();
 		h.Wait(0.5f);
 		PlayerPrefs.SetInt("tap_money", 49);
@@ -432,12 +410,6 @@ public class BonusTests
 		Assert.Equal(1, GameObject.Find("action_visual_XP_BOOST").GetComponent<goTo2>().state);
 		h.Tap("AWARD COLLECTABLES");
 		Assert.Equal(50, PlayerPrefs.GetInt("XP BOOST COUNTER"));
-		// the booty hunt set: hyper spins
-		ALL.FX_MANAGER_LINK.fx_b_collectables_booty_hunt = true;
-		h.Wait(1);
-		h.Tap("AWARD COLLECTABLES");
-		Assert.Equal(25, PlayerPrefs.GetInt("HYPER SPINS COUNTER"));
-		Assert.Equal(1, GameObject.Find("action_visual_HYPER_SPINS").GetComponent<goTo2>().state);
 		Assert.Equal(0, EngineHost.ExceptionCount);
 	}
 

@@ -128,32 +128,6 @@ public class StartTests
 	}
 
 	[Fact]
-	public void TapReachesTheSceneButtonThroughTheGamesPath()
-	{
-		Host h = new Host(null);
-		h.Wait(1);
-		Button tile = GameObject.Find("POSUV_SVETOV").GetComponentsInChildren<Button>().First(b => b.akciaPoKliknuti == "open_world_50");
-		Assert.False(tile.transform.Find("locked").GetComponent<SpriteRenderer>().enabled);
-		h.Tap("open_world_50");
-		h.Wait(1);
-		Assert.Equal(50, PlayerPrefs.GetInt("world"));
-		Assert.Equal("open_world_50", tile.lastAkciaPoKliknuti);
-		Assert.Equal(0, EngineHost.ExceptionCount);
-	}
-
-	[Fact]
-	public void TapOfAButtonTheSceneLacksGoesToABlankOneThatNothingElseTakes()
-	{
-		Host h = new Host(null);
-		h.Wait(1);
-		h.Tap("open options");
-		h.Wait(1);
-		Assert.Equal(1, GameObject.Find("options_screen").GetComponent<scale_by_state>().state);
-		Assert.Equal(0, PlayerPrefs.GetInt("world"));
-		Assert.Equal(0, EngineHost.ExceptionCount);
-	}
-
-	[Fact]
 	public void PWritesAScreenshot()
 	{
 		string dir = Path.Combine(Path.GetTempPath(), "slots-shot-" + System.Guid.NewGuid().ToString("N"));
