@@ -119,9 +119,15 @@ public class Host
 	/// shrunk to nothing (with its closed window).</summary>
 	static bool OnTheScreen(Transform t)
 	{
-		Vector3 p = Camera.main.WorldToScreenPoint(t.position), scale = t.lossyScale;
-		return p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height
-			&& Math.Abs(scale.x) >= 1e-3f && Math.Abs(scale.y) >= 1e-3f;
+		Vector3 p = Camera.main.WorldToScreenPoint(t.position);
+		return p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height && !Shrunk(t);
+	}
+
+	/// <summary>Whether the object is shrunk to nothing, as a popup that scale_by_state closed.</summary>
+	static bool Shrunk(Transform t)
+	{
+		Vector3 scale = t.lossyScale;
+		return Math.Abs(scale.x) < 1e-3f || Math.Abs(scale.y) < 1e-3f;
 	}
 
 	/// <summary>The actions of the buttons that the start class, the prefabs or the game made
@@ -196,9 +202,7 @@ public class Host
 			foreach (TextMesh t in root.GetComponentsInChildren<TextMesh>())
 			{
 				if (!t.gameObject.activeInHierarchy || string.IsNullOrEmpty(t.text)) continue;
-				// a popup shrunk to nothing (scale_by_state) is not on the screen
-				Vector3 scale = t.transform.lossyScale;
-				if (Math.Abs(scale.x) < 1e-3f || Math.Abs(scale.y) < 1e-3f) continue;
+				if (Shrunk(t.transform)) continue;
 				MeshRenderer r = renderers.FirstOrDefault(m => m.gameObject == t.gameObject);
 				if (r != null && !r.enabled) continue;
 				lines.Add(t.gameObject.name + ": " + t.text.Replace("\r", "").Replace("\n", " | "));
