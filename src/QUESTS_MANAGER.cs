@@ -481,15 +481,18 @@ public class QUESTS_MANAGER : MonoBehaviour {
 
 
     /// <summary>
-    /// id is the zero-based card/slot number. The slot's quest is remembered so it is not offered
-    /// straight back, removed, and replaced at the same list position.
+    /// id is the zero-based card number, a position in player_current_quests. The card's quest is
+    /// remembered so it is not offered straight back, removed, its save slot cleared (as in
+    /// quest_index_fully_complete, the slot holding that id), and replaced at the same list position.
     /// </summary>
     public void abadon_quest_and_get_different( int id )
     {
-        PlayerPrefs.SetInt("last abadonned quest id", int.Parse( PlayerPrefs.GetString("player_quest" + (id+1) ) ) );
+        int quest = ALL.QUESTS_MANAGER_LINK.player_current_quests[id];
+        PlayerPrefs.SetInt("last abadonned quest id", quest );
 
-        ALL.QUESTS_MANAGER_LINK.player_current_quests.Remove( int.Parse( PlayerPrefs.GetString("player_quest" + (id+1) ) ) );
-        PlayerPrefs.SetString("player_quest" + (id+1), "");
+        ALL.QUESTS_MANAGER_LINK.player_current_quests.Remove( quest );
+        for (int i = 1; i <= 3; i++)
+            if (PlayerPrefs.GetString("player_quest" + i) == "" + quest) PlayerPrefs.SetString("player_quest" + i, "");
 
         
         ALL.pom_int6 = ALL.QUESTS_MANAGER_LINK.player_current_quests.Count;

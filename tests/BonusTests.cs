@@ -159,6 +159,24 @@ public class BonusTests
 		Assert.Equal(3, ALL.QUESTS_MANAGER_LINK.player_current_quests.Count);
 		Assert.Equal(6, PlayerPrefs.GetInt(ALL.QUESTS_MANAGER_LINK.all_quest_goals_txt[4]));
 
+		// the completed quest's slot was filled while the cards closed up: a card's abandon swaps
+		// the quest on that card
+		List<int> cards = new List<int>(ALL.QUESTS_MANAGER_LINK.player_current_quests);
+		Assert.NotEqual("" + cards[2], Slot(3));
+		for (int i = 0; i < 31; i++) h.Key(KeyCode.F11);
+		h.Tap("open_world_50");
+		h.Wait(1);
+		h.Tap("open quests");
+		h.Wait(1);
+		h.Tap("abadon quest2");
+		Assert.Equal(3, ALL.QUESTS_MANAGER_LINK.player_current_quests.Count);
+		Assert.Equal(cards.Take(2), ALL.QUESTS_MANAGER_LINK.player_current_quests.Take(2));
+		Assert.DoesNotContain("" + cards[2], new[] { Slot(1), Slot(2), Slot(3) });
+		h.Tap("close bonus");
+		h.Wait(1);
+		h.Tap("return to menu");
+		h.Wait(1);
+
 		// a minigame ticks "PLAY 7 MINI GAMES" to 7 / 7: done and paid
 		h.Tap("wheel of fortune timed");
 		h.Wait(0.5f);
