@@ -9,7 +9,8 @@ using UnityEngine;
 public static partial class SCENE_0
 {
 	static readonly string[] ACTION_OFFERS = { "ACTION_XP_BOOST", "ACTION_2X_LUCK", "ACTION_2X_WINS", "ACTION_FREE_SPINS",
-		"ACTION_HYPER_SPINS", "ACTION_UNLOCK_MINIGAME", "ACTION_UNLOCK_NEW_WORLD", "ACTION_LEVELUP", "ACTION_500" };
+		"ACTION_HYPER_SPINS", "ACTION_UNLOCK_MINIGAME", "ACTION_UNLOCK_NEW_WORLD", "ACTION_LEVELUP", "ACTION_500",
+		"ACTION_EXTRA_DICE", "ACTION_EXTRA_CHEST", "ACTION_EXTRA_WOF_SPIN" };
 
 	static partial void scene_bonuses()
 	{
@@ -51,11 +52,11 @@ public static partial class SCENE_0
 		close_boost.AddComponent<SpriteRenderer>().sprite = S("button_close_boost");
 		btn(close_boost, "close boost", 1.2f, 1.2f);
 
-		// the ad offers: watch (YES) or not now
+		// the ad offers and the minigames' extra throw, chest and spin: watch (YES) or not now
 		foreach (string a in ACTION_OFFERS)
 		{
 			GameObject popup = GameObject.Find(a);
-			string action = a.Replace('_', ' ');
+			string action = a.Replace("WOF_", "").Replace('_', ' ');
 			GameObject yes = o("button_yes", popup, -2, -2.5f, -0.2f);
 			yes.AddComponent<SpriteRenderer>().sprite = S(a + "_yes");
 			btn(yes, action + " YES", 3, 1);

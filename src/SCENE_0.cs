@@ -148,7 +148,7 @@ public static partial class SCENE_0
 		// timers kept in PlayerPrefs by their object's name
 		daily_window();
 		checker(o("hourly_bonus", null, 0, 30, -5), 0, 0, 1, 0, false);
-		checker(o("wheel_of_fortune_HOURLY", tittle, -7.5f, -3.5f, -1), 0, 0, 1, 0, false).gameObject.AddComponent<WOF_HOURLY>();
+		btn(checker(o("wheel_of_fortune_HOURLY", tittle, -7.5f, -3.5f, -1), 0, 0, 1, 0, false).gameObject, "wheel of fortune timed", 1.5f, 1.5f).gameObject.AddComponent<WOF_HOURLY>();
 		o("wheel_of_fortune_HOURLY_SR", tittle, -7.5f, -3.5f, -1.1f).AddComponent<SpriteRenderer>().sprite = S("wheel_of_fortune_HOURLY");
 		txt(o("txt_wheel_of_fortune_timer", tittle, -7.5f, -4.3f, -1.2f), "");
 		checker(o("level_up", null, 0, 30, -5), 0, 0, 12, 0, false);
@@ -234,7 +234,11 @@ public static partial class SCENE_0
 
 		// the machine screen starts hidden
 		GameObject game = o("game_screen", null, 0, 0, 20);
-		o("button_mini_game_enter", game, 6f, -3.5f, -1).AddComponent<SpriteRenderer>();
+		// the minigame button: below the screen until a free play waits (state 1)
+		GameObject minigame_button = o("button_mini_game_enter", game, 6f, -6.5f, -1);
+		minigame_button.AddComponent<SpriteRenderer>();
+		btn(minigame_button, "minigame risk choose popup", 1.5f, 1.5f);
+		go2(minigame_button, new Vector3(6f, -6.5f, -1), new Vector3(6f, -3.5f, -1));
 		Button.setAllButtonsInMainHangarActive(game, false);
 
 		// the machine (SCENE_0.2.cs), the bonuses (.3.cs), the shop (.4.cs) and the options (.5.cs)

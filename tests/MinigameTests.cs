@@ -11,6 +11,7 @@ public class MinigameTests
 	/// game waiting on the machine's minigame button.</summary>
 	static Host InWorld(string game)
 	{
+		playing = game;
 		Host h = new Host(null);
 		h.Wait(1);
 		h.Key(KeyCode.F7);
@@ -26,9 +27,18 @@ public class MinigameTests
 		return GameObject.Find("minigame_risk").transform.Find("option" + i + "/txt").GetComponent<TextMesh>().text;
 	}
 
-	/// <summary>Opens the stake popup, picks option i and returns the stake it showed.</summary>
+	static string playing;
+
+	/// <summary>Opens the stake popup (with one more free play of the game, as a landed icon gives,
+	/// once the last is used), picks option i and returns the stake it showed.</summary>
 	static int Enter(Host h, int i = 1)
 	{
+		if (PlayerPrefs.GetInt("FREE_MINIGAME_" + playing) <= 0)
+		{
+			PlayerPrefs.SetInt("FREE_MINIGAME_" + playing, 1);
+			ALL.SLOTS_LINK.refresh_show_minigames();
+			h.Wait(0.5f);
+		}
 		h.Tap("minigame risk choose popup");
 		int stake = int.Parse(Option(i));
 		h.Tap("minigame risk choose " + i);
@@ -81,6 +91,9 @@ public class MinigameTests
 		Assert.NotNull(Game<CARD_MANAGER>());
 		Assert.Equal("" + stake * SLOTS.MINIGAME_CARDS_WIN_4_MULTIPLIER, GameObject.Find("vyhry_txt4").GetComponent<TextMesh>().text);
 		h.Wait(2);
+		// with no free play left the minigame button has left the screen
+		h.Tap("minigame risk choose popup");
+		Assert.Equal(0, Popup("minigame_risk"));
 		Assert.Equal(money - stake, Money);
 		Assert.Equal(0, EngineHost.ExceptionCount);
 	}
@@ -257,6 +270,13 @@ public class MinigameTests
 			int money = Money;
 			Assert.Equal(5000, PlayerPrefs.GetInt("MINIGAME_CURRENT_RISK_LEVEL"));
 			Assert.Equal("0/3 Chests Opened", GameObject.Find("win_txt").GetComponent<TextMesh>().text);
+			// the extra chest offer's answers take no tap before it is offered
+			if (n == 0)
+			{
+				h.Tap("ACTION EXTRA CHEST NOT NOW");
+				h.Wait(2);
+				Assert.Equal(0, Popup("ACTION_EXTRA_CHEST"));
+			}
 			for (int c = 1; c <= 3 && GameObject.Find("win_txt2").GetComponent<TextMesh>().text != "Cursed Skull"; c++)
 				h.Tap("chestky " + (4 * c - 1));
 			string total = GameObject.Find("win_txt2").GetComponent<TextMesh>().text;
@@ -440,6 +460,14 @@ public class MinigameTests
 		h.Key(KeyCode.F12);
 		h.Wait(4);
 		Assert.Equal("", timer.text);
+		// it is the lobby's: a machine has no such button
+		GameObject.Find("daily_bonus_window").GetComponent<DateTime_CHECKER>().countdown_next(1);
+		h.Tap("open_world_50");
+		h.Wait(1);
+		h.Tap("wheel of fortune timed");
+		Assert.Null(Game<WHEEL_OF_FORTUNE_MANAGER>());
+		h.Tap("return to menu");
+		h.Wait(1);
 		h.Tap("wheel of fortune timed");
 		Assert.NotNull(Game<WHEEL_OF_FORTUNE_MANAGER>());
 		Assert.Equal(0, EngineHost.ExceptionCount);
