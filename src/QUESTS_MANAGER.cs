@@ -377,6 +377,7 @@ public class QUESTS_MANAGER : MonoBehaviour {
         ALL.FX_MANAGER_LINK.mince_dazd_na_obrazovke = true;
    
         PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + money_reward );
+        SLOTS.refresh_money();
         PlayerPrefs.SetInt(ALL.QUESTS_MANAGER_LINK.all_quest_goals_txt[ ALL.QUESTS_MANAGER_LINK.player_current_quests[ index_hracovho_questu ] ], 0 ); //odstraneniu vsetky hodnoty ktory su vzhladom na dany quest v progessne, resetujem progress v priebehu tohto questu
         // Removes the first occurrence by value.
         ALL.QUESTS_MANAGER_LINK.player_current_quests.Remove( ALL.QUESTS_MANAGER_LINK.player_current_quests[ index_hracovho_questu ] );

@@ -156,6 +156,7 @@ public class BonusTests
 		h.Wait(0.5f);
 		Assert.Equal(before + 1000, Money);
 		Assert.Contains("qc_txt_nadpis: FIND 5 | MEGA SYMBOLS", h.Show());
+		Assert.Contains("txt_money: " + Money, h.Show());
 		Assert.Equal(3, ALL.QUESTS_MANAGER_LINK.player_current_quests.Count);
 		Assert.Equal(6, PlayerPrefs.GetInt(ALL.QUESTS_MANAGER_LINK.all_quest_goals_txt[4]));
 
