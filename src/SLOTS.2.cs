@@ -357,11 +357,11 @@ public partial class SLOTS : MonoBehaviour
 		// The new total adds this line's win to the number after the first space in txt_total_win.
 		// That text must keep the "label number" form or int.Parse throws.
 		post_refresh_total_win_hodnota = next_winnings_money[win_index] + int.Parse(GameObject.Find("txt_total_win").GetComponent<TextMesh>().text.Split(' ')[1]);
-		// Doubling applies only when a 2X counter is stored, the total is positive and
-		// DE_claim_reward_counter is zero. The same flag later doubles each coin payment in
+		// Doubling applies when a 2X counter is stored and the total is positive: this line's win
+		// is added twice. The same flag later doubles each coin payment of the line in
 		// fx_delayed, so coins and total stay consistent.
-		if (PlayerPrefs.GetInt("2X WINS COUNTER") > 0 && post_refresh_total_win_hodnota > 0 && DE_claim_reward_counter == 0) {
-			post_refresh_total_win_hodnota *= 2;
+		if (PlayerPrefs.GetInt("2X WINS COUNTER") > 0 && post_refresh_total_win_hodnota > 0) {
+			post_refresh_total_win_hodnota += next_winnings_money[win_index];
 			double_win_triggered = true;
 		}
 		else {

@@ -175,25 +175,31 @@ public class SpinTests
 	}
 
 	[Fact]
-	public void LineWinsPayExactlyTheirAmountsAlsoWhenTheSymbolsShareThemUnevenly()
+	public void LineWinsPayExactlyTheirAmountsAlsoWhenTheSymbolsShareThemUnevenlyAndTwiceUnder2xWins()
 	{
 		// 2X LUCK brings many wins of 3 and 4 symbols; at bet 2 a 4-symbol line's amount is often
 		// not a multiple of 4
 		Host h = InWorld(57, 5);
 		PlayerPrefs.SetInt("2X LUCK COUNTER", 1000);
 		h.Tap("bet");
-		int uneven = 0;
-		for (int k = 0; k < 60; k++)
+		int uneven = 0, lines = 0;
+		for (int k = 0; k < 120; k++)
 		{
+			// the second half under 2X WINS: every line pays twice, as the total shows
+			int times = k < 60 ? 1 : 2;
+			if (k == 60) PlayerPrefs.SetInt("2X WINS COUNTER", 1000);
 			int money = Money;
 			h.Tap("start spin");
 			WaitSpinEnd(h);
 			// the gigantic symbol (40) pays four bets on top
 			if (Slots.sem_special.Any(row => row.Contains(40)) || SLOTS.vyherny_pomer >= 11) continue;
-			Assert.Equal(money - 40 + SLOTS.next_winnings_money.Sum(), Money);
+			int won = times * SLOTS.next_winnings_money.Sum();
+			Assert.Equal(money - 40 + won, Money);
+			if (won > 0) Assert.Equal("$ " + won, Text("txt_total_win"));
 			uneven += Enumerable.Range(0, SLOTS.next_winnings_money.Count).Count(i => SLOTS.next_winnings_money[i] % SLOTS.next_winnings_items_list[i].Count != 0);
+			if (times == 2 && SLOTS.next_winnings_money.Count > 1) lines++;
 		}
-		Assert.True(uneven > 0);
+		Assert.True(uneven > 0 && lines > 0);
 		Assert.Equal(0, EngineHost.ExceptionCount);
 	}
 
