@@ -23,7 +23,8 @@ public class WOF_HOURLY : MonoBehaviour {
         if (timer % (60) != 0) return;
 
         this.tick();
-        ALL.SLOTS_LINK.check_bonus_and_open_if_new();
+        // the bonus screen opens by itself, as the sale popups do, only while no minigame runs
+        if (GameObject.FindGameObjectWithTag("minigame") == null) ALL.SLOTS_LINK.check_bonus_and_open_if_new();
     }
 
     public void tick()

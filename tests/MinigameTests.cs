@@ -489,6 +489,9 @@ public class MinigameTests
 		h.Tap("hourly bonus");
 		TREASURE_MANAGER_SCRIPT tm = Game<TREASURE_MANAGER_SCRIPT>();
 		Assert.True(tm.game_as_hourly_reward);
+		// the bonus screen (its other rows still ready) stays away while the chests are up
+		h.Wait(1.5f);
+		Assert.Equal(0, GameObject.Find("bonus_screen").GetComponent<scale_by_state>().state);
 		h.Tap("chest2");
 		int won = new[] { 2500, 1500, 1000 }[tm.hourly_win_nahoda];
 		Assert.True(WaitEnd<TREASURE_MANAGER_SCRIPT>(h));
