@@ -403,10 +403,6 @@ public partial class Button : MonoBehaviour {
 		SLOTS.adtime = Time.time + Random.Range(120, 180);
 		SLOTS.adtime_voluntary = Time.time + SLOTS.TIME_BETWEEN_FREE_SPIN_ADS;
 		
-		// This increments the same "SECRET MINIGAME COUNTER" as ACTION_UNLOCK_MINIGAME_YES, so a
-		// level-up advert moves that counter along too.
-		PlayerPrefs.SetInt("SECRET MINIGAME COUNTER",PlayerPrefs.GetInt("SECRET MINIGAME COUNTER") + 1);
-		
 		//FX nemam pokial
 		ALL.SOUND_MANAGER_LINK.zvuk_fx_12 = true;
 		

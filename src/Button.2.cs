@@ -332,8 +332,8 @@ public partial class Button : MonoBehaviour
         // already read it when it starts.
         PlayerPrefs.SetInt("MINIGAME_CURRENT_RISK_LEVEL", 1000);
         // Random.Range on ints excludes the upper bound. With the counter at 0 the roll is 0..5,
-        // so DICE and TREASURE cannot come up. At 2 it is 0..7 and every case can come up. At 3 or
-        // more, rolls of 8 and above match no case, and no minigame starts.
+        // so DICE and TREASURE cannot come up. At 2 it is 0..7 and every case can come up; only the
+        // unlock-minigame offer raises it, and no further once it is 2.
         ALL.pom_int5 = 6 + PlayerPrefs.GetInt("SECRET MINIGAME COUNTER");
         ALL.pom_int6 = UnityEngine.Random.Range(0, ALL.pom_int5);
         switch (ALL.pom_int6)

@@ -295,6 +295,26 @@ public class BonusTests
 		Assert.Equal(0, EngineHost.ExceptionCount);
 	}
 
+	[Fact]
+	public void LevelUpOfferFillsTheLevelAndUnlocksNoSecretMinigame()
+	{
+		// past the five fixed offers they come at random: each is declined until the level-up shows
+		Host h = Returning();
+		PlayerPrefs.SetInt("TOP RIGHT ADV WATCHED", 5);
+		string[] offers = { "ACTION_XP_BOOST", "ACTION_2X_LUCK", "ACTION_2X_WINS", "ACTION_FREE_SPINS", "ACTION_HYPER_SPINS",
+			"ACTION_UNLOCK_MINIGAME", "ACTION_UNLOCK_NEW_WORLD" };
+		for (int n = 0; n < 100 && State("ACTION_LEVELUP") == 0; n++)
+		{
+			TakeForcedOffer(h);
+			foreach (string a in offers.Where(a => State(a) == 1)) h.Tap(a.Replace('_', ' ') + " NOT NOW");
+			h.Wait(1);
+		}
+		Watch(h, "ACTION LEVELUP YES", () => PlayerPrefs.GetInt("spin_counter") > 0);
+		Assert.Equal(PlayerPrefs.GetInt("levelup_req_spins_" + PlayerPrefs.GetInt("level")), PlayerPrefs.GetInt("spin_counter"));
+		Assert.Equal(0, PlayerPrefs.GetInt("SECRET MINIGAME COUNTER"));
+		Assert.Equal(0, EngineHost.ExceptionCount);
+	}
+
 	static int CurrentBoost { get { return PlayerPrefs.GetInt("current boost"); } }
 
 	static bool Minigame { get { return GameObject.FindGameObjectWithTag("minigame") != null; } }
