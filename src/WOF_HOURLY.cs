@@ -23,8 +23,10 @@ public class WOF_HOURLY : MonoBehaviour {
         if (timer % (60) != 0) return;
 
         this.tick();
-        // the bonus screen opens by itself, as the sale popups do, only while no minigame runs
-        if (GameObject.FindGameObjectWithTag("minigame") == null) ALL.SLOTS_LINK.check_bonus_and_open_if_new();
+        // the bonus screen opens by itself, as the sale popups do, only while nothing else is up:
+        // no minigame, and no window or offer under the blur (the boost window, an ad offer)
+        if (GameObject.FindGameObjectWithTag("minigame") == null && !Camera.main.GetComponent<UnityStandardAssets.ImageEffects.Blur>().enabled)
+            ALL.SLOTS_LINK.check_bonus_and_open_if_new();
     }
 
     public void tick()

@@ -214,16 +214,20 @@ public class BonusTests
 		Assert.Equal(0, State("bonus_screen"));
 		h.Tap("return to menu");
 		h.Wait(1.5f);
-		Assert.Equal(1, State("bonus_screen"));
-		Assert.Contains("txt_dr: Ready", h.Show());
-		Assert.Contains("txt_h: Ready", h.Show());
-		// its daily row opens the daily window (its day is ready)
-		h.Tap("daily bonus");
-		h.Wait(1);
+		// the daily window (its day ready) comes first; the bonus screen waits until it is taken
 		Assert.Equal(1, Window);
+		Assert.Equal(0, State("bonus_screen"));
 		h.Tap("daily bonus 1");
 		h.Wait(2);
 		Assert.Equal(0, Window);
+		Assert.Equal(1, State("bonus_screen"));
+		Assert.Contains("txt_h: Ready", h.Show());
+		// its daily row opens the daily window once the next day is ready
+		h.Key(KeyCode.F9);
+		h.Wait(1);
+		h.Tap("daily bonus");
+		h.Wait(1);
+		Assert.Equal(1, Window);
 		// its quests row opens the quests with their progress
 		h.Tap("open bonus");
 		h.Wait(1);
@@ -319,6 +323,23 @@ public class BonusTests
 
 	static bool Minigame { get { return GameObject.FindGameObjectWithTag("minigame") != null; } }
 
+	/// <summary>Plays a boost's minigame (the roll game or the many chests) to its end, the extra
+	/// chest declined.</summary>
+	static void PlayOut(Host h)
+	{
+		if (Object.FindObjectOfType<ROLL_MANAGER>() != null)
+		{
+			h.Tap("start roll game");
+			h.Wait(9);
+			h.Tap("open rollchest1");
+		}
+		else
+			for (int c = 1; c <= 3 && Minigame; c++) h.Tap("chestky " + c);
+		h.Wait(2.5f);
+		if (State("ACTION_EXTRA_CHEST") == 1) h.Tap("ACTION EXTRA CHEST NOT NOW");
+		for (int t = 0; t < 40 && Minigame; t++) h.Wait(0.25f);
+	}
+
 	[Fact]
 	public void BoostLadderPaysInTurnOneAdvertEachAndStartsAgainAfterTheSeventh()
 	{
@@ -334,8 +355,10 @@ public class BonusTests
 				h.Wait(1.5f);
 				Assert.Equal(1, State("bonus_screen"));
 				h.Tap("open boost");
-				h.Wait(1);
+				h.Wait(1.5f);
 				Assert.Equal(1, GameObject.Find("boost_screen").GetComponent<goTo2>().state);
+				// the bonus screen does not come back behind the ladder
+				Assert.Equal(0, State("bonus_screen"));
 			}
 			// the next one stays covered
 			if (i < 7)
@@ -352,6 +375,11 @@ public class BonusTests
 			{
 				Assert.True(Minigame && !game || game);
 				Assert.Equal(0, GameObject.Find("boost_screen").GetComponent<goTo2>().state);
+				// nor over the rung's minigame: it waits for the game's end
+				h.Wait(1.5f);
+				Assert.Equal(0, State("bonus_screen"));
+				PlayOut(h);
+				Assert.False(Minigame);
 			}
 		}
 		Assert.Equal(0, CurrentBoost);
