@@ -381,6 +381,8 @@ public class QUESTS_MANAGER : MonoBehaviour {
         PlayerPrefs.SetInt(ALL.QUESTS_MANAGER_LINK.all_quest_goals_txt[ ALL.QUESTS_MANAGER_LINK.player_current_quests[ index_hracovho_questu ] ], 0 ); //odstraneniu vsetky hodnoty ktory su vzhladom na dany quest v progessne, resetujem progress v priebehu tohto questu
         // Removes the first occurrence by value.
         ALL.QUESTS_MANAGER_LINK.player_current_quests.Remove( ALL.QUESTS_MANAGER_LINK.player_current_quests[ index_hracovho_questu ] );
+        // cards on an open quests window close up at once
+        if ( GameObject.Find("quests_screen").GetComponent<scale_by_state>().state == 1 ) ALL.QUESTS_MANAGER_LINK.prepare_quests_window_visual_look_openup();
     }
 
 
@@ -488,6 +490,8 @@ public class QUESTS_MANAGER : MonoBehaviour {
     /// </summary>
     public void abadon_quest_and_get_different( int id )
     {
+        // an empty card has no quest to swap
+        if ( id >= ALL.QUESTS_MANAGER_LINK.player_current_quests.Count ) return;
         int quest = ALL.QUESTS_MANAGER_LINK.player_current_quests[id];
         PlayerPrefs.SetInt("last abadonned quest id", quest );
 

@@ -195,6 +195,39 @@ public class BonusTests
 		Assert.Equal(0, EngineHost.ExceptionCount);
 	}
 
+	[Fact]
+	public void AQuestCompletedWhileTheQuestsAreOpenClosesUpTheirCards()
+	{
+		Host h = Returning();
+		PlayerPrefs.SetInt("level", 2);
+		PlayerPrefs.SetString("player_quest1", "21");
+		PlayerPrefs.SetString("player_quest2", "4");
+		PlayerPrefs.SetString("player_quest3", "0");
+		PlayerPrefs.SetInt(ALL.QUESTS_MANAGER_LINK.all_quest_goals_txt[21], 99);
+		EngineHost.LoadScene(0);
+		EngineHost.Frame();
+		PlayerPrefs.SetInt("money", 100000);
+		// the abandon timer ready
+		for (int i = 0; i < 31; i++) h.Key(KeyCode.F11);
+		h.Wait(1.5f);
+		h.Tap("open_world_" + SLOT_WORLDS_MANAGER.daily_world_index);
+		h.Tap("open quests");
+		h.Wait(1);
+		// the spin completes the day's world quest
+		h.Tap("start spin");
+		h.Wait(6);
+		List<int> quests = ALL.QUESTS_MANAGER_LINK.player_current_quests;
+		Assert.Equal(new List<int> { 4, 0 }, quests);
+		Assert.Equal(ALL.QUESTS_MANAGER_LINK.all_quest_goals_txt[4], Card(1, "txt_nadpis"));
+		// the emptied card swaps nothing; the second card swaps the quest it shows
+		h.Tap("abadon quest2");
+		Assert.Equal(new List<int> { 4, 0 }, quests);
+		h.Tap("abadon quest1");
+		Assert.Equal(4, quests[0]);
+		Assert.DoesNotContain(0, quests);
+		Assert.Equal(0, EngineHost.ExceptionCount);
+	}
+
 	static int State(string popup) { return GameObject.Find(popup).GetComponent<scale_by_state>().state; }
 
 	[Fact]
