@@ -225,10 +225,11 @@ public static partial class SCENE_0
 		btn(o("button_minigame_risk_close", risk, 6, 3, -0.2f), "minigame risk choose popup close", 1, 1).gameObject.AddComponent<SpriteRenderer>();
 
 		// the offer to play the world a new level has unlocked (enter_new_world_bonus shows it)
-		GameObject new_world = o("button_new_world_unlocked_bonus", null, 11, -2, -3);
+		GameObject new_world = o("button_new_world_unlocked_bonus", null, 11, -2.9f, -3);
 		new_world.AddComponent<SpriteRenderer>().sprite = S("button_new_world_unlocked_bonus");
 		btn(new_world, "new world unlocked bonus2", 2, 1.5f);
-		go2(new_world, new Vector3(11, -2, -3), new Vector3(7.5f, -2, -3), new Vector3(7.5f, -0.5f, -3));
+		// below the reels and the lobby row, clear of the machine's and the lobby's buttons
+		go2(new_world, new Vector3(11, -2.9f, -3), new Vector3(4.5f, -2.9f, -3), new Vector3(2.3f, -2.9f, -3));
 		new_world.AddComponent<screen_resolution_POSITION_FIX>();
 		new_world.AddComponent<enter_new_world_bonus>();
 

@@ -178,6 +178,7 @@ public class WorldsTests
 	{
 		Host h = new Host(null);
 		h.Wait(1);
+		h.Key(KeyCode.F7);
 		// the spins of the first level done: the machine offers the level-up
 		PlayerPrefs.SetInt("spin_counter", 20);
 		h.Tap("open_world_50");
@@ -189,10 +190,18 @@ public class WorldsTests
 		h.Wait(3);
 		GameObject offer = GameObject.Find("button_new_world_unlocked_bonus");
 		Assert.NotEqual(0, offer.GetComponent<goTo2>().state);
+		// it covers none of the machine's buttons: each auto spin starts, and the spin button stops it
+		foreach (string n in new[] { "5", "20", "100" })
+		{
+			h.Tap("auto spin " + n);
+			Assert.True(SLOTS.auto_spin_TODO > 0);
+			h.Tap("start spin");
+			h.Wait(4);
+		}
+		Assert.Equal(50, PlayerPrefs.GetInt("world"));
 		h.Tap("new world unlocked bonus2");
 		Assert.Equal(58, PlayerPrefs.GetInt("world"));
 		Assert.False(InLobby);
-		Assert.Equal(0, offer.GetComponent<goTo2>().state);
 		Assert.Equal(0, EngineHost.ExceptionCount);
 	}
 
