@@ -97,6 +97,9 @@ public partial class Button : MonoBehaviour
 		setAllButtonsInMainHangarActive (GameObject.Find ("button_home_posuvnik"), false);
 		setAllButtonsInMainHangarActive (GameObject.Find ("tittle_screen"), false);
 		setAllButtonsInMainHangarActive (GameObject.Find ("game_screen"), true);
+		// the auto spin panel as the game shows it: the idle look, or the spins left while it runs
+		setAllButtonsInMainHangarActive ("auto_spin_bg1", SLOTS.auto_spin_TODO == 0);
+		setAllButtonsInMainHangarActive ("auto_spin_bg2", SLOTS.auto_spin_TODO > 0);
 		GameObject.Find ("POSUV_SVETOV").GetComponent<SLOT_WORLDS_MANAGER> ().enabled = false;
 		GameObject.Find ("wheel_of_fortune_HOURLY").GetComponent<WOF_HOURLY> ().enabled = false;
 		GameObject.Find ("wheel_of_fortune_HOURLY").GetComponent<DateTime_CHECKER> ().enabled = false;

@@ -287,6 +287,18 @@ public class SpinTests
 		h.Wait(10);
 		Assert.Equal(spins, Pref("game_enter_spins"));
 		Assert.InRange(spins, 3, 5);
+		// back in a machine the stopped count is not shown; a new auto spin shows its own (the
+		// lobby's daily bonus taken, its hints seen before)
+		foreach (string k in new[] { "napoveda_extra", "napoveda_hourly", "napoveda_quests", "napoveda_opened_quests", "napoveda_start_game" })
+			PlayerPrefs.SetInt(k, 2);
+		h.Tap("return to menu");
+		h.Wait(1.5f);
+		h.Tap("daily bonus 1");
+		h.Wait(3);
+		h.Tap("open_world_50");
+		Assert.DoesNotContain("auto_spin_txt", h.Show());
+		h.Tap("auto spin 5");
+		Assert.Contains("auto_spin_txt: 9x", h.Show());
 		Assert.Equal(0, EngineHost.ExceptionCount);
 	}
 
