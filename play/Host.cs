@@ -87,11 +87,11 @@ public class Host
 		for (int i = 0; i < FramesAfterTap; i++) EngineHost.Frame();
 	}
 
-	/// <summary>The scene's button for the action, among those on the screen (the lobby row's
-	/// tiles, which a player drags into view, and the host's blank ones count as on it): first an
-	/// enabled one that a tap at its place reaches (no other collider in front), then any enabled
-	/// one, then one that is switched off (the tap then lands where it is, as a player's would);
-	/// the start class's and the game's buttons before the host's blank ones.</summary>
+	/// <summary>The scene's button for the action, among those on the screen and not hidden (the
+	/// lobby row's tiles, which a player drags into view, and the host's blank ones count as on it):
+	/// first an enabled one that a tap at its place reaches (no other collider in front), then any
+	/// enabled one, then one that is switched off (the tap then lands where it is, as a player's
+	/// would); the start class's and the game's buttons before the host's blank ones.</summary>
 	Button FindButton(string action)
 	{
 		List<Button> all = new List<Button>();
@@ -100,7 +100,7 @@ public class Host
 				all.AddRange(g.GetComponentsInChildren<Button>());
 		HashSet<Button> row = new HashSet<Button>(GameObject.Find("POSUV_SVETOV").GetComponentsInChildren<Button>());
 		return all.Where(b => b != null && b.akciaPoKliknuti == action && b.gameObject.activeInHierarchy
-				&& (row.Contains(b) || blanks.Contains(b) || OnTheScreen(b.transform)))
+				&& (row.Contains(b) || blanks.Contains(b) || OnTheScreen(b.transform) && !Hidden(b)))
 			.OrderBy(b => b.enabled && Reached(b.gameObject) ? 0 : b.enabled ? 1 : 2)
 			.ThenBy(b => blanks.Contains(b) ? 1 : 0)
 			.FirstOrDefault();
@@ -121,6 +121,13 @@ public class Host
 	{
 		Vector3 p = Camera.main.WorldToScreenPoint(t.position);
 		return p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height && !Shrunk(t);
+	}
+
+	/// <summary>Whether the button is switched off and not shown, as a machine's buttons in the lobby.</summary>
+	static bool Hidden(Button b)
+	{
+		Renderer[] looks = b.GetComponentsInChildren<Renderer>();
+		return !b.enabled && looks.Length > 0 && looks.All(r => !r.enabled);
 	}
 
 	/// <summary>Whether the object is shrunk to nothing, as a popup that scale_by_state closed.</summary>

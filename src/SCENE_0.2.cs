@@ -3,8 +3,9 @@ using UnityEngine;
 /// <summary>
 /// Scene 0's slot machine (the spin): the reels SLOT_MACHINE/slot_line_1..7 that SLOTS.tick runs
 /// and SPIN_STRATEGY_REELS places, the paylines lines_info_all, the money, bet, win and level
-/// labels, the machine's buttons (start spin, bet, lines, fast mode, auto spin), the level-up
-/// window, and the giga win count-up that waits for its collect tap.
+/// labels, the top bar with its back button, the machine's buttons (start spin, bet, lines, fast
+/// mode, auto spin, paytable), the level-up window, and the giga win count-up that waits for its
+/// collect tap.
 /// </summary>
 public static partial class SCENE_0
 {
@@ -41,6 +42,8 @@ public static partial class SCENE_0
 		GameObject level_bar = o("level_bar", bar, 3, 0, -0.05f);
 		level_bar.AddComponent<SpriteRenderer>().sprite = S("level_bar");
 		txt(o("txt_experience", bar, 4, 0, -0.1f), "");
+		// the back button: the exit window in the lobby, back to the lobby from a machine
+		btn(o("button_return_to_menu", bar, 8.45f, -0.1f, -12), "return to menu", 0.7f, 0.7f).gameObject.AddComponent<SpriteRenderer>().sprite = S("button_return_to_menu");
 
 		// the machine's labels and buttons
 		txt(o("txt_total_bet", game, -3, -3.4f, -1), "0");
@@ -50,6 +53,7 @@ public static partial class SCENE_0
 		btn(o("button_bet", game, -3.4f, -4.3f, -1), "bet", 1.6f, 0.8f).gameObject.AddComponent<SpriteRenderer>().sprite = S("button_bet");
 		btn(o("button_max_bet", game, -1.6f, -4.3f, -1), "max bet", 1.6f, 0.8f).gameObject.AddComponent<SpriteRenderer>().sprite = S("button_max_bet");
 		btn(o("button_fast_mode", game, 0.2f, -4.3f, -1), "fast mode", 1.6f, 0.8f).gameObject.AddComponent<SpriteRenderer>().sprite = S("button_fast_mode");
+		btn(o("button_paytable", game, 2, -4.3f, -1), "paytable", 1.6f, 0.8f).gameObject.AddComponent<SpriteRenderer>().sprite = S("button_paytable");
 		GameObject start = o("button_start_spin", game, 7.5f, -4.3f, -1);
 		btn(start, "start spin", 1.6f, 1.2f);
 		start.AddComponent<scale_by_state>().list_of_scales = new Vector3[] { Vector3.one, Vector3.one * 0.9f };

@@ -496,6 +496,9 @@ public class OptionsTests
 	{
 		Host h = new Host(null);
 		h.Wait(1);
+		// the paytable button is the machine's: the lobby has none
+		Assert.Contains("tap paytable: not on the screen", Capture(() => h.Tap("paytable")));
+		Assert.Equal(0, State("paytable_screen"));
 		h.Tap(FirstWorld);
 		h.Wait(2);
 		h.Tap("paytable");
