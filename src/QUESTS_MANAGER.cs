@@ -490,8 +490,6 @@ public class QUESTS_MANAGER : MonoBehaviour {
     /// </summary>
     public void abadon_quest_and_get_different( int id )
     {
-        // an empty card has no quest to swap
-        if ( id >= ALL.QUESTS_MANAGER_LINK.player_current_quests.Count ) return;
         int quest = ALL.QUESTS_MANAGER_LINK.player_current_quests[id];
         PlayerPrefs.SetInt("last abadonned quest id", quest );
 
