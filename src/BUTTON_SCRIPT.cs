@@ -580,8 +580,6 @@ public partial class Button : MonoBehaviour {
 		
 		//prepnem na prvu page
 		SLOTS.paytable_open_page_one();
-		// Page one is opened and then page two.
-		SLOTS.paytable_open_page_two();
 		
 		
 		//NAPOVEDA

@@ -287,11 +287,7 @@ public class WorldsTests
 		SpriteRenderer page = GameObject.Find("paytable_pozadie").GetComponent<SpriteRenderer>();
 		h.Tap("paytable");
 		Assert.Equal(1, State("paytable_screen"));
-		Assert.Equal(2, SLOTS.current_paytable_page_opened);
-		Sprite two = reels == 3 ? ALL.SLOTS_LINK.paytable_two_3reel : reels == 4 ? ALL.SLOTS_LINK.paytable_two_4reel
-			: SPIN_STRATEGY_REELS.classic_mod_hry ? ALL.SLOTS_LINK.paytable_two_5reel
-			: SPIN_STRATEGY_REELS.collector_mod_hry ? ALL.SLOTS_LINK.paytable_two_6or7occurences : ALL.SLOTS_LINK.paytable_two_5mixage;
-		Assert.Same(two, page.sprite);
+		Assert.Equal(1, SLOTS.current_paytable_page_opened);
 
 		// the first time, the paytable's hint comes in front of it and is closed first
 		Assert.Single(GameObject.FindGameObjectsWithTag("napoveda"));
@@ -313,6 +309,10 @@ public class WorldsTests
 		Assert.Contains("txt_wintable: " + first, h.Show());
 
 		h.Tap("paytable next");
+		Sprite two = reels == 3 ? ALL.SLOTS_LINK.paytable_two_3reel : reels == 4 ? ALL.SLOTS_LINK.paytable_two_4reel
+			: SPIN_STRATEGY_REELS.classic_mod_hry ? ALL.SLOTS_LINK.paytable_two_5reel
+			: SPIN_STRATEGY_REELS.collector_mod_hry ? ALL.SLOTS_LINK.paytable_two_6or7occurences : ALL.SLOTS_LINK.paytable_two_5mixage;
+		Assert.Same(two, page.sprite);
 		h.Tap("paytable next");
 		Assert.Same(ALL.SLOTS_LINK.paytable_three, page.sprite);
 		Assert.Contains("txt_taps_1: 0/5", h.Show());
