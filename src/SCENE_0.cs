@@ -185,14 +185,13 @@ public static partial class SCENE_0
 		rate.AddComponent<RATE_GAME_SCRIPT>();
 		rate.AddComponent<DAILY_BONUS_SCRIPT>();
 
-		// the ad offers: popups, each with its own cooldown
-		foreach (string a in new string[] { "ACTION_XP_BOOST", "ACTION_2X_LUCK", "ACTION_2X_WINS", "ACTION_FREE_SPINS",
-			"ACTION_HYPER_SPINS", "ACTION_UNLOCK_MINIGAME", "ACTION_UNLOCK_NEW_WORLD", "ACTION_LEVELUP", "ACTION_500" })
-			checker(popup(a, -26), 0, 30, 0, 0, true);
+		// the ad offers (SCENE_0.3.cs): popups, each with its own cooldown but the minigames' extras
+		foreach (string a in ACTION_OFFERS)
+		{
+			GameObject offer = popup(a, -26);
+			if (!a.StartsWith("ACTION_EXTRA")) checker(offer, 0, 30, 0, 0, true);
+		}
 		checker(popup("ACTION_NO_INTERNET", -26), 0, 10, 0, 0, false);
-		popup("ACTION_EXTRA_DICE", -26);
-		popup("ACTION_EXTRA_CHEST", -26);
-		popup("ACTION_EXTRA_WOF_SPIN", -26);
 
 		sale("SALE_200", 1).AddComponent<SALE_200_SCRIPT>();
 		sale("SALE_300", 2).AddComponent<SALE_300_SCRIPT>();
@@ -641,12 +640,12 @@ public static partial class SCENE_0
 		return t;
 	}
 
-	/// <summary>Text objects under a screen (null: on the top bar), one below the other.</summary>
+	/// <summary>Text objects under a screen, one below the other.</summary>
 	static void texts(string screen, params string[] names)
 	{
-		GameObject parent = screen == null ? null : GameObject.Find(screen);
+		GameObject parent = GameObject.Find(screen);
 		for (int i = 0; i < names.Length; i++)
-			txt(o(names[i], parent, 0, 3 - i, screen == null ? -40 : -0.2f), "");
+			txt(o(names[i], parent, 0, 3 - i, -0.2f), "");
 	}
 
 	/// <summary>A DateTime_CHECKER as the inspector sets it: its fields are in place before its
