@@ -130,7 +130,7 @@ public class ALL : MonoBehaviour {
 		// Every 60th frame, the summed frame rates become a rolling one-second figure, and the sum
 		// is reset.
 		if(fps_cnt % 60 == 0) {
-			fps_current_1sec = fps_cnt2 / 60;
+			fps_current_1sec = (fps_cnt2 + fps_current) / 60;
 			fps_cnt2 = 0;
 		}
 		else {

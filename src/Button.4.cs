@@ -234,7 +234,7 @@ public partial class Button : MonoBehaviour
 
                         my_elements_list[element_index]=0;
 
-                        for (int u = 0; u < 0 + element_needed - my_elements_list[element_index]; u++)
+                        for (int u = 0; u < pom_available_money; u++)
                         {
                             last_selected_mission_realy_used_elements += GameEngine.premen_index_na_element(element_index);
                         }

@@ -1386,7 +1386,8 @@ public partial class Button : MonoBehaviour
 												}
 												
 												refresh_options ();
-												if (PlayerPrefs.GetString ("CHEAT") == "AAABBBBBCCC") {
+												// the developers' score: only in a development build, never a player's
+												if (Debug.isDebugBuild && PlayerPrefs.GetString ("CHEAT") == "AAABBBBBCCC") {
 													PlayerPrefs.SetInt ("money", 50000000);
 													PlayerPrefs.SetInt ("level", 17);
 													PlayerPrefs.SetInt ("spin_counter", 5500);

@@ -48,9 +48,9 @@ public class DateTime_CHECKER : MonoBehaviour
     }
     public void tick()
     {
-        // Only proc_when_time_is_over_secs is subtracted here; the minute, hour and day parts take
-        // effect through the date stored in the future.
-        time_to_end = (int)(proc_when_time_is_over_secs - (ALL.DATETIME_NOW - ALL.load_date(gameObject.name + "_DATE")).TotalSeconds);
+        // The whole period (seconds, minutes, hours and days) takes effect through the date stored
+        // in the future.
+        time_to_end = (int)(ALL.load_date(gameObject.name + "_DATE") - ALL.DATETIME_NOW).TotalSeconds;
 
         if (time_to_end <= 0)
         {

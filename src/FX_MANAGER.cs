@@ -406,6 +406,7 @@ public class FX_MANAGER : MonoBehaviour {
 		if(fx_a_star1 && fx_a_star2 && !fx_a_star3)
 		{
 			fx_a_star1 = false;
+			fx_a_star2 = false;
 			fx_a_star3 = true;
 		}
 		// star3 is checked before star2 and star1 so that a converted request is played in the

@@ -200,7 +200,7 @@ public partial class SLOTS : MonoBehaviour
 					obj.transform.localScale = new Vector3(0.56f, 0.56f, 1);
 				}
 			}
-			else if (world == 41 || world == 41) {
+			else if (world == 41 || world == 42) {
 				if (item <= 5) {
 					obj.transform.localScale = new Vector3(0.52f, 0.52f, 1);
 				}

@@ -172,7 +172,7 @@ public class SPIN_STRATEGY_DEFAULT : MonoBehaviour {
 				// A winning grid gets extra cosmetic changes, biased toward its most common
 				// symbol, that keep the payout unchanged.
 				premen_nahodny_symbol_v_matici_tak_aby_nezmenil_vysledok_XKRAT(5);
-				if (ALL.pom_int2 <= 75) {
+				if (ALL.pom_int2 > 25 && ALL.pom_int2 <= 75) {
 					premen_nahodny_symbol_v_matici_tak_aby_nezmenil_vysledok_XKRAT(25, majoritny_item);
 				} else {
 					if (ALL.pom_int2 <= 25) {
@@ -200,7 +200,7 @@ public class SPIN_STRATEGY_DEFAULT : MonoBehaviour {
 
 	
 	/// <summary>
-	/// Counts symbols only on reels 0 and 1, rows 0 to 2. Because the comparison is &gt;=, ties go
+	/// Counts symbols on reels 0 to 4, rows 0 to 2. Because the comparison is &gt;=, ties go
 	/// to the highest symbol index.
 	/// </summary>
 	static int urci_majoritny_item() {
@@ -209,7 +209,7 @@ public class SPIN_STRATEGY_DEFAULT : MonoBehaviour {
 			pocty_itemov.Add(0);
 		}
 		for (int j = 0; j < 3; j++) {
-			for (int j2 = 0; j2 < 2; j2++) {
+			for (int j2 = 0; j2 < 5; j2++) {
 				pocty_itemov[SLOTS.sem_luck_bended[j2][j]]++;
 			}
 		}
@@ -319,7 +319,7 @@ public class SPIN_STRATEGY_DEFAULT : MonoBehaviour {
 		SLOTS.next_winnings_items_list_rows2 = new List<List<int>>();
 		PERFORMANCE_PREMENNA = PlayerPrefs.GetInt("bet");
 		int pom_bet = PlayerPrefs.GetInt("lines");
-		for (int index = 0; index < 5; index++) {
+		for (int index = 0; index < pom_bet; index++) {
 			// DW_fsem appends each row it reads to this list, and the list is stored by reference
 			// as a winning line's rows. A fresh list per payline keeps lines from sharing rows.
 			SLOTS.last_fsem_sequence = new List<int>();

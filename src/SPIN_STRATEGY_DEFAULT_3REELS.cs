@@ -154,7 +154,7 @@ public class SPIN_STRATEGY_DEFAULT_3REELS : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Counts symbols on reels 0 and 1, rows 0 to 2, and returns the most frequent one; ties go to
+	/// Counts symbols on reels 0 to 2, rows 0 to 2, and returns the most frequent one; ties go to
 	/// the higher symbol index.
 	/// </summary>
 	static int urci_majoritny_item()
@@ -163,7 +163,7 @@ public class SPIN_STRATEGY_DEFAULT_3REELS : MonoBehaviour
 		for(int g=0;g<10;g++) pocty_itemov.Add(0);
 
 		for(int j=0;j<3;j++) 
-		for(int i=0;i<2;i++) pocty_itemov[SLOTS.sem_luck_bended[i][j]]++;
+		for(int i=0;i<3;i++) pocty_itemov[SLOTS.sem_luck_bended[i][j]]++;
 
 		most_item_count_so_far = 0;
 		for(int i=0;i<10;i++)

@@ -139,7 +139,7 @@ public class SPIN_STRATEGY_DEFAULT_4REELS : MonoBehaviour
 		
 				premen_nahodny_symbol_v_matici_tak_aby_nezmenil_vysledok_XKRAT(5);
 
-				if(ALL.pom_int2<=75)
+				if(ALL.pom_int2>25 && ALL.pom_int2<=75)
 				{
 					premen_nahodny_symbol_v_matici_tak_aby_nezmenil_vysledok_XKRAT(25,majoritny_item);
 				}
@@ -179,7 +179,7 @@ public class SPIN_STRATEGY_DEFAULT_4REELS : MonoBehaviour
 		for(int g=0;g<10;g++) pocty_itemov.Add(0);
 
 		for(int j=0;j<3;j++) 
-		for(int i=0;i<2;i++) pocty_itemov[SLOTS.sem_luck_bended[i][j]]++;
+		for(int i=0;i<4;i++) pocty_itemov[SLOTS.sem_luck_bended[i][j]]++;
 
 		most_item_count_so_far = 0;
 		for(int i=0;i<10;i++)

@@ -238,5 +238,5 @@ public class SPIN_STRATEGY_OCCURENCES_7REEL : MonoBehaviour {
     public static int DEFAULT_WORLDS_paytable_tabulka(int index_itemu, int pom_zhod)
     {
         if (index_itemu == -1) { return 0; }
-        return DEFAULT_WORLDS_paytable_list[(index_itemu * 6) + (pom_zhod) ]; }
+        return DEFAULT_WORLDS_paytable_list[index_itemu]; }
 }

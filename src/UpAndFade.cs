@@ -54,4 +54,10 @@ public class UpAndFade : MonoBehaviour {
 
 
 	}
+
+	// A counted label destroyed before it faded out (its timer, a new scene) leaves the count too.
+	void OnDestroy () {
+		if (exists && tm != null && !ignore_pocet_podobnych_objektov_na_scene)
+			odpocet--;
+	}
 }

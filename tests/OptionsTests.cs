@@ -576,24 +576,18 @@ public class OptionsTests
 	}
 
 	[Fact]
-	public void TheToggleSequenceThenNotificationsGivesTheDevScore()
+	public void TheDevScoreSequenceGivesAPlayerNothing()
 	{
 		Host h = OptionsOpen();
+		h.Key(KeyCode.F7);
 		foreach (string t in new[] { "music", "music", "music", "sounds", "sounds", "sounds", "sounds", "sounds",
 			"vibration", "vibration", "vibration" })
 			h.Tap(t);
 		Assert.Equal("AAABBBBBCCC", PlayerPrefs.GetString("CHEAT"));
 		h.Tap("notifications");
-		Assert.Equal(50000000, PlayerPrefs.GetInt("money"));
-		Assert.Equal(17, PlayerPrefs.GetInt("level"));
-		Assert.Equal(5500, PlayerPrefs.GetInt("spin_counter"));
-		Assert.Equal("", PlayerPrefs.GetString("CHEAT"));
-		// a wrong sequence gives nothing
-		PlayerPrefs.SetInt("money", 0);
-		foreach (string t in new[] { "music", "music", "sounds", "sounds", "sounds", "sounds", "sounds", "vibration", "vibration", "vibration" })
-			h.Tap(t);
-		h.Tap("notifications");
-		Assert.Equal(0, PlayerPrefs.GetInt("money"));
+		Assert.Equal(20, PlayerPrefs.GetInt("money"));
+		Assert.Equal(0, PlayerPrefs.GetInt("level"));
+		Assert.Equal(1, PlayerPrefs.GetInt("notifications"));
 		Assert.Equal(0, EngineHost.ExceptionCount);
 	}
 
@@ -609,7 +603,12 @@ public class OptionsTests
 		Assert.Equal(8, PlayerPrefs.GetInt("reset_secret"));
 		Assert.Equal(20, PlayerPrefs.GetInt("money"));
 		Assert.Same(lobby, Find("tittle_screen"));
+		// a floating text still fading when the scene goes leaves the count of texts on the screen
+		FX_MANAGER.vypis_text_na_screen_DEFAULT_MIDDLE("+1 EXTRA TRY");
+		h.Wait(0.1f);
+		Assert.Equal(1, UpAndFade.odpocet);
 		h.Tap("purchace 0");
+		Assert.Equal(0, UpAndFade.odpocet);
 		Assert.Equal(0, PlayerPrefs.GetInt("reset_secret"));
 		Assert.Equal(0, PlayerPrefs.GetInt("money"));
 		Assert.NotSame(lobby, Find("tittle_screen"));

@@ -241,6 +241,27 @@ public class SpinTests
 	}
 
 	[Fact]
+	public void OnlyThePlayedLinesAreScored()
+	{
+		// world 41 scores its seven lines in SPIN_STRATEGY_DEFAULT; F1 held fills the reels with one symbol
+		Host h = InWorld(41, 3);
+		Input.HoldKey(KeyCode.F1, true);
+		h.Tap("start spin");
+		Assert.Equal(Enumerable.Range(0, 7), SLOTS.next_winnings);
+		for (int i = 0; i < 600 && GameObject.FindGameObjectWithTag("giga win") == null; i++) h.Wait(1f / 60);
+		h.Tap("giga win speedup");
+		h.Wait(1);
+		WaitSpinEnd(h);
+		h.Tap("giga win collect");
+		h.Tap("lines");
+		Assert.Equal(1, Pref("lines"));
+		h.Tap("start spin");
+		Input.HoldKey(KeyCode.F1, false);
+		Assert.Equal(new[] { 0 }, SLOTS.next_winnings);
+		Assert.Equal(0, EngineHost.ExceptionCount);
+	}
+
+	[Fact]
 	public void FastModeShortensTheRun()
 	{
 		Host h = InWorld(50);

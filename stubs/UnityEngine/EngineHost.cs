@@ -31,7 +31,7 @@ namespace UnityEngine
         /// <summary>A fresh world: no objects, prefabs or invokes; time 0; input cleared; PlayerPrefs reloaded.</summary>
         public static void Reset()
         {
-            foreach (var go in objects) Kill(go);
+            foreach (var go in objects) Kill(go, false);
             objects.Clear(); byName.Clear(); byTag.Clear(); invokes.Clear(); toDestroy.Clear();
             pendingLevel = -1;
             away = 0;
@@ -276,11 +276,22 @@ namespace UnityEngine
             else if (!(o is Component)) o.destroyed = true;
         }
 
-        static void Kill(GameObject go)
+        /// <summary>Marks the object and its children destroyed; with notify, each script that woke first
+        /// gets OnDestroy once, its object's parts still there, as in Unity (a new world after Reset
+        /// sends none to the old one).</summary>
+        static void Kill(GameObject go, bool notify = true)
         {
+            if (notify) SendOnDestroy(go);
             go.destroyed = true;
             foreach (var c in go.components) c.destroyed = true;
-            foreach (var t in go.transform.children) Kill(t.go);
+            foreach (var t in go.transform.children) Kill(t.go, false);
+        }
+
+        static void SendOnDestroy(GameObject go)
+        {
+            foreach (var c in go.components.ToArray())
+                if (!c.destroyed && c.awoken && c is MonoBehaviour mb) Call(mb, "OnDestroy");
+            foreach (var t in go.transform.children.ToArray()) SendOnDestroy(t.go);
         }
 
         static void RemoveTree(GameObject go)

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Time, Input, Physics, Application, Screen and PlayerPrefs.
+// Stand-in for the Unity engine: Time, Input, Physics, Application, Debug, Screen and PlayerPrefs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -107,6 +107,12 @@ namespace UnityEngine
     {
         public const int NeverSleep = -1;
         internal const int SystemSetting = -2;
+    }
+
+    /// <summary>The host plays the released game, as a player's phone runs it: no development build.</summary>
+    public static class Debug
+    {
+        public static bool isDebugBuild => false;
     }
 
     public static class Screen
