@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Missions and bazaar of the space builder. Only what Button.4/5 and AdventureItemScript use;
+/// Missions and bazaar of the space builder. Only what Button's space-builder methods and AdventureItemScript use;
 /// nothing in this program reaches it.
 /// </summary>
 public class BM_MANAGER : MonoBehaviour {

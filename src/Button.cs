@@ -38,7 +38,7 @@ public partial class Button : MonoBehaviour
 	public int pom_int;
 	public float pom_time;
 
-	// Space builder (Button.3.cs, Button.4.cs, Button.5.cs); world_chosen_pokladanie and
+	// Space builder (Button.SpinAndSolarSystem.cs, Button.WorldPartsAndMissions.cs, Button.ShopAndOptions.cs); world_chosen_pokladanie and
 	// koleso_je_pouzivane are also the gates of TOTAL_OPEN_OPTIONS (nothing placed, wheel idle).
 	public static int CURRENT_VISUALIZED_SOLAR_SYSTEM_WORLD;
 	public static GameObject current_visual_world_mid;

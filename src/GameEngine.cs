@@ -11,7 +11,7 @@ public class GameEngine : MonoBehaviour {
 	public static bool ignore_UpAndFade_pocet;
 
 	// ------------------------------------------------------------------ space builder
-	// Nothing in this program reaches the rest: only what Button.3/4/5 (the space builder and the
+	// Nothing in this program reaches the rest: only what Button's space-builder methods (and the
 	// options methods that have no caller), ALL's spawn_* and AdventureItemScript use.
 
 	public static bool OPTIONS_OPENED;

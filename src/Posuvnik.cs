@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Scroller of the space builder's shop lists. Only what Button.5 uses; nothing in this program
+/// Scroller of the space builder's shop lists. Only what Button's space-builder methods use; nothing in this program
 /// reaches it.
 /// </summary>
 public class Posuvnik : MonoBehaviour {

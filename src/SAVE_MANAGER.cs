@@ -1,5 +1,5 @@
 /// <summary>
-/// Saved planets of the space builder. Only what Button.5 uses; nothing in this program reaches
+/// Saved planets of the space builder. Only what Button's space-builder methods use; nothing in this program reaches
 /// it.
 /// </summary>
 public class SAVE_MANAGER {

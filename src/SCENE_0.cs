@@ -185,7 +185,7 @@ public static partial class SCENE_0
 		rate.AddComponent<RATE_GAME_SCRIPT>();
 		rate.AddComponent<DAILY_BONUS_SCRIPT>();
 
-		// the ad offers (SCENE_0.3.cs): popups, each with its own cooldown but the minigames' extras
+		// the ad offers (SCENE_0.Bonuses.cs): popups, each with its own cooldown but the minigames' extras
 		foreach (string a in ACTION_OFFERS)
 		{
 			GameObject offer = popup(a, -26);
@@ -241,7 +241,7 @@ public static partial class SCENE_0
 		go2(minigame_button, new Vector3(6f, -6.5f, -1), new Vector3(6f, -3.5f, -1));
 		Button.setAllButtonsInMainHangarActive(game, false);
 
-		// the machine (SCENE_0.2.cs), the bonuses (.3.cs), the shop (.4.cs) and the options (.5.cs)
+		// the machine (SCENE_0.Machine.cs), the bonuses (.Bonuses.cs), the shop (.Shop.cs) and the options (.Options.cs)
 		scene_spin();
 		scene_bonuses();
 		scene_shop();

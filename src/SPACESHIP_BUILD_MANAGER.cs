@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Spaceship building of the space builder. Only what Button.3/5 use; nothing in this program
+/// Spaceship building of the space builder. Only what Button's space-builder methods use; nothing in this program
 /// reaches it.
 /// </summary>
 public class SPACESHIP_BUILD_MANAGER : MonoBehaviour {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Shields of the planets in the space builder's attacks. Only what Button.4/5 use; nothing in
+/// Shields of the planets in the space builder's attacks. Only what Button's space-builder methods use; nothing in
 /// this program reaches it.
 /// </summary>
 public class ShieldManager : MonoBehaviour {

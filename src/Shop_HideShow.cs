@@ -1,5 +1,5 @@
 /// <summary>
-/// Whether the space builder's shop is open. Only what Button.4/5 use; nothing in this program
+/// Whether the space builder's shop is open. Only what Button's space-builder methods use; nothing in this program
 /// reaches it.
 /// </summary>
 public class Shop_HideShow {

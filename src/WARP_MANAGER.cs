@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Warp between planets of the space builder. Only what Button.5 uses; nothing in this program
+/// Warp between planets of the space builder. Only what Button's space-builder methods use; nothing in this program
 /// reaches it.
 /// </summary>
 public class WARP_MANAGER : MonoBehaviour {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The player's planet in the space builder. Only what Button.3/4/5 use; nothing in this program
+/// The player's planet in the space builder. Only what Button's space-builder methods use; nothing in this program
 /// reaches it.
 /// </summary>
 public class WORLD_MANAGER : MonoBehaviour {

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Zoom and size of the planet in the space builder. Only what Button.3/4 use; nothing in this
+/// Zoom and size of the planet in the space builder. Only what Button's space-builder methods use; nothing in this
 /// program reaches it.
 /// </summary>
 public class WORLD_auto_sizer : MonoBehaviour {

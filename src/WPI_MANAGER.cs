@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// World items (the planet's parts) of the space builder. Only what Button.3/4 use; nothing in
+/// World items (the planet's parts) of the space builder. Only what Button's space-builder methods use; nothing in
 /// this program reaches it.
 /// </summary>
 public class WPI_MANAGER : MonoBehaviour {

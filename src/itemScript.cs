@@ -1,5 +1,5 @@
 /// <summary>
-/// Shared switches of the space builder's shop items. Only what Button.4/5 use; nothing in this
+/// Shared switches of the space builder's shop items. Only what Button's space-builder methods use; nothing in this
 /// program reaches it.
 /// </summary>
 public class itemScript {

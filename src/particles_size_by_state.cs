@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Sizes a background particle effect by state (state 0 the normal size, 1 the shop view's). Only
-/// Button.3/5 methods that nothing in this program reaches set state and delay; the sizing is not
+/// Button's space-builder methods that nothing in this program reaches set state and delay; the sizing is not
 /// part of this program.
 /// </summary>
 public class particles_size_by_state : MonoBehaviour {
