@@ -13,11 +13,11 @@ public class ALL : MonoBehaviour {
 
 	public static float timer = 0;
 
-	//[666][6][0]:this var helps me to write shorter variables within same class
+	//this var helps me to write shorter variables within same class
 	public static float cas1 = 0f;
 	public static float cas2 = 0f;
 
-	//[693][4][0]:colors
+	//colors
 	public static Color COLOR_WHITE_EMPTY = Color.white;
 	public static Color COLOR_BLACK_EMPTY = Color.black;
 
@@ -34,10 +34,10 @@ public class ALL : MonoBehaviour {
 	public static Vector3 pom_vector3;
 
 	private static Vector3 newVector3_pom = Vector3.zero;
-	//[1762][18][0]: completne rovnake ako newVector3 funkcia, ale vracia vector 2 a nemusi mat priradeny vstup z,
+	// completne rovnake ako newVector3 funkcia, ale vracia vector 2 a nemusi mat priradeny vstup z,
 	private static Vector2 newVector2_pom = Vector2.zero;							
 
-	//[2165][3][0]:celkovy cas v systeme
+	//celkovy cas v systeme
 	public static DateTime DATETIME_NOW;
 	/// <summary>
 	/// Offset in seconds added to the real clock. It is stored under the PlayerPrefs key
@@ -45,8 +45,8 @@ public class ALL : MonoBehaviour {
 	/// </summary>
 	static int DATETIME_PLUS = 0;
 
-	//[2305][4][0]:[0]:managers, links public static vars,
-	//[16][0]:internal links --------------------------------------
+	//managers, links public static vars,
+	//internal links --------------------------------------
 	public static WORLD_MANAGER WORLD_MANAGER_LINK;
 	public static BM_MANAGER BM_MANAGER_LINK;
 	public static GameEngine GAMEENGINE_LINK;
@@ -261,9 +261,9 @@ public class ALL : MonoBehaviour {
 			DATETIME_NOW = DateTime.Now.AddSeconds(DATETIME_PLUS);
 		}
 
-		//[200]HACKS---------------------------------------
+		//HACKS---------------------------------------
 		if(timer % fps == 0) {
-			//[11592][9][618]:HACK....vsetky sources
+			//HACK....vsetky sources
 			if(HACK_SOURCES) {
 				// Sets all six element counts, player_ELEMENTS0 to player_ELEMENTS5.
 				for(int so = 0; so < 6; so++) {
@@ -271,7 +271,7 @@ public class ALL : MonoBehaviour {
 				}//for
 			}//if
 
-			//[12223][9][618]:HACK....speedup time leveling by +1 hour every second
+			//HACK....speedup time leveling by +1 hour every second
 			if(HACK_SPEEDUP_TIME) {
 				DATETIME_PLUS += 3600;
 				PlayerPrefs.SetInt("DATETIME_PLUS", DATETIME_PLUS);
@@ -279,46 +279,46 @@ public class ALL : MonoBehaviour {
 		}//sec
 	}//FixedUpdate
 
-	//[13439][9][618]:ukladanie DATE
+	//ukladanie DATE
 	public static void save_date(string kluc, DateTime dt) {
-		//[13524][9][618]:year
+		//year
 		PlayerPrefs.SetInt(kluc + "_y", dt.Year);
-		//[13552][9][618]:month
+		//month
 		PlayerPrefs.SetInt(kluc + "_M", dt.Month);
-		//[13590][9][618]:day
+		//day
 		PlayerPrefs.SetInt(kluc + "_d", dt.Day);
-		//[13622][9][618]:hours
+		//hours
 		PlayerPrefs.SetInt(kluc + "_h", dt.Hour);
-		//[13680][9][618]:minutes
+		//minutes
 		PlayerPrefs.SetInt(kluc + "_m", dt.Minute);
-		//[13729][9][618]:seconds
+		//seconds
 		PlayerPrefs.SetInt(kluc + "_s", dt.Second);
 	}
 
 
-	//[13789][9][618]:nacitanie uzivatelskeho datumu v hre
+	//nacitanie uzivatelskeho datumu v hre
 	public static DateTime load_date(string kluc) {
-		//[13881][9][618]:RETURN
+		//RETURN
 		return new DateTime(PlayerPrefs.GetInt(kluc + "_y"), PlayerPrefs.GetInt(kluc + "_M"), PlayerPrefs.GetInt(kluc + "_d"), PlayerPrefs.GetInt(kluc + "_h"), PlayerPrefs.GetInt(kluc + "_m"), PlayerPrefs.GetInt(kluc + "_s"));
 	}
 
-	//[15131][1][0]:optimizovane aby nevytvaral ram haldu
+	//optimizovane aby nevytvaral ram haldu
 	public static void swap_two_dates(string key1, string key2) {
-		//[15217][1][0]:oba su nenastavene, pokracuj, vsetko je OK
+		//oba su nenastavene, pokracuj, vsetko je OK
 		if(je_load_date_nenastaveny(key1) && je_load_date_nenastaveny(key2)) {
 		}
-		//[15275][1][0]:1 je nastaveny. takze zmen save klucov
+		//1 je nastaveny. takze zmen save klucov
 		else if(je_load_date_nenastaveny(key1)) {
 			// Only key2 holds a date, so it moves into key1 and key2 is marked unset.
 			save_date(key1, load_date(key2));
 			vymaz_date_save(key2);
 		}//else if
-		//[15553][1][0]:1 je nastaveny. takze zmen save klucov
+		//1 je nastaveny. takze zmen save klucov
 		else if(je_load_date_nenastaveny(key2)) {
 			save_date(key2, load_date(key1));
 			vymaz_date_save(key1);
 		}//else if
-		//[16106][1][0]:obe su nastavene, normalna swapovacia funkcia
+		//obe su nastavene, normalna swapovacia funkcia
 		else {
 			// Keep key1 in pom_date first, because the next line overwrites it.
 			pom_date = load_date(key1);
@@ -327,7 +327,7 @@ public class ALL : MonoBehaviour {
 		}
 	}
 
-	//[22190][4][0]:zisti ci load date v premennej neexistuje
+	//zisti ci load date v premennej neexistuje
 	public static bool je_load_date_nenastaveny(string kluc) {
 		// Year 0 marks a date as unset. vymaz_date_save writes year 0, and a key that was never
 		// saved also reads 0.
@@ -337,25 +337,25 @@ public class ALL : MonoBehaviour {
 
 		return false;
 	}
-	//[17212][1][0]:zisti ci load date v premennej existuje
+	//zisti ci load date v premennej existuje
 	public static bool je_load_date_nastaveny(string kluc) {
 		return !je_load_date_nenastaveny(kluc);
 	}
-	//[18167][1][0]:vymaze date
+	//vymaze date
 	public static void vymaz_date_save(string kluc) {
 		// Only the year is cleared. The other five parts stay in PlayerPrefs but are ignored once
 		// the year is 0.
 		PlayerPrefs.SetInt(kluc + "_y", 0);
 	}
-	//[886]: vypocitava rozdiel datetime v sekundach
+	// vypocitava rozdiel datetime v sekundach
 	public static double compare_dates_and_get_seconds(DateTime date1, string date2) {
-		//[23338][4][0]:RETURN
+		//RETURN
 		return (date1 - load_date(date2)).TotalSeconds;
 	}
 
-	//[25333][4][0]:vypocitava rozdiel datetime v minutach
+	//vypocitava rozdiel datetime v minutach
 	public static double compare_dates_and_get_minutes(DateTime date1, string date2) {
-		//[23338][4][0]:RETURN
+		//RETURN
 		return (date1 - load_date(date2)).TotalMinutes;
 	}
 
@@ -366,7 +366,7 @@ public class ALL : MonoBehaviour {
 	public static int[] element_time_cost = new int[] { 120, 180, 300, 600, 1200, 1800 };
 
 
-	//[3459][3][0]:TYPY sourcesov
+	//TYPY sourcesov
 	public static Color[] element_text_colors = new Color[] {(Color.green + Color.black * 2f) / 3f, //[0]
 
 		(Color.red + Color.black) / 2f, //[1]
@@ -376,15 +376,15 @@ public class ALL : MonoBehaviour {
 		(Color.blue + Color.black) / 2f, //[4]D sources
 		Color.white}; //[5]H sources
 
-	//[3170][1][0]:fast text from color to color for CURRENCY,DIA
+	//fast text from color to color for CURRENCY,DIA
 	public static Color BLACK_ALPHA_ALMOST = new Color(0f, 0f, 0f, 0.8f);
 	public static Color WHITE_ALPHA_ALMOST = new Color(1f, 1f, 1f, 0.8f);
 
-	//[4573]:---------------------------------HELPER FUNCTIONS ------------------------------------------------
+	//---------------------------------HELPER FUNCTIONS ------------------------------------------------
 	public void _Start() {
 	}
 
-	//[4663][3][13]:odstrani duplikovane znaky v stringu
+	//odstrani duplikovane znaky v stringu
 	public static string remove_duplicate_chars_in_string(string s) {
 		string output = string.Empty;
 		List<char> found = new List<char>();
@@ -455,7 +455,7 @@ public class ALL : MonoBehaviour {
 		return 1 + cena / (dia_to_gold_conversion + 1);
 	}
 
-	//[6046][1][0]:notifications
+	//notifications
 	public static void notification_TEXT(string txt) {
 		// Only shows the text when the notification is idle (state 0). A text sent while one is
 		// showing is dropped.
@@ -467,7 +467,7 @@ public class ALL : MonoBehaviour {
 		}//if
 	}//notification_TEXT
 
-	//[12099][7][0]:money,dia,elements fx
+	//money,dia,elements fx
 	public static void spawn_money(int value, Vector3 pos, float roztpyl = 1f) {
 		if(value == 0) {
 			return;
@@ -506,7 +506,7 @@ public class ALL : MonoBehaviour {
 		}
 	}//spawn_money
 
-	//[12505][7][0]:minigames special fx
+	//minigames special fx
 	public static void spawn_collect_diamonds(int pocet, Vector3 pos, float roztpyl = 1f) {
 		for(int i = 0; i < pocet; i++) {
 			// Each effect adds exactly one diamond, so pocet is the total number of diamonds.
@@ -520,7 +520,7 @@ public class ALL : MonoBehaviour {
 			return;
 		}
 		for(int i = 0; i < pocet; i++) {
-			//[2]:one CLONE for each
+			//one CLONE for each
 			pom_obj = (GameObject)Instantiate(GAMEENGINE_LINK.coin_fx_prefab, newVector3(pos.x, pos.y, -90f), new Quaternion());
 			pom_obj.GetComponent<TWEENER>().element_increase_one_index = element_index;
 			pom_obj.GetComponent<TWEENER>().multiply_hybnost = roztpyl;
@@ -539,7 +539,7 @@ public class ALL : MonoBehaviour {
 			return;
 		}
 		for(int i = 0; i < pocet; i++) {
-			//[2]:one CLONE for each
+			//one CLONE for each
 			pom_obj = (GameObject)Instantiate(GAMEENGINE_LINK.coin_fx_prefab, newVector3(pos.x, pos.y, -90f), new Quaternion());
 			pom_obj.GetComponent<TWEENER>().upgrade_increase_one_index = upgrade_index;
 			pom_obj.GetComponent<TWEENER>().multiply_hybnost = roztpyl;
@@ -556,7 +556,7 @@ public class ALL : MonoBehaviour {
 			return;
 		}
 		for(int i = 0; i < pocet; i++) {
-			//[2]:one CLONE for each
+			//one CLONE for each
 			pom_obj = (GameObject)Instantiate(GAMEENGINE_LINK.coin_fx_prefab, newVector3(pos.x, pos.y, -94f), new Quaternion());
 			pom_obj.GetComponent<TWEENER>().multiply_hybnost = roztpyl;
 			pom_obj.GetComponent<SpriteRenderer>().sprite = GAMEENGINE_LINK.shop_item_reward_icon[3];
@@ -574,7 +574,7 @@ public class ALL : MonoBehaviour {
 			return;
 		}
 		for(int i = 0; i < pocet; i++) {
-			//[2]:one CLONE for each
+			//one CLONE for each
 			pom_obj = (GameObject)Instantiate(GAMEENGINE_LINK.coin_fx_prefab, newVector3(pos.x, pos.y, -94f), new Quaternion());
 			pom_obj.GetComponent<TWEENER>().multiply_hybnost = roztpyl;
 			pom_obj.GetComponent<SpriteRenderer>().sprite = GAMEENGINE_LINK.shop_item_reward_icon[6];
@@ -586,13 +586,13 @@ public class ALL : MonoBehaviour {
 		}//for
 	}
 
-	//[14108][4][0]:TIME Functions
+	//TIME Functions
 	public static string time_prepocet(float _time) {
-		//[31249][40][598]:NE-MINUTE and NE-HOUR
+		//NE-MINUTE and NE-HOUR
 		if(_time >= 60f) {
-			//[31249][40][598]:HOURS
+			//HOURS
 			if(_time >= 60f * 60f) {
-				//[31249][40][598]:1
+				//1
 				if(Mathf.Ceil(_time / (60f * 60f)) == 1f) {
 					// Hours round up. Example: 3601 s shows "2 Hrs."
 					return (Mathf.Ceil(_time / (60f * 60f))) + " Hr.";
@@ -601,18 +601,18 @@ public class ALL : MonoBehaviour {
 				}//else
 			}//if
 			else {
-				//[31249][40][598]:MINUTES
+				//MINUTES
 				return (Mathf.Ceil(_time / 60f)) + " Min.";
 
 			}//else
 		}//if
-		else { //[31249][40][598]:SECONDS
+		else { //SECONDS
 			return (_time) + " Sec.";
 		}//else
 	}//time_prepocet
 
 	public static string time_prepocet_budikovy_ale_minuty_max(float _time) {
-		//[31249][40][598]:(NE-MINUTE and NE-HOUR) --> pokud se nejedna ani o vteriny tak ukazuju minuty
+		//(NE-MINUTE and NE-HOUR) --> pokud se nejedna ani o vteriny tak ukazuju minuty
 		if(_time >= 60f) {
 
 			// Pads the seconds to two digits. Example: 125 s shows "2:05".
@@ -624,11 +624,11 @@ public class ALL : MonoBehaviour {
 			}//else
 
 		}//if
-		else { //[31249][40][598]:SECONDS
+		else { //SECONDS
 			if(_time <= 9) {
-				return 0 + ":0" + _time + string.Empty;
+				return 0 + ":0" + _time;
 			} else {
-				return 0 + ":" + _time + string.Empty;
+				return 0 + ":" + _time;
 			}//else
 		}//else
 	}//time_prepocet_budikovy_ale_minuty_max

@@ -13,13 +13,13 @@ public class AdventureItemScript : MonoBehaviour {
 	public double total_time_to_expire;
 	public int total_time_needed;
 	public int mission_index = -1;
-	//[656][4][0]:update timer - bud dokedy to treba refreshovat alebo timer mission
+	//update timer - bud dokedy to treba refreshovat alebo timer mission
 	public bool odpocet_plnenia = false;
-	//[1071][4][0]:gameObject kde dat txt ze dokedy to trva
+	//gameObject kde dat txt ze dokedy to trva
 	public GameObject obj_odpocet_plnenia;
-	//[1547][7][0]:datetime string of the mission - so i could subtract it from current date
+	//datetime string of the mission - so i could subtract it from current date
 	public string odpocet_plnenia_date;
-	//[2156][7][0]:texture complete
+	//texture complete
 	public Sprite bg_complete;
 
 	void Awake () {
@@ -31,7 +31,7 @@ public class AdventureItemScript : MonoBehaviour {
 	}//Awake
 	public void _Start(){
 		obnovovacia_frekvencia_sekund = 1f;
-		//[1261][7][0]:compatibility
+		//compatibility
 		if(odpocet_plnenia) {
 			obj_odpocet_plnenia.GetComponent<MeshRenderer>().enabled = true;
 			// Field 8 of the comma-separated mission record holds the start date that the
@@ -46,7 +46,7 @@ public class AdventureItemScript : MonoBehaviour {
 	}//_Start
 
 	void FixedUpdate(){
-		//[1448][1][0]:opravene kvoli loadingu
+		//opravene kvoli loadingu
 		timer++;
 		// A period of 1 s at 60 fps is 60 steps. At 0.25 s it is 15 steps, and at 10 s it is 600.
 		if(timer % (obnovovacia_frekvencia_sekund * fps) == 0) {
@@ -56,7 +56,7 @@ public class AdventureItemScript : MonoBehaviour {
 
 	public void tick(){
 		if(odpocet_plnenia) {
-			//[1738][15][0]:odpocet
+			//odpocet
 			int tmp_time = total_time_needed - (int)(ALL.DATETIME_NOW - DateTime.Parse(odpocet_plnenia_date)).TotalSeconds;
 
 			if(tmp_time < 60) {
@@ -79,26 +79,26 @@ public class AdventureItemScript : MonoBehaviour {
 				obnovovacia_frekvencia_sekund = 30f;
 			}//else
 			if(tmp_time > 0) {
-				obj_odpocet_plnenia.GetComponent<TextMesh>().text = string.Empty + Camera.main.GetComponent<GameEngine>().time_prepocet((int)tmp_time);
+				obj_odpocet_plnenia.GetComponent<TextMesh>().text = Camera.main.GetComponent<GameEngine>().time_prepocet(tmp_time);
 			}//if
 			else {
 				// Cleared first so the completion block runs only once.
 				odpocet_plnenia = false;
-				//[144][7][0]:complete
-				obj_odpocet_plnenia.GetComponent<TextMesh>().text = string.Empty + "COMPLETE";
+				//complete
+				obj_odpocet_plnenia.GetComponent<TextMesh>().text = "COMPLETE";
 				// Status "3" is written for the mission once its time has run out.
 				BM_MANAGER.change_mission_status(mission_index, "3");
 				transform.Find("bg_dark").GetComponent<SpriteRenderer>().enabled = false;
 				transform.Find("bg").GetComponent<SpriteRenderer>().sprite = bg_complete;
 
-				//[582][7][0]:vypnute at expire
+				//vypnute at expire
 				transform.Find("item_expiration").GetComponent<MeshRenderer>().enabled = false;
-				//[603][7][0]:vypnut eelementy
+				//vypnut eelementy
 				for(int el = 0; el < 4; el++) {
 					transform.Find("elementy_" + el).GetComponent<SpriteRenderer>().enabled = false;
 					transform.Find("elementy_" + el + "_txt").GetComponent<TextMesh>().text = string.Empty;
 				}//for
-				 //[625][7][0]:menej miesta
+				 //menej miesta
 				transform.Find("item_name").GetComponent<TextMesh>().text = transform.Find("item_name").GetComponent<TextMesh>().text.Split('~')[0];
 				transform.Find("item_name").transform.localPosition = ALL.newVector3(-2.89f, 0.5f, -0.32f);
 				transform.Find("item_odpocet_plnenia").transform.localPosition = ALL.newVector3(-0.73f, -0.36f, -0.31f);
