@@ -644,7 +644,7 @@ public partial class Button : MonoBehaviour
 													// playing.
 													PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money") + 500);
 
-													ALL.pom_obj = (GameObject)GameObject.Instantiate (Camera.main.GetComponent<SLOTS> ().reward_boom_prefab, base.transform.position + new Vector3 (0, 0, -0.5f), Quaternion.identity);
+													ALL.pom_obj = (GameObject)GameObject.Instantiate (Camera.main.GetComponent<SLOTS> ().reward_boom_prefab, transform.position + new Vector3 (0, 0, -0.5f), Quaternion.identity);
 
 													ALL.pom_obj.GetComponent<TextMesh> ().text = "+" + 500;
 													ALL.FX_MANAGER_LINK.mince_dazd_z_dola_nahodily = true;
@@ -679,7 +679,7 @@ public partial class Button : MonoBehaviour
 													PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money") + 750);
 
 
-													ALL.pom_obj = (GameObject)GameObject.Instantiate (Camera.main.GetComponent<SLOTS> ().reward_boom_prefab, base.transform.position + new Vector3 (0, 0, -0.5f), Quaternion.identity);
+													ALL.pom_obj = (GameObject)GameObject.Instantiate (Camera.main.GetComponent<SLOTS> ().reward_boom_prefab, transform.position + new Vector3 (0, 0, -0.5f), Quaternion.identity);
 
 													ALL.pom_obj.GetComponent<TextMesh> ().text = "+" + 750;
 													ALL.FX_MANAGER_LINK.mince_dazd_z_dola_nahodily = true;
@@ -709,7 +709,7 @@ public partial class Button : MonoBehaviour
 													
 													
 
-													ALL.pom_obj = (GameObject)GameObject.Instantiate (Camera.main.GetComponent<SLOTS> ().reward_boom_prefab, base.transform.position + new Vector3 (0, 0, -0.5f), Quaternion.identity);
+													ALL.pom_obj = (GameObject)GameObject.Instantiate (Camera.main.GetComponent<SLOTS> ().reward_boom_prefab, transform.position + new Vector3 (0, 0, -0.5f), Quaternion.identity);
 
 
 
@@ -756,7 +756,7 @@ public partial class Button : MonoBehaviour
 												setAllButtonsInMainHangarActive ("auto_spin_bg1", false);
 												setAllButtonsInMainHangarActive ("auto_spin_bg2", true);
 												
-												GameObject.Find ("button_start_spin").transform.Find ("B1").GetComponent<SpriteRenderer> ().sprite = (Camera.main.GetComponent<SLOTS> () as SLOTS).stop_spin_btn;
+												GameObject.Find ("button_start_spin").transform.Find ("B1").GetComponent<SpriteRenderer> ().sprite = Camera.main.GetComponent<SLOTS> ().stop_spin_btn;
 
 
 												ALL.SLOTS_LINK.refresh_show_minigames ();
@@ -771,7 +771,7 @@ public partial class Button : MonoBehaviour
 												
 												setAllButtonsInMainHangarActive ("auto_spin_bg1", false);
 												setAllButtonsInMainHangarActive ("auto_spin_bg2", true);
-												GameObject.Find ("button_start_spin").transform.Find ("B1").GetComponent<SpriteRenderer> ().sprite = (Camera.main.GetComponent<SLOTS> () as SLOTS).stop_spin_btn;
+												GameObject.Find ("button_start_spin").transform.Find ("B1").GetComponent<SpriteRenderer> ().sprite = Camera.main.GetComponent<SLOTS> ().stop_spin_btn;
 												
 
 												ALL.SLOTS_LINK.refresh_show_minigames ();
@@ -787,7 +787,7 @@ public partial class Button : MonoBehaviour
 												setAllButtonsInMainHangarActive ("auto_spin_bg1", false);
 												setAllButtonsInMainHangarActive ("auto_spin_bg2", true);
 
-												GameObject.Find ("button_start_spin").transform.Find ("B1").GetComponent<SpriteRenderer> ().sprite = (Camera.main.GetComponent<SLOTS> () as SLOTS).stop_spin_btn;
+												GameObject.Find ("button_start_spin").transform.Find ("B1").GetComponent<SpriteRenderer> ().sprite = Camera.main.GetComponent<SLOTS> ().stop_spin_btn;
 
 
 												ALL.SLOTS_LINK.refresh_show_minigames ();
@@ -1676,7 +1676,7 @@ public partial class Button : MonoBehaviour
 														ALL.FX_MANAGER_LINK.particle_z_okrajov1 = true;
 														PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money") + money_to_add);
 
-														ALL.pom_obj = (GameObject)GameObject.Instantiate (Camera.main.GetComponent<SLOTS> ().reward_boom_prefab, base.transform.position + new Vector3 (0, 0, -0.5f), Quaternion.identity);
+														ALL.pom_obj = (GameObject)GameObject.Instantiate (Camera.main.GetComponent<SLOTS> ().reward_boom_prefab, transform.position + new Vector3 (0, 0, -0.5f), Quaternion.identity);
 
 														ALL.pom_obj.GetComponent<TextMesh> ().text = "+" + money_to_add;
 														ALL.FX_MANAGER_LINK.mince_dazd_z_dola_nahodily = true;
@@ -2218,7 +2218,7 @@ public partial class Button : MonoBehaviour
 												// Shows the stored counter as a large white number
 												// at z = -8.5 so it draws in front. It lives for 450
 												// ticks and rises and fades slowly.
-												ALL.pom_obj = (GameObject)GameObject.Instantiate (Camera.main.GetComponent<SLOTS> ().reward_boom_prefab, new Vector3 (base.transform.position.x, base.transform.position.y, -8.5f), Quaternion.identity);					
+												ALL.pom_obj = (GameObject)GameObject.Instantiate (Camera.main.GetComponent<SLOTS> ().reward_boom_prefab, new Vector3 (transform.position.x, transform.position.y, -8.5f), Quaternion.identity);					
 												
 												ALL.pom_obj.GetComponent<TextMesh> ().text = "" + PlayerPrefs.GetInt ("HYPER SPINS COUNTER");
 												ALL.pom_obj.GetComponent<SelfDestroyTimer> ().odpocet = 450;
@@ -2232,7 +2232,7 @@ public partial class Button : MonoBehaviour
 										case "shouw count 2x luck":
 											{
 												
-												ALL.pom_obj = (GameObject)GameObject.Instantiate (Camera.main.GetComponent<SLOTS> ().reward_boom_prefab, new Vector3 (base.transform.position.x, base.transform.position.y, -8.5f), Quaternion.identity);					
+												ALL.pom_obj = (GameObject)GameObject.Instantiate (Camera.main.GetComponent<SLOTS> ().reward_boom_prefab, new Vector3 (transform.position.x, transform.position.y, -8.5f), Quaternion.identity);					
 												
 												ALL.pom_obj.GetComponent<TextMesh> ().text = "" + PlayerPrefs.GetInt ("2X LUCK COUNTER");
 												ALL.pom_obj.GetComponent<SelfDestroyTimer> ().odpocet = 450;
@@ -2246,7 +2246,7 @@ public partial class Button : MonoBehaviour
 										case "shouw count xp boost":
 											{
 												
-												ALL.pom_obj = (GameObject)GameObject.Instantiate (Camera.main.GetComponent<SLOTS> ().reward_boom_prefab, new Vector3 (base.transform.position.x, base.transform.position.y, -8.5f), Quaternion.identity);					
+												ALL.pom_obj = (GameObject)GameObject.Instantiate (Camera.main.GetComponent<SLOTS> ().reward_boom_prefab, new Vector3 (transform.position.x, transform.position.y, -8.5f), Quaternion.identity);					
 												
 												ALL.pom_obj.GetComponent<TextMesh> ().text = "" + PlayerPrefs.GetInt ("XP BOOST COUNTER");
 												ALL.pom_obj.GetComponent<SelfDestroyTimer> ().odpocet = 450;
@@ -2260,7 +2260,7 @@ public partial class Button : MonoBehaviour
 										case "shouw count 2x wins":
 											{
 												
-												ALL.pom_obj = (GameObject)GameObject.Instantiate (Camera.main.GetComponent<SLOTS> ().reward_boom_prefab, new Vector3 (base.transform.position.x, base.transform.position.y, -8.5f), Quaternion.identity);					
+												ALL.pom_obj = (GameObject)GameObject.Instantiate (Camera.main.GetComponent<SLOTS> ().reward_boom_prefab, new Vector3 (transform.position.x, transform.position.y, -8.5f), Quaternion.identity);					
 												
 												ALL.pom_obj.GetComponent<TextMesh> ().text = "" + PlayerPrefs.GetInt ("2X WINS COUNTER");
 												ALL.pom_obj.GetComponent<SelfDestroyTimer> ().odpocet = 450;
@@ -2275,7 +2275,7 @@ public partial class Button : MonoBehaviour
 											{
 
 												
-												ALL.pom_obj = (GameObject)GameObject.Instantiate (Camera.main.GetComponent<SLOTS> ().reward_boom_prefab, new Vector3 (base.transform.position.x, base.transform.position.y, -8.5f), Quaternion.identity);					
+												ALL.pom_obj = (GameObject)GameObject.Instantiate (Camera.main.GetComponent<SLOTS> ().reward_boom_prefab, new Vector3 (transform.position.x, transform.position.y, -8.5f), Quaternion.identity);					
 												
 												ALL.pom_obj.GetComponent<TextMesh> ().text = "" + PlayerPrefs.GetInt ("FREE SPINS COUNTER");
 												ALL.pom_obj.GetComponent<SelfDestroyTimer> ().odpocet = 450;
@@ -2592,7 +2592,7 @@ public partial class Button : MonoBehaviour
 														ALL.ZAPNI_VYPNI_BLUR_LINK.vypni_blur = true;
 													}
 												} else {
-													GameObject animated_text = (GameObject)GameObject.Instantiate (Camera.main.GetComponent<SLOTS> ().reward_boom_prefab, base.transform.position + new Vector3 (0, 0, -0.5f), Quaternion.identity);
+													GameObject animated_text = (GameObject)GameObject.Instantiate (Camera.main.GetComponent<SLOTS> ().reward_boom_prefab, transform.position + new Vector3 (0, 0, -0.5f), Quaternion.identity);
 													animated_text.GetComponent<TextMesh> ().text = "Connecting...";
 												}
 												

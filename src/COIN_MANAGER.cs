@@ -149,7 +149,7 @@ public class COIN_MANAGER : MonoBehaviour {
 					extra_adjust = 4.25f;
 				}
 
-				ALL.pom_obj = (GameObject)Instantiate  (((Camera.main as Camera).GetComponent<SLOTS>().reward_boom_prefab), new Vector3( 1 + extra_adjust, -2, -78.5f), new Quaternion () );
+				ALL.pom_obj = (GameObject)Instantiate  ((Camera.main.GetComponent<SLOTS>().reward_boom_prefab), new Vector3( 1 + extra_adjust, -2, -78.5f), new Quaternion () );
 
 				if (extra_adjust == 0)
 					ALL.pom_obj.GetComponent<TextMesh>().text = "LIBERTY";

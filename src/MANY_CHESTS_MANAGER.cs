@@ -54,23 +54,23 @@ public class MANY_CHESTS_MANAGER : MonoBehaviour
                 }
                 else if (ALL.pom_int < 50)
                 {
-                    money_win(obj, (int)(PlayerPrefs.GetInt("MINIGAME_CURRENT_RISK_LEVEL") * SLOTS.MINIGAME_MANY_CHESTS_WIN_1_MULTIPLIER));
+                    money_win(obj, PlayerPrefs.GetInt("MINIGAME_CURRENT_RISK_LEVEL") * SLOTS.MINIGAME_MANY_CHESTS_WIN_1_MULTIPLIER);
                 }
                 else if (ALL.pom_int < 60)
                 {
-                    money_win(obj, (int)(PlayerPrefs.GetInt("MINIGAME_CURRENT_RISK_LEVEL") * SLOTS.MINIGAME_MANY_CHESTS_WIN_2_MULTIPLIER));
+                    money_win(obj, PlayerPrefs.GetInt("MINIGAME_CURRENT_RISK_LEVEL") * SLOTS.MINIGAME_MANY_CHESTS_WIN_2_MULTIPLIER);
                 }
                 else if (ALL.pom_int < 70)
                 {
-                    money_win(obj, (int)(PlayerPrefs.GetInt("MINIGAME_CURRENT_RISK_LEVEL") * SLOTS.MINIGAME_MANY_CHESTS_WIN_3_MULTIPLIER));
+                    money_win(obj, PlayerPrefs.GetInt("MINIGAME_CURRENT_RISK_LEVEL") * SLOTS.MINIGAME_MANY_CHESTS_WIN_3_MULTIPLIER);
                 }
                 else if (ALL.pom_int < 75)
                 {
-                    money_win(obj, (int)(PlayerPrefs.GetInt("MINIGAME_CURRENT_RISK_LEVEL") * SLOTS.MINIGAME_MANY_CHESTS_WIN_4_MULTIPLIER));
+                    money_win(obj, PlayerPrefs.GetInt("MINIGAME_CURRENT_RISK_LEVEL") * SLOTS.MINIGAME_MANY_CHESTS_WIN_4_MULTIPLIER);
                 }
                 else if (ALL.pom_int < 80)
                 {
-                    money_win(obj, (int)(PlayerPrefs.GetInt("MINIGAME_CURRENT_RISK_LEVEL") * SLOTS.MINIGAME_MANY_CHESTS_WIN_5_MULTIPLIER));
+                    money_win(obj, PlayerPrefs.GetInt("MINIGAME_CURRENT_RISK_LEVEL") * SLOTS.MINIGAME_MANY_CHESTS_WIN_5_MULTIPLIER);
                 }
                 else if (ALL.pom_int < 90)
                 {
@@ -82,11 +82,11 @@ public class MANY_CHESTS_MANAGER : MonoBehaviour
                     }
                     else if (total_multiplier_count == 2)
                     {
-                        money_win(obj, (int)(PlayerPrefs.GetInt("MINIGAME_CURRENT_RISK_LEVEL") * SLOTS.MINIGAME_MANY_CHESTS_WIN_3_MULTIPLIER));
+                        money_win(obj, PlayerPrefs.GetInt("MINIGAME_CURRENT_RISK_LEVEL") * SLOTS.MINIGAME_MANY_CHESTS_WIN_3_MULTIPLIER);
                     }
                     else if (total_multiplier_count > 2)
                     {
-                        money_win(obj, (int)(PlayerPrefs.GetInt("MINIGAME_CURRENT_RISK_LEVEL") * SLOTS.MINIGAME_MANY_CHESTS_WIN_3_MULTIPLIER));
+                        money_win(obj, PlayerPrefs.GetInt("MINIGAME_CURRENT_RISK_LEVEL") * SLOTS.MINIGAME_MANY_CHESTS_WIN_3_MULTIPLIER);
                     }
                 }
                 else if (ALL.pom_int <= 100)
@@ -97,11 +97,11 @@ public class MANY_CHESTS_MANAGER : MonoBehaviour
                     }
                     else if (total_multiplier_count == 2)
                     {
-                        money_win(obj, (int)(PlayerPrefs.GetInt("MINIGAME_CURRENT_RISK_LEVEL") * SLOTS.MINIGAME_MANY_CHESTS_WIN_3_MULTIPLIER));
+                        money_win(obj, PlayerPrefs.GetInt("MINIGAME_CURRENT_RISK_LEVEL") * SLOTS.MINIGAME_MANY_CHESTS_WIN_3_MULTIPLIER);
                     }
                     else if (total_multiplier_count > 2)
                     {
-                        money_win(obj, (int)(PlayerPrefs.GetInt("MINIGAME_CURRENT_RISK_LEVEL") * SLOTS.MINIGAME_MANY_CHESTS_WIN_3_MULTIPLIER));
+                        money_win(obj, PlayerPrefs.GetInt("MINIGAME_CURRENT_RISK_LEVEL") * SLOTS.MINIGAME_MANY_CHESTS_WIN_3_MULTIPLIER);
                     }
                 }
                 total_openings_count++;

@@ -28,7 +28,7 @@ public class RATE_GAME_SCRIPT : MonoBehaviour {
 				&&
 				PlayerPrefs.GetInt("GAME_RATED") == 0
 				&&
-				(GameObject)GameObject.FindGameObjectWithTag("minigame") == null
+				GameObject.FindGameObjectWithTag("minigame") == null
 				&& GameObject.Find("options_screen").GetComponent<scale_by_state>().state == 0
 				&& GameObject.Find("paytable_screen").GetComponent<scale_by_state>().state == 0
 				&& GameObject.Find("purchase_screen").GetComponent<scale_by_state>().state == 0

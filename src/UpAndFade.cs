@@ -20,7 +20,7 @@ public class UpAndFade : MonoBehaviour {
         // Alpha starts above 1 so the label stays opaque a while; at 0.022 per tick, 2.15 lasts
         // about 97 ticks.
         c.a=2.15f+extra_cas;
-		tm=GetComponent<TextMesh>() as TextMesh;
+		tm=GetComponent<TextMesh>();
 		ignore_pocet_podobnych_objektov_na_scene=GameEngine.ignore_UpAndFade_pocet;
 		if (!ignore_pocet_podobnych_objektov_na_scene)
 			odpocet++;
