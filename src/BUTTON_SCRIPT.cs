@@ -450,7 +450,7 @@ public partial class Button : MonoBehaviour {
 		}
 		
 		//FX - RAND ULTRA BOOM
-		GameObject candle = (GameObject)Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab_with_only_bigger_fx, new Vector3(0,0, -80.5f), new Quaternion());
+		Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab_with_only_bigger_fx, new Vector3(0,0, -80.5f), new Quaternion());
 
 		FX_MANAGER.vypis_text_na_screen_DEFAULT_MIDDLE("+1 EXTRA CHEST TRY", 0, 2.75f, 0, new Color());
 		

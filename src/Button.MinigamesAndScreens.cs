@@ -164,7 +164,7 @@ public partial class Button : MonoBehaviour
 		{
 			if(GameObject.FindGameObjectWithTag("napoveda")==null)
 			{
-                var daco = Instantiate(ALL.SLOTS_LINK.napoveda_extra);
+                Instantiate(ALL.SLOTS_LINK.napoveda_extra);
 				PlayerPrefs.SetInt("napoveda_extra",1);
 			}
 			else
@@ -177,7 +177,7 @@ public partial class Button : MonoBehaviour
 		{
 			if(GameObject.FindGameObjectWithTag("napoveda")==null)
 			{
-                var daco = Instantiate(ALL.SLOTS_LINK.napoveda_hourly);
+                Instantiate(ALL.SLOTS_LINK.napoveda_hourly);
 				PlayerPrefs.SetInt("napoveda_hourly",1);
 			}
 			else
@@ -190,7 +190,7 @@ public partial class Button : MonoBehaviour
 		{
 			if(GameObject.FindGameObjectWithTag("napoveda")==null)
 			{
-                var daco = Instantiate(ALL.SLOTS_LINK.napoveda_quests);
+                Instantiate(ALL.SLOTS_LINK.napoveda_quests);
 				PlayerPrefs.SetInt("napoveda_quests",1);
 			}
 			else
@@ -222,7 +222,7 @@ public partial class Button : MonoBehaviour
 			// cannot appear over the quests.
 			if(GameObject.FindGameObjectWithTag("napoveda")==null && GameObject.Find("quests_screen").GetComponent<scale_by_state>().state==0)
 			{
-				var dave = Instantiate(ALL.SLOTS_LINK.napoveda_start_game);
+				Instantiate(ALL.SLOTS_LINK.napoveda_start_game);
 				PlayerPrefs.SetInt("napoveda_start_game",1);
 			}
 			else
@@ -458,7 +458,7 @@ public partial class Button : MonoBehaviour
 			pom = ((PurchaseWithMarket)vcp.PurchaseType).MarketItem.MarketPriceAndCurrency;
 		}
 		
-		tm.text = prefix+string.Empty+pom;		
+		tm.text = prefix+pom;		
 
 	}
 

@@ -105,11 +105,10 @@ public partial class SLOTS : MonoBehaviour {
 						// example, row 4 and symbol 2 gives 2*6+34 = 46. The highest index read is
 						// 59, so the list needs at least 60 entries.
 						int i_next = 3 + (i_reel_occurence / 3 * 5 * 6 + i_reel_occurence % 3);
-						int i_next2 = i2_symbols;
 
 						// Counts the values above 99 printed in this row so far, for the padding
 						// check further down.
-						if(DEFAULT_WORLDS_paytable_list_FOR_PAYTABLE_ONLY [i_next2 * 6 + i_next]>99)
+						if(DEFAULT_WORLDS_paytable_list_FOR_PAYTABLE_ONLY [i2_symbols * 6 + i_next]>99)
 							ALL.pom_int5++;
 
 						// Match counts above the reel count (4 or 5 with 3 reels, 5 with 4 reels)
@@ -120,7 +119,7 @@ public partial class SLOTS : MonoBehaviour {
 						}
 
 						GameObject.Find ("txt_wintable").GetComponent<TextMesh> ().text +=
-						3 + i_reel_occurence % 3 + "-" + DEFAULT_WORLDS_paytable_list_FOR_PAYTABLE_ONLY [i_next2 * 6 + i_next] + "\t" + "\t";
+						3 + i_reel_occurence % 3 + "-" + DEFAULT_WORLDS_paytable_list_FOR_PAYTABLE_ONLY [i2_symbols * 6 + i_next] + "\t" + "\t";
 
 						// Adds an extra tab while fewer than 2 three-digit values have appeared in
 						// the row (fewer than 1 on the last row).
@@ -311,9 +310,7 @@ public partial class SLOTS : MonoBehaviour {
 		if(UnityEngine.Random.Range(0,100)<10 && PlayerPrefs.GetInt("bet")==1)
 			return true;
 
-		int pom_level = PlayerPrefs.GetInt("level");
 		int pom_money = PlayerPrefs.GetInt("money");
-		int pom_points = PlayerPrefs.GetInt("WIN_PROGRESS_PREVENCIA");
 
 
 		if (WIN_PROGRESS_PREVENCIA_JE_PREKROCENA_NAD_OCAKAVANYM_SCORE) {
