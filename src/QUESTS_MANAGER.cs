@@ -119,14 +119,14 @@ public class QUESTS_MANAGER : MonoBehaviour {
     /// index is a quest id. Progress is stored under its goal text and only advances while that
     /// quest is on the board, so ticks for quests that are not held are dropped.
     /// </summary>
-    public static void tick_quest_index(int index, int num = 1)
+    public static void tick_quest_index(int index, int amount = 1)
     {
         //v hracovom zozname questov ziskaj index ktory tam dany kvest je, v ramci progress savovania
         for (int i = 0; i < ALL.QUESTS_MANAGER_LINK.player_current_quests.Count; i++)
         {
             if (ALL.QUESTS_MANAGER_LINK.player_current_quests[i] == index)
             { 
-                PlayerPrefs.SetInt(ALL.QUESTS_MANAGER_LINK.all_quest_goals_txt[index], PlayerPrefs.GetInt(ALL.QUESTS_MANAGER_LINK.all_quest_goals_txt[index]) + num);
+                PlayerPrefs.SetInt(ALL.QUESTS_MANAGER_LINK.all_quest_goals_txt[index], PlayerPrefs.GetInt(ALL.QUESTS_MANAGER_LINK.all_quest_goals_txt[index]) + amount);
                 ALL.QUESTS_MANAGER_LINK.check_quests_completion();
             }
         }
@@ -484,13 +484,13 @@ public class QUESTS_MANAGER : MonoBehaviour {
 
 
     /// <summary>
-    /// id is the zero-based card number, a position in player_current_quests. The card's quest is
+    /// card_index is the zero-based card number, a position in player_current_quests. The card's quest is
     /// remembered so it is not offered straight back, removed, its save slot cleared (as in
     /// quest_index_fully_complete, the slot holding that id), and replaced at the same list position.
     /// </summary>
-    public void abadon_quest_and_get_different( int id )
+    public void abadon_quest_and_get_different( int card_index )
     {
-        int quest = ALL.QUESTS_MANAGER_LINK.player_current_quests[id];
+        int quest = ALL.QUESTS_MANAGER_LINK.player_current_quests[card_index];
         PlayerPrefs.SetInt("last abadonned quest id", quest );
 
         ALL.QUESTS_MANAGER_LINK.player_current_quests.Remove( quest );
@@ -499,7 +499,7 @@ public class QUESTS_MANAGER : MonoBehaviour {
 
         
         ALL.pom_int6 = ALL.QUESTS_MANAGER_LINK.player_current_quests.Count;
-        addRandomQuest(id);
+        addRandomQuest(card_index);
 
         disable_fx_back = true;
         disable_fx_1 = true;
@@ -507,9 +507,9 @@ public class QUESTS_MANAGER : MonoBehaviour {
         disable_fx_3 = true;
 
         // Only the swapped card plays its intro effect.
-        if ( id == 0 ) disable_fx_1 = false; else
-        if ( id == 1 ) disable_fx_2 = false; else
-        if ( id == 2 ) disable_fx_3 = false;
+        if ( card_index == 0 ) disable_fx_1 = false; else
+        if ( card_index == 1 ) disable_fx_2 = false; else
+        if ( card_index == 2 ) disable_fx_3 = false;
 
         GameObject.Find("quest_abadon_timer").GetComponent<DateTime_CHECKER>().countdown_next(1);
     	prepare_quests_window_visual_look_openup();

@@ -84,20 +84,20 @@ public class SHELL_MANAGER : MonoBehaviour
 		aaa.GetComponent<FX_CONTINUITY>().list_of_positions_SPEED[1] = 3f;
 		bbb.GetComponent<FX_CONTINUITY>().list_of_positions_SPEED[0] = 3f;
 		bbb.GetComponent<FX_CONTINUITY>().list_of_positions_SPEED[1] = 3f;
-		float aaa_y = 0;
-		float bbb_y = 0;
-		if (i == 0) {aaa_y = pos1;}
-		if (i == 1) {aaa_y = pos2;}
-		if (i == 2) {aaa_y = pos3;}
-		if (j == 0) {bbb_y = pos1;}
-		if (j == 1) {bbb_y = pos2;}
-		if (j == 2) {bbb_y = pos3;}
+		float aaa_x = 0;
+		float bbb_x = 0;
+		if (i == 0) {aaa_x = pos1;}
+		if (i == 1) {aaa_x = pos2;}
+		if (i == 2) {aaa_x = pos3;}
+		if (j == 0) {bbb_x = pos1;}
+		if (j == 1) {bbb_x = pos2;}
+		if (j == 2) {bbb_x = pos3;}
 		// One shell moves up and the other down through the midpoint so they pass without
 		// overlapping, then both land at y 0.25.
-		aaa.GetComponent<FX_CONTINUITY>().list_of_positions[0] = new Vector3((aaa_y + bbb_y) / 2, 2.25f, -0.7f); //hot
-		aaa.GetComponent<FX_CONTINUITY>().list_of_positions[1] = new Vector3(bbb_y, 0.25f, -0.7f);
-		bbb.GetComponent<FX_CONTINUITY>().list_of_positions[0] = new Vector3((aaa_y + bbb_y) / 2, -1.25f, -0.7f); //cold
-		bbb.GetComponent<FX_CONTINUITY>().list_of_positions[1] = new Vector3(aaa_y, 0.25f, -0.7f);
+		aaa.GetComponent<FX_CONTINUITY>().list_of_positions[0] = new Vector3((aaa_x + bbb_x) / 2, 2.25f, -0.7f); //hot
+		aaa.GetComponent<FX_CONTINUITY>().list_of_positions[1] = new Vector3(bbb_x, 0.25f, -0.7f);
+		bbb.GetComponent<FX_CONTINUITY>().list_of_positions[0] = new Vector3((aaa_x + bbb_x) / 2, -1.25f, -0.7f); //cold
+		bbb.GetComponent<FX_CONTINUITY>().list_of_positions[1] = new Vector3(aaa_x, 0.25f, -0.7f);
 	}
 
 	void FixedUpdate () 

@@ -318,8 +318,8 @@ public class SPIN_STRATEGY_DEFAULT : MonoBehaviour {
 		SLOTS.next_winnings_items_list_rows = new List<List<int>>();
 		SLOTS.next_winnings_items_list_rows2 = new List<List<int>>();
 		PERFORMANCE_PREMENNA = PlayerPrefs.GetInt("bet");
-		int pom_bet = PlayerPrefs.GetInt("lines");
-		for (int index = 0; index < pom_bet; index++) {
+		int pom_lines = PlayerPrefs.GetInt("lines");
+		for (int index = 0; index < pom_lines; index++) {
 			// DW_fsem appends each row it reads to this list, and the list is stored by reference
 			// as a winning line's rows. A fresh list per payline keeps lines from sharing rows.
 			SLOTS.last_fsem_sequence = new List<int>();
@@ -375,19 +375,19 @@ public class SPIN_STRATEGY_DEFAULT : MonoBehaviour {
 		sequence.Add(e);
 		int current_win = 0;
 		int leftmost_same_symbol_count;
-		List<int> tlist2 = new List<int>();
+		List<int> items_indexy = new List<int>();
 		leftmost_same_symbol_count = 0;
 		// The first match adds 2, counting both reel 0 and reel 1, and each further match adds 1.
 		// The count therefore equals the run length from reel 0 when the run is at least 2, and
-		// stays 0 when reel 1 differs. tlist2 collects the reel positions in that run.
+		// stays 0 when reel 1 differs. items_indexy collects the reel positions in that run.
 		for (int i = 1; i < sequence.Count; i++) {
 			if (sequence[i] == sequence[i - 1]) {
 				leftmost_same_symbol_count++;
 				if (i == 1) {
 					leftmost_same_symbol_count++;
-					tlist2.Add(i - 1);
+					items_indexy.Add(i - 1);
 				}
-				tlist2.Add(i);
+				items_indexy.Add(i);
 			} else {
 				break;
 			}
@@ -401,12 +401,12 @@ public class SPIN_STRATEGY_DEFAULT : MonoBehaviour {
 				SLOTS.next_winnings.Add(index);
 				SLOTS.next_winnings_money.Add(win);
 				SLOTS.next_winnings_items_list_rows.Add(SLOTS.last_fsem_sequence);
-				List<int> tList1 = new List<int>();
-				for (int j = 0; j < tlist2.Count; j++) {
-					tList1.Add(SLOTS.last_fsem_sequence[tlist2[j]]);
+				List<int> pom_items = new List<int>();
+				for (int j = 0; j < items_indexy.Count; j++) {
+					pom_items.Add(SLOTS.last_fsem_sequence[items_indexy[j]]);
 				}
-				SLOTS.next_winnings_items_list_rows2.Add(tList1);
-				SLOTS.next_winnings_items_list.Add(tlist2);
+				SLOTS.next_winnings_items_list_rows2.Add(pom_items);
+				SLOTS.next_winnings_items_list.Add(items_indexy);
 			}
 		}
 	}

@@ -261,25 +261,25 @@ public class SPIN_STRATEGY_DEFAULT_3REELS : MonoBehaviour
 		PERFORMANCE_PREMENNA = PlayerPrefs.GetInt("bet");
 	
 		// Five paylines over reels 0 to 2: the three rows and the two diagonals.
-		for(int row = 0; row < 5; row++)
+		for(int line = 0; line < 5; line++)
 		{
 			SLOTS.last_fsem_sequence = new List<int>();
-			switch(row)
+			switch(line)
 			{
 			case 0:
-				DEFAULT_WORLDS_sequence_winnings(row,DW_fsem(0,0),DW_fsem(1,0),DW_fsem(2,0),-99,-99);
+				DEFAULT_WORLDS_sequence_winnings(line,DW_fsem(0,0),DW_fsem(1,0),DW_fsem(2,0),-99,-99);
 				break;
 			case 1:
-				DEFAULT_WORLDS_sequence_winnings(row,DW_fsem(0,1),DW_fsem(1,1),DW_fsem(2,1),-99,-99);
+				DEFAULT_WORLDS_sequence_winnings(line,DW_fsem(0,1),DW_fsem(1,1),DW_fsem(2,1),-99,-99);
 				break;
 			case 2:
-				DEFAULT_WORLDS_sequence_winnings(row,DW_fsem(0,2),DW_fsem(1,2),DW_fsem(2,2),-99,-99);
+				DEFAULT_WORLDS_sequence_winnings(line,DW_fsem(0,2),DW_fsem(1,2),DW_fsem(2,2),-99,-99);
 				break;
 			case 3:
-				DEFAULT_WORLDS_sequence_winnings(row,DW_fsem(0,0),DW_fsem(1,1),DW_fsem(2,2),-99,-99);
+				DEFAULT_WORLDS_sequence_winnings(line,DW_fsem(0,0),DW_fsem(1,1),DW_fsem(2,2),-99,-99);
 				break;
 			case 4:
-				DEFAULT_WORLDS_sequence_winnings(row,DW_fsem(0,2),DW_fsem(1,1),DW_fsem(2,0),-99,-99);
+				DEFAULT_WORLDS_sequence_winnings(line,DW_fsem(0,2),DW_fsem(1,1),DW_fsem(2,0),-99,-99);
 				break;
 			}
 		}
@@ -328,11 +328,11 @@ public class SPIN_STRATEGY_DEFAULT_3REELS : MonoBehaviour
 		{
 			//ak 3 znaky sedia -> výhra
 		
-			int temp =DEFAULT_WORLDS_paytable_tabulka((int)sequence_pattern[0],z)*(SLOTS.get_bet_value_by_number(PERFORMANCE_PREMENNA)/10)/1;
-			if(temp>0)
+			int win =DEFAULT_WORLDS_paytable_tabulka(sequence_pattern[0],z)*(SLOTS.get_bet_value_by_number(PERFORMANCE_PREMENNA)/10)/1;
+			if(win>0)
 			{
 				SLOTS.next_winnings.Add(index);
-				SLOTS.next_winnings_money.Add(temp);
+				SLOTS.next_winnings_money.Add(win);
 			
 				SLOTS.next_winnings_items_list_rows.Add(SLOTS.last_fsem_sequence);
 			

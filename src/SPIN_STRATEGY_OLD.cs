@@ -155,7 +155,7 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
  
 	 	// Picked once per grid, so every extra-luck cell in this grid gets the same symbol.
 	 	dominating_symbol_for_extra_luck = UnityEngine.Random.Range(0,10);
- 		int mega_nestastiee = UnityEngine.Random.Range(0,2);
+ 		int first_low_reel = UnityEngine.Random.Range(0,2);
 		SLOTS.sem=new System.Collections.Generic.List<System.Collections.Generic.List<int>>();
 		
 		for(int reel=0;reel<7;reel++){ 
@@ -193,7 +193,7 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
 				 if (mega_nestastie) {
 					// Reels alternate between symbols 0..4 and 5..9, so neighbouring reels never
 					// share a symbol. A run of 3 can't form on straight lines.
-					if( (reel+mega_nestastiee) %2 == 0 )SLOTS.sem[reel].Add( UnityEngine.Random.Range(0,5) );
+					if( (reel+first_low_reel) %2 == 0 )SLOTS.sem[reel].Add( UnityEngine.Random.Range(0,5) );
 					else SLOTS.sem[reel].Add( UnityEngine.Random.Range(5,10) );
 				}else
 				if(SLOTS.extra_luck2>0 && UnityEngine.Random.Range(0,100)<(10 + SLOTS.extra_luck2*5 )){
@@ -325,12 +325,12 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
 				
 			}
 			// The count is 0..5, so the index stays within the symbol's six entries.
-			int zzz = DEFAULT_WORLDS_paytable_tabulka(list_unique[pom],bode)*PERFORMANCE_PREMENNA;
-			if(zzz>0){
-				this_win_money += zzz;
+			int win = DEFAULT_WORLDS_paytable_tabulka(list_unique[pom],bode)*PERFORMANCE_PREMENNA;
+			if(win>0){
+				this_win_money += win;
 				
 				SLOTS.next_winnings.Add( index );
-				SLOTS.next_winnings_money.Add( zzz );
+				SLOTS.next_winnings_money.Add( win );
 				
 				// This stores the same list object for every win on this line, not a copy.
 				SLOTS.next_winnings_items_list_rows.Add(SLOTS.last_fsem_sequence);
